@@ -22,21 +22,21 @@ public class GameBathTime : GameBase
 	
 	
 	// Awake is called when the script instance is being loaded
-	public override void Awake ()
+	public new void Awake ()
 	{
 		base.Awake();
 	}
 	
 
 	// This function is called when the object becomes enabled and active
-	public override void OnEnable ()
+	public new void OnEnable ()
 	{
 		base.OnEnable();
 	}
 	
 
 	// Use this for initialization
-	public override void Start ()
+	public new void Start ()
 	{
 		// Set before base.Start so the base class sees this scene's index during its own startup.
 		PMGameData.CURRENT_SCENE_INDEX = 7;
@@ -829,30 +829,30 @@ public class GameBathTime : GameBase
 	}
 	
 	// Update is called once per frame
-	public override void Update ()
+	public new void Update ()
 	{
 		base.Update ();
 	}
 	
 	
 	// LateUpdate is called every frame, if the Behaviour is enabled
-	public override void LateUpdate ()
+	public new void LateUpdate ()
 	{
 		base.LateUpdate ();
 	}
 	
-	public override void OnGUI ()
+	public new void OnGUI ()
 	{
 		base.OnGUI ();
 	}
 	
 	// This function is called when the behaviour becomes disabled or inactive
-	public override void OnDisable ()
+	public new void OnDisable ()
 	{
 		base.OnDisable ();
 	}
 	
-	public override void OnDestroy ()
+	public new void OnDestroy ()
 	{
 		base.OnDestroy();
 	}

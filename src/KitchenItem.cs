@@ -409,7 +409,7 @@ public class KitchenItem : MonoBehaviour
 	
 	void handleDroppedItemInDropZone()
 	{
-		if (gameKitchen.checkIfCorrectItem(this))
+		if (gameKitchen.checkIfCorrectItem(this, true))
 		{
 			moveAboveBlender();
 		} else {

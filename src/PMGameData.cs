@@ -31,6 +31,27 @@ public class PMGameData {
 	public const int GAME_LIBRARY 			= 16;
 	public const int GAME_STICKERS 			= 17;
 	
+	// Scene indices by scene name; the same values as SCREEN_* and GAME_* above.
+	public const int SCENE_FEEDS					= 2;
+	public const int SCENE_GAME_HUB					= 3;
+	public const int SCENE_INDEX_AT_THE_ZOO			= 4;
+	public const int SCENE_INDEX_KITCHEN			= 5;
+	public const int SCENE_INDEX_ON_A_BUS_OR_TRAIN	= 6;
+	public const int SCENE_INDEX_BATH_TIME			= 7;
+	public const int SCENE_INDEX_IN_THE_GARDEN		= 8;
+	public const int SCENE_INDEX_PLAYTIME			= 9;
+	public const int SCENE_INDEX_RESTAURANT			= 10;
+	public const int SCENE_INDEX_PLAYGROUND			= 11;
+	public const int SCENE_INDEX_AT_A_PARTY			= 12;
+	public const int SCENE_INDEX_IN_TOWN			= 13;
+	public const int SCENE_INDEX_GROCERY_STORE		= 14;
+	public const int SCENE_INDEX_IN_THE_CAR			= 15;
+	public const int SCENE_INDEX_LIBRARY			= 16;
+	public const int SCENE_INDEX_STICKERS			= 17;
+	
+	// Sound folder shared by every scene.
+	public const string SCENE_SHARED = "Shared";
+	
 	
 	public const int SCREEN_MORE_APPS		= 18;
 	public const int SCREEN_CREDITS			= 19;
@@ -66,6 +87,18 @@ public class PMGameData {
 	/// </summary>
 	public static int MOVEMENT_BUFFER_DISTANCE = 60;
 	public static float THROW_VELOCITY_DAMPER = .9f;
+	
+	public const int DIFFICULTY_EASY		= 1;
+	public const int DIFFICULTY_HARD		= 2;
+	public const int DIFFICULTY_EXPLORE		= 3;
+	
+	public class Difficulty
+	{
+		public const int Easy		= 1;
+		public const int Hard		= 2;
+		public const int Explore	= 3;
+		public const int FreePlay	= 4;
+	}
 	
 	public static int NUM_CORRECT_ROUNDS_TO_HARDER_DIFFICULTY = 3;
 	

@@ -564,7 +564,7 @@ public class ScreenHome : ScreenBase
 
 
 					PMGameData.CURRENT_LANGAUGE = "es";
-					SoundManager.PlayVoiceOver("spanish");
+					SoundManager.PlayVoiceOver("spanish", SoundManager.ID_HOME);
 				}
 				else if (PMGameData.CURRENT_LANGAUGE == "es")
 				{
@@ -573,7 +573,7 @@ public class ScreenHome : ScreenBase
 
 
 					PMGameData.CURRENT_LANGAUGE = "en";
-					SoundManager.PlayVoiceOver("english");
+					SoundManager.PlayVoiceOver("english", SoundManager.ID_HOME);
 				}
 
 
@@ -705,7 +705,7 @@ public class ScreenHome : ScreenBase
 
 	private void EnableDebugger()
 	{
-		SoundManager.PlaySceneSound("correct");
+		SoundManager.PlaySceneSound("correct", SoundManager.ID_SHARED);
 
 
 		PMDebugger debugger = FindObjectOfType(typeof(PMDebugger)) as PMDebugger;

@@ -1,0 +1,6 @@
+public class FlowerItem
+{
+	public string NAME;
+	public int FLOWER_TYPE;
+	public string FLOWER_COLOR;
+}

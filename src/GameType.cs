@@ -1,0 +1,7 @@
+public enum GameType
+{
+	None,
+	popular,
+	featured,
+	all
+}

@@ -1,0 +1,5 @@
+public class PlatformButton
+{
+	public PlatformType type;
+	public string storeLink;
+}

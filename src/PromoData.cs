@@ -1,0 +1,12 @@
+// A struct: callers copy an entry out of MMSManager.promoDictionary, change READ and write it back.
+public struct PromoData
+{
+	public string NAME;
+	public int ID;
+	public bool READ;
+	public string LANGUAGE;
+	public string TITLE;
+	public string BODY;
+	public string IMAGE_URL;
+	public string DATE;
+}

@@ -1,0 +1,8 @@
+public enum StickerSeason
+{
+	Default,
+	Fall,
+	Winter,
+	Spring,
+	Summer
+}

@@ -1,0 +1,8 @@
+public enum TYPE_STATUS
+{
+	Initialized,
+	DownloadingJson,
+	DownloadingJson_Done,
+	ParsingJson,
+	Finished
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The start's short table of the scenes: which scripts each scene's root objects hold, by the names the code
+/// passes to Application.LoadLevel. The engine stand-in fills each null serialized reference with a child
+/// object named after its field; the tweaks set what a scene file would hold beyond that.
+/// </summary>
+public static class Scenes
+{
+	static readonly Dictionary<string, Type[][]> table = new Dictionary<string, Type[][]>
+	{
+		{ "ScreenInit", new[]
+			{
+				new[] { typeof(ScreenInit) },
+				new[] { typeof(ULSGooglePlay) },
+				new[] { typeof(SaveManager) },
+				new[] { typeof(SoundManager) },
+				new[] { typeof(MMSManager) },
+				new[] { typeof(BlackBox), typeof(tk2dSlicedSprite), typeof(BoxCollider2D) },
+				new[] { typeof(PMDebugger) },
+				new[] { typeof(TooltipManager) },
+				new[] { typeof(PMGoogleAnalytics) },
+				new[] { typeof(CuriousFacebook) },
+			}
+		},
+		{ "ScreenHome", Screen(typeof(ScreenHome)) },
+		{ "ScreenMessages", Screen(typeof(ScreenMessages)) },
+		{ "ScreenCredits", Screen(typeof(ScreenCredits)) },
+		{ "ScreenMoreApps", Screen(typeof(ScreenMoreApps)) },
+		{ "GameHub", Screen(typeof(GameHub)) },
+		{ "GameAtTheZoo", Screen(typeof(GameAtTheZoo), typeof(ZooLevelData)) },
+		{ "GameKitchen", Screen(typeof(GameKitchen), typeof(KitchenLevelData)) },
+		{ "GameBathTime", Screen(typeof(GameBathTime), typeof(BathTimeLevelData)) },
+		{ "GameInTheGarden", Screen(typeof(GameInTheGarden), typeof(GardenLevelData)) },
+		{ "GameGroceryStore", Screen(typeof(GameGroceryStore), typeof(GroceryStoreLevelData)) },
+		{ "GameRestaurant", Screen(typeof(GameRestaurant), typeof(RestaurantLevelData)) },
+		{ "GamePlayground", Screen(typeof(GamePlayground), typeof(PlaygroundLevelData)) },
+		{ "GamePlayTime", Screen(typeof(GamePlaytime)) },
+		{ "GameAtAParty", Screen(typeof(GameAtAParty), typeof(AtAPartyLevelData)) },
+		{ "GameLibrary", Screen(typeof(GameLibrary), typeof(LibraryLevelData), typeof(LibraryBookLevelData)) },
+		{ "GameInTheCar", Screen(typeof(GameInTheCar), typeof(CarLevelData)) },
+		{ "GameInTown", Screen(typeof(GameInTown), typeof(InTownLevelData)) },
+		{ "GameOnABusOrTrain", Screen(typeof(GameOnABusOrTrain), typeof(OnABusOrTrainLevelData)) },
+		{ "GameStickers", Screen(typeof(GameStickers)) },
+	};
+
+	/// <summary>What a scene holds beyond its scripts, run after the references are filled and before Awake.</summary>
+	static readonly Dictionary<string, Action> tweaks = new Dictionary<string, Action>
+	{
+		{ "ScreenInit", () =>
+			{
+				ULSGooglePlay googlePlay = Find<ULSGooglePlay>();
+				string[] managers = { "SaveManager", "SoundManager", "MMSManager", "BlackBox", "PMDebugger", "TooltipManager", "PMGoogleAnalytics", "CuriousFacebook" };
+				googlePlay.objectsToEnable = managers.Select(n => GameObject.Find(n)).ToArray();
+				foreach (GameObject manager in googlePlay.objectsToEnable) manager.SetActive(false);
+				ScreenInit init = Find<ScreenInit>();
+				init.fakeSplash.gameObject.AddComponent<tk2dSprite>();
+			}
+		},
+	};
+
+	/// <summary>A screen or game: its controller with the tk2dUIManager the base class expects, and its level data.</summary>
+	static Type[][] Screen(params Type[] scripts)
+	{
+		return new[] { new[] { scripts[0], typeof(tk2dUIManager) }.Concat(scripts.Skip(1)).ToArray() };
+	}
+
+	/// <summary>A component of the scene being built, on an active object or not.</summary>
+	public static T Find<T>() where T : Component
+	{
+		foreach (GameObject root in built) 
+		{
+			T found = root.GetComponentsInChildren<T>(true).FirstOrDefault();
+			if (found != null) return found;
+		}
+		return null;
+	}
+
+	static List<GameObject> built = new List<GameObject>();
+
+	public static IEnumerable<string> Names { get { return table.Keys; } }
+
+	/// <summary>The engine's scene builder: the roots of the table, then the scene's tweaks.</summary>
+	public static void Build(string name)
+	{
+		Type[][] roots;
+		if (!table.TryGetValue(name, out roots))
+		{
+			Debug.LogError("Scene '" + name + "' is not in the start's scene table");
+			return;
+		}
+		Action tweak;
+		tweaks.TryGetValue(name, out tweak);
+		Engine.Build(() => { built = roots.Select(types => new GameObject(types[0].Name, types)).ToList(); }, tweak);
+	}
+}

@@ -1,0 +1,106 @@
+// Stand-in for 2D Toolkit (tk2d) UI and camera: tk2dUIItem, tk2dUITouch, tk2dUIManager, tk2dCamera, tk2dCameraAnchor.
+using System;
+using UnityEngine;
+
+public struct tk2dUITouch
+{
+	public Vector2 position;
+}
+
+// A button. There is no hit testing here: the start's input and the tests call Press, Release or Tap.
+public class tk2dUIItem : MonoBehaviour
+{
+	public event Action OnClick;
+	public event Action<tk2dUIItem> OnDownUIItem;
+	public event Action<tk2dUIItem> OnUpUIItem;
+	public event Action<tk2dUIItem> OnClickUIItem;
+	// Hover is not tracked, so this is never raised.
+	public event Action<tk2dUIItem> OnHoverOutUIItem;
+
+	private bool pressed;
+
+	// The pointer that is pressing the item: the mouse.
+	public tk2dUITouch Touch
+	{
+		get { return new tk2dUITouch { position = Input.mousePosition }; }
+	}
+
+	public void Press()
+	{
+		if (!enabled || !gameObject.activeInHierarchy)
+		{
+			return;
+		}
+		pressed = true;
+		if (OnDownUIItem != null)
+		{
+			OnDownUIItem(this);
+		}
+	}
+
+	public void Release()
+	{
+		if (!pressed)
+		{
+			return;
+		}
+		pressed = false;
+		if (OnUpUIItem != null)
+		{
+			OnUpUIItem(this);
+		}
+		if (OnClick != null)
+		{
+			OnClick();
+		}
+		if (OnClickUIItem != null)
+		{
+			OnClickUIItem(this);
+		}
+	}
+
+	public void Tap()
+	{
+		Press();
+		Release();
+	}
+}
+
+public class tk2dUIManager : MonoBehaviour
+{
+	public bool UseMultiTouch;
+}
+
+public class tk2dCamera : MonoBehaviour
+{
+	internal static readonly Vector2 Native = new Vector2(2048, 1536);
+
+	public int nativeResolutionHeight = (int)Native.y;
+
+	public Vector2 TargetResolution
+	{
+		get { return Native; }
+	}
+}
+
+// Keeps itself at a corner or edge of the native screen, centred on its parent (the camera's place).
+// Scenes are not loaded, so the anchor point is read from the object's name, e.g. "UpperRightAnchor".
+public class tk2dCameraAnchor : MonoBehaviour
+{
+	private void Awake()
+	{
+		Place();
+	}
+
+	private void LateUpdate()
+	{
+		Place();
+	}
+
+	private void Place()
+	{
+		float x = name.Contains("Left") ? -0.5f : (name.Contains("Right") ? 0.5f : 0f);
+		float y = name.Contains("Upper") ? 0.5f : (name.Contains("Lower") ? -0.5f : 0f);
+		transform.localPosition = new Vector3(x * tk2dCamera.Native.x, y * tk2dCamera.Native.y, transform.localPosition.z);
+	}
+}
