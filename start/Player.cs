@@ -22,6 +22,7 @@ public static class Player
 		Engine.Reset();
 		Holoville.HOTween.HOTween.Kill();
 		Engine.SceneBuilder = Scenes.Build;
+		Resources.PrefabBuilder = Scenes.BuildPrefab;
 		Engine.NotFilled.UnionWith(new[] { typeof(GameBase), typeof(ScreenBase), typeof(LoadingScreen), typeof(PopUp), typeof(WhiteRing) });
 		string server = ContentServer.TrimEnd('/') + "/";
 		PMGameData.MMS_URL_INDEX = server + "cache/index.json";

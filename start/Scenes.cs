@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -8,7 +9,7 @@ using UnityEngine;
 /// passes to Application.LoadLevel. The engine stand-in fills each null serialized reference with a child
 /// object named after its field; the tweaks set what a scene file would hold beyond that.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	static readonly Dictionary<string, Type[][]> table = new Dictionary<string, Type[][]>
 	{
@@ -47,21 +48,6 @@ public static class Scenes
 		{ "GameStickers", Screen(typeof(GameStickers)) },
 	};
 
-	/// <summary>What a scene holds beyond its scripts, run after the references are filled and before Awake.</summary>
-	static readonly Dictionary<string, Action> tweaks = new Dictionary<string, Action>
-	{
-		{ "ScreenInit", () =>
-			{
-				ULSGooglePlay googlePlay = Find<ULSGooglePlay>();
-				string[] managers = { "SaveManager", "SoundManager", "MMSManager", "BlackBox", "PMDebugger", "TooltipManager", "PMGoogleAnalytics", "CuriousFacebook" };
-				googlePlay.objectsToEnable = managers.Select(n => GameObject.Find(n)).ToArray();
-				foreach (GameObject manager in googlePlay.objectsToEnable) manager.SetActive(false);
-				ScreenInit init = Find<ScreenInit>();
-				init.fakeSplash.gameObject.AddComponent<tk2dSprite>();
-			}
-		},
-	};
-
 	/// <summary>A screen or game: its controller with the tk2dUIManager the base class expects, and its level data.</summary>
 	static Type[][] Screen(params Type[] scripts)
 	{
@@ -81,9 +67,23 @@ public static class Scenes
 
 	static List<GameObject> built = new List<GameObject>();
 
-	public static IEnumerable<string> Names { get { return table.Keys; } }
+	static void Call(string method, params object[] args)
+	{
+		MethodInfo m = typeof(Scenes).GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+		if (m != null) m.Invoke(null, m.GetParameters().Length == 0 ? null : args);
+	}
 
-	/// <summary>The engine's scene builder: the roots of the table, then the scene's tweaks.</summary>
+	/// <summary>The engine's prefab builder: Prefab&lt;Name&gt;(GameObject), by the last part of the path without spaces.</summary>
+	public static void BuildPrefab(string path, GameObject prefab)
+	{
+		Call("Prefab" + System.IO.Path.GetFileName(path).Replace(" ", string.Empty), prefab);
+	}
+
+	/// <summary>
+	/// The engine's scene builder: the roots of the table. A scene's own file (Scenes.&lt;Scene&gt;.cs) may hold
+	/// Prepare&lt;Scene&gt;, run before the build (types the engine must leave unfilled), and Tweak&lt;Scene&gt;, run once
+	/// the references are filled and before Awake: what the scene file holds beyond that.
+	/// </summary>
 	public static void Build(string name)
 	{
 		Type[][] roots;
@@ -92,8 +92,7 @@ public static class Scenes
 			Debug.LogError("Scene '" + name + "' is not in the start's scene table");
 			return;
 		}
-		Action tweak;
-		tweaks.TryGetValue(name, out tweak);
-		Engine.Build(() => { built = roots.Select(types => new GameObject(types[0].Name, types)).ToList(); }, tweak);
+		Call("Prepare" + name);
+		Engine.Build(() => { built = roots.Select(types => new GameObject(types[0].Name, types)).ToList(); }, () => Call("Tweak" + name));
 	}
 }

@@ -218,6 +218,9 @@ namespace UnityEngine
 		/// <summary>Stand-in: the folder that holds the program's Resources.</summary>
 		public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+		/// <summary>Stand-in: sets what a prefab holds beyond its scripts (the start's part, as for scenes).</summary>
+		public static Action<string, GameObject> PrefabBuilder;
+
 		internal static void Reset() { prefabs.Clear(); }
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
@@ -249,7 +252,7 @@ namespace UnityEngine
 					{
 						go = new GameObject(Path.GetFileName(path));
 						if (type != typeof(GameObject)) go.AddComponent(type);
-					});
+					}, () => { if (PrefabBuilder != null) PrefabBuilder(path, go); });
 				}
 				finally { Engine.CreatingAsset = was; }
 				found = type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
