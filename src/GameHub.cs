@@ -288,6 +288,8 @@ public class GameHub : ScreenBase {
 	
 	// triggers back action
 	public override void HandleBackBtn () {
+		// Escape comes here without the click handler's RemoveListeners; the view change adds them back.
+		RemoveListeners();
 		switch (currentViewNum) {
 		case 1:
 			PMGameData.NEXT_SCENE_INDEX = 1;

@@ -188,11 +188,11 @@ public class GardenDirtContainer : MonoBehaviour {
 				tempDirt.transform.localScale = new Vector3(scale, scale, 1);
 
 				tempDirt.initDirt();
-
-				// Show flowers that are set.
-				showExampleFlowers();
 			}
 		}
+
+		// Show flowers that are set.
+		showExampleFlowers();
 	}
 
 	public void showExampleFlowers() {
@@ -370,9 +370,7 @@ public class GardenDirtContainer : MonoBehaviour {
 			GardenDirt tempDirt = tempDirtArray[i];
 			tempDirt.flowerID = flowerID;
 			tempDirt.flowerColor = flowerColor;
-			// Inits the flower through each plot's gardenFlower field rather than the instance
-			// made in initDirt.
-			tempDirt.gardenFlower.initFlower(flowerID, flowerColor);
+			tempDirt.GetComponentInChildren<GardenFlower>().initFlower(flowerID, flowerColor);
 			tempDirt.flowerIsSet = true;
 		}
 	}

@@ -88,8 +88,7 @@ public class GardenRewardItem : MonoBehaviour
 		case "owl":		owl.gameObject.SetActive( true ); break;
 		case "kangaroo":kangaroo.gameObject.SetActive( true ); break;
 		case "bird": 	bird.gameObject.SetActive( true ); break;
-		// The chicken type shows the rabbit sprite, not the chicken one.
-		case "chicken":	rabbit.gameObject.SetActive( true ); break;
+		case "chicken":	chicken.gameObject.SetActive( true ); break;
 		case "bee":		bee.gameObject.SetActive( true ); break;
 		}
 		

@@ -197,6 +197,7 @@ public class KitchenItem : MonoBehaviour
 			{
 				gameKitchen.playBlenderIsFullVO();
 			} else {
+				gameKitchen.userAnsweredWrong = true;
 				gameKitchen.PlayNegativeVO();
 			}
 		} else {

@@ -102,7 +102,7 @@ public class ScreenHome : ScreenBase
 
 
 
-		if (debugger.jumpToGame != string.Empty)
+		if (debugger && debugger.jumpToGame != string.Empty)
 		{
 			Application.LoadLevel(debugger.jumpToGame);
 		}

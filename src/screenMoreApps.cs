@@ -76,6 +76,8 @@ public class ScreenMoreApps : ScreenBase
 	public override void HandleBackBtn()
 	{
 		// The index is set before show(), because the scene loads when show completes.
+		RemoveListeners();
+		MAAppManager.instance.eventMAClosed-=instance_eventMAClosed;
 		PMGameData.NEXT_SCENE_INDEX=1;
 		blackBox.show();
 	}

@@ -10,5 +10,6 @@ public static partial class Scenes
 		string[] managers = { "SaveManager", "SoundManager", "MMSManager", "BlackBox", "PMDebugger", "TooltipManager", "PMGoogleAnalytics", "CuriousFacebook" };
 		googlePlay.objectsToEnable = managers.Select(n => GameObject.Find(n)).ToArray();
 		foreach (GameObject manager in googlePlay.objectsToEnable) manager.SetActive(false);
+		TweakDebugPanel();
 	}
 }

@@ -30,7 +30,7 @@ public static partial class Scenes
 		{ "ScreenHome", Screen(typeof(ScreenHome)) },
 		{ "ScreenMessages", Screen(typeof(ScreenMessages)) },
 		{ "ScreenCredits", Screen(typeof(ScreenCredits)) },
-		{ "ScreenMoreApps", Screen(typeof(ScreenMoreApps)) },
+		{ "ScreenMoreApps", new[] { new[] { typeof(MAAppManager), typeof(MAJsonDownloader), typeof(MAJParser), typeof(MAResManager) } }.Concat(Screen(typeof(ScreenMoreApps))).ToArray() },
 		{ "GameHub", Screen(typeof(GameHub)) },
 		{ "GameAtTheZoo", Screen(typeof(GameAtTheZoo), typeof(ZooLevelData)) },
 		{ "GameKitchen", Screen(typeof(GameKitchen), typeof(KitchenLevelData)) },

@@ -17,15 +17,8 @@ public static class Harness
 	static Process server;
 	static string serverUrl;
 
-	public static string ServerFolder
-	{
-		get
-		{
-			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "stubs", "server"))) dir = Path.GetDirectoryName(dir);
-			return Path.Combine(dir, "stubs", "server");
-		}
-	}
+	public static string ServerFolder { get { return Path.Combine(Path.GetDirectoryName(SourceFolder()), "..", "stubs", "server"); } }
+	static string SourceFolder([System.Runtime.CompilerServices.CallerFilePath] string path = "") { return path; }
 
 	/// <summary>Starts python3's http.server on a free port once, and points the setting at it.</summary>
 	public static void StartServer()

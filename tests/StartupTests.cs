@@ -15,6 +15,7 @@ public class StartupTests
 		Assert.True(CryptoPlayerPrefs.HasKey("GameSaved"));
 		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "mms", "mms_data.txt")));
 		Assert.True(Harness.Logged("welcome_1_"));
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

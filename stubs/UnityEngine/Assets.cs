@@ -308,6 +308,8 @@ namespace UnityEngine
 		public float progress { get { return 1; } }
 		public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
 		public AssetBundle assetBundle { get; private set; }
+		/// <summary>Stand-in: fixed addresses that stand for this machine; a URL starting with a key is fetched from the value instead.</summary>
+		public static readonly Dictionary<string, string> Hosts = new Dictionary<string, string>();
 
 		public WWW(string url) : this(url, null, null) { }
 		public WWW(string url, byte[] postData) : this(url, postData, null) { }
@@ -322,7 +324,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+					string from = Hosts.Keys.FirstOrDefault(url.StartsWith);
+					HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, from == null ? url : Hosts[from] + url.Substring(from.Length));
 					if (postData != null) request.Content = new ByteArrayContent(postData);
 					if (headers != null) foreach (KeyValuePair<string, string> h in headers) request.Headers.TryAddWithoutValidation(h.Key, h.Value);
 					HttpResponseMessage response = client.Send(request);

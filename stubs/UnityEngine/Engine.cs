@@ -237,7 +237,7 @@ namespace UnityEngine
 						MethodBase called;
 						try { called = t.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1), t.GetGenericArguments(), m.IsGenericMethod ? m.GetGenericArguments() : null); }
 						catch (Exception) { continue; }
-						if (called.Name != "GetComponent" || !called.IsGenericMethod) continue;
+						if (called.Name != "GetComponent" || !called.IsGenericMethod || !OnSelf(t, m, il, i)) continue;
 						Type wanted = Concrete(called.GetGenericArguments()[0]);
 						if (typeof(Component).IsAssignableFrom(wanted) && !wanted.IsAbstract && wanted != typeof(Transform)
 							&& wanted.Assembly == typeof(Engine).Assembly && !found.Contains(wanted)) found.Add(wanted);
@@ -246,6 +246,16 @@ namespace UnityEngine
 			}
 			companions[type] = found;
 			return found;
+		}
+
+		/// <summary>Whether the call at il[i] asks the script's own object: GetComponent&lt;T&gt;() on this, its transform or its gameObject.</summary>
+		static bool OnSelf(Type t, MethodBase m, byte[] il, int i)
+		{
+			if (m.IsStatic) return false;
+			if (i >= 1 && il[i - 1] == 0x02) return true;
+			if (i < 6 || il[i - 6] != 0x02 || (il[i - 5] != 0x28 && il[i - 5] != 0x6F)) return false;
+			try { string name = t.Module.ResolveMethod(BitConverter.ToInt32(il, i - 4)).Name; return name == "get_transform" || name == "get_gameObject"; }
+			catch (Exception) { return false; }
 		}
 
 		static void Fill(Component c, int depth, List<Component> chain)
@@ -360,7 +370,7 @@ namespace UnityEngine
 				else
 				{
 					made = (Component)c.MemberwiseCopy();
-					made.id = 0;
+					made.id = Object.NewId();
 					made.destroyed = false;
 				}
 				made.gameObjectRef = copy;

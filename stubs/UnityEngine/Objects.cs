@@ -10,6 +10,7 @@ namespace UnityEngine
 	{
 		static int nextId = 1;
 		internal int id = nextId++;
+		internal static int NewId() { return nextId++; }
 		internal bool destroyed;
 		string objectName;
 
@@ -137,7 +138,7 @@ namespace UnityEngine
 		{
 			if (name.Contains("/"))
 			{
-				foreach (GameObject g in Engine.Live().Where(g => g.transform.parent == null))
+				foreach (GameObject g in Engine.Live().Where(g => g.transform.parent == null || !name.StartsWith("/")))
 				{
 					string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
 					if (g.name == parts[0] && g.activeInHierarchy)

@@ -1,0 +1,164 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The Kitchen game (issue 10): items dragged into the blender, the lever, the rounds.</summary>
+public class KitchenTests
+{
+	static readonly Vector3 Blender = new Vector3(0, 200, 0);
+
+	/// <summary>Boots to the home screen, loads the game as the hub's Play does, and waits for the first round's items.</summary>
+	static GameKitchen Enter()
+	{
+		Harness.StartServer();
+		Harness.NewDevice();
+		Player.Boot();
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenHome", 40, 0.05f));
+		Engine.Run(1);
+		Application.LoadLevel("GameKitchen");
+		GameKitchen game = null;
+		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameKitchen>()) != null && game.currentKitchenData != null, 10));
+		Engine.Run(2);
+		return game;
+	}
+
+	static KitchenItem[] Items(GameKitchen game) { return game.kitchenItemsContainer.GetComponentsInChildren<KitchenItem>(true); }
+
+	static string[][] Slots(KitchenData d)
+	{
+		return new[] { d.ITEM_1_OPTIONS, d.ITEM_2_OPTIONS, d.ITEM_3_OPTIONS, d.ITEM_4_OPTIONS, d.ITEM_5_OPTIONS, d.ITEM_6_OPTIONS };
+	}
+
+	/// <summary>A drag: press on the item, move the pointer to a point of the world, let go, let it settle.</summary>
+	static void Drop(KitchenItem item, Vector3 to)
+	{
+		Input.SetMouse(Camera.main.WorldToScreenPoint(item.transform.position), true);
+		Engine.Step();
+		item.GetComponent<tk2dUIItem>().Press();
+		Input.SetMouse(Camera.main.WorldToScreenPoint(to), true);
+		Engine.Run(0.1f);
+		Input.SetMouse(Camera.main.WorldToScreenPoint(to), false);
+		Engine.Run(1);
+	}
+
+	/// <summary>Drops one right item per slot (any one item in explore), pulls the lever and waits for the next round or the pop-up.</summary>
+	static void PlayRound(GameKitchen game)
+	{
+		List<KitchenItem> free = Items(game).ToList();
+		foreach (string[] slot in Slots(game.currentKitchenData).Where(s => s.Length > 0))
+		{
+			KitchenItem item = free.First(i => slot.Contains(i.name));
+			free.Remove(item);
+			Drop(item, Blender);
+		}
+		if (game.currentKitchenData.DIFFICULTY == 3) Drop(free[0], Blender);
+		Assert.True(game.kitchenBlender.blenderBtn.isGlowing);
+		int round = game.currentRound, difficulty = game.currentDifficulty;
+		game.kitchenBlender.blenderBtn.uiItem.Tap();
+		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty || game.popUp != null, 20, 0.05f));
+		Engine.Run(1);
+	}
+
+	[Fact]
+	public void RoundsMoveToHardThenExploreThenThePopUp()
+	{
+		GameKitchen game = Enter();
+		Assert.Equal(1, game.currentDifficulty);
+		PlayRound(game);
+		Assert.Equal(1, game.numCorrectRounds);
+
+		KitchenItem wrong = Items(game).First(i => !Slots(game.currentKitchenData).Any(s => s.Contains(i.name)));
+		Drop(wrong, Blender);
+		Assert.True(game.userAnsweredWrong);
+		Assert.Equal(wrong.posStart, wrong.transform.localPosition);
+		Assert.Equal(0, game.gameCounter.currentCount);
+		Assert.True(Harness.Logged("kitchen_329_"));
+		PlayRound(game);
+		Assert.Equal(0, game.numCorrectRounds);
+
+		for (int i = 0; i < 3; i++) PlayRound(game);
+		Assert.Equal(3, game.numCorrectRounds);
+		Assert.Equal(2, game.currentDifficulty);
+		Assert.Equal(2, game.currentKitchenData.DIFFICULTY);
+		PlayRound(game);
+		Assert.Equal(3, game.currentDifficulty);
+		Assert.Equal(0, game.currentRound);
+
+		for (int i = 0; i < 3; i++) PlayRound(game);
+		Assert.NotNull(game.popUp);
+		Player.Tap("YesBtn");
+		Engine.Run(2);
+		Assert.True(game.popUp == null);
+		Assert.Equal(3, game.currentDifficulty);
+		for (int i = 0; i < 3; i++) PlayRound(game);
+		Player.Tap("NoBtn");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
+		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("Kitchen"));
+	}
+
+	[Fact]
+	public void ItemsAreJudgedByNameLowestOpenSlotFirst()
+	{
+		GameKitchen game = Enter();
+		KitchenItem[] items = Items(game);
+		foreach (KitchenData d in KitchenLevelData.kitchenDictionary.Values)
+		{
+			List<string> left = items.Select(i => i.name).ToList();
+			foreach (string[] slot in Slots(d).Where(s => s.Length > 0)) Assert.True(left.Remove(left.FirstOrDefault(n => slot.Contains(n)) ?? "-"), d.NAME);
+		}
+
+		KitchenItem strawberry = items.First(i => i.name == "strawberry"), banana = items.First(i => i.name == "banana");
+		string[] none = new string[0];
+		game.currentKitchenData = new KitchenData { DIFFICULTY = 1, ITEM_1_OPTIONS = new[] { "strawberry" }, ITEM_2_OPTIONS = new[] { "banana", "strawberry" },
+			ITEM_3_OPTIONS = none, ITEM_4_OPTIONS = none, ITEM_5_OPTIONS = none, ITEM_6_OPTIONS = none, ITEM_1_ARROW = "left", ITEM_2_ARROW = "right" };
+		game.setRoundFoundAnswers();
+		game.arrowsContainer.arrowLeft.currentCount = game.arrowsContainer.arrowRight.currentCount = 1;
+		Assert.False(game.checkAllRoundsFilled());
+		Assert.True(game.checkIfCorrectItem(strawberry, false));
+		Assert.False(game.foundAnswer1);
+		Assert.True(game.checkIfCorrectItem(strawberry, true));
+		Assert.True(game.foundAnswer1);
+		Assert.False(game.foundAnswer2);
+		Assert.Equal(0, game.arrowsContainer.arrowLeft.currentCount);
+		Assert.True(game.checkIfCorrectItem(strawberry, true));
+		Assert.Equal(0, game.arrowsContainer.arrowRight.currentCount);
+		Assert.False(game.checkIfCorrectItem(banana, true));
+		Assert.True(game.checkAllRoundsFilled());
+
+		game.currentKitchenData.DIFFICULTY = 3;
+		Assert.True(game.checkIfCorrectItem(banana, true));
+		Assert.Equal(0, game.arrowsContainer.arrowRight.currentCount);
+	}
+
+	[Fact]
+	public void DropsOffTheBlenderOrIntoAFullOneAreNotWrongAndTheLeverPromptRepeats()
+	{
+		GameKitchen game = Enter();
+		KitchenItem first = Items(game).First(i => Slots(game.currentKitchenData).Any(s => s.Contains(i.name)));
+		Drop(first, new Vector3(0, -500, 0));
+		Assert.Equal(first.posStart, first.transform.localPosition);
+		Assert.False(game.userAnsweredWrong);
+		Assert.False(game.foundAnswer1);
+
+		List<KitchenItem> free = Items(game).ToList();
+		foreach (string[] slot in Slots(game.currentKitchenData).Where(s => s.Length > 0))
+		{
+			KitchenItem item = free.First(i => slot.Contains(i.name));
+			free.Remove(item);
+			Drop(item, Blender);
+		}
+		Assert.True(game.kitchenBlender.blenderBtn.isGlowing);
+		Assert.Equal(Slots(game.currentKitchenData).Count(s => s.Length > 0), game.gameCounter.currentCount);
+		Drop(free[0], Blender);
+		Assert.Equal(free[0].posStart, free[0].transform.localPosition);
+		Assert.False(game.userAnsweredWrong);
+		Assert.True(Harness.Logged("kitchen_360_"));
+
+		int prompts = Debug.Lines.Count(l => l.Contains("kitchen_311_"));
+		Engine.Run(11, 0.05f);
+		Assert.True(Debug.Lines.Count(l => l.Contains("kitchen_311_")) > prompts);
+		Input.PressKey(KeyCode.Escape);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
+	}
+}
