@@ -392,9 +392,7 @@ public class GamePlayground : GameBase
 				int ranNum = 0;
 				if (currentSide == "left")
 				{
-					// Random index is drawn over the easy array length but used on the explore
-					// array, so the explore array must be at least as long as the easy one.
-					ranNum = UnityEngine.Random.Range(0, leftKeysEasy.Length);
+					ranNum = UnityEngine.Random.Range(0, leftKeysExplore.Length);
 					if (loadRoundFromDebugger)
 					{
 						// Debugger rounds use the round number as a direct explore index.
@@ -404,7 +402,7 @@ public class GamePlayground : GameBase
 				}
 				if (currentSide == "right")
 				{
-					ranNum = UnityEngine.Random.Range(0, rightKeysEasy.Length);
+					ranNum = UnityEngine.Random.Range(0, rightKeysExplore.Length);
 					if (loadRoundFromDebugger)
 					{
 						ranNum = currentRound;

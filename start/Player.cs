@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -17,8 +18,34 @@ public static class Player
 		get { return Environment.GetEnvironmentVariable("CONTENT_SERVER_URL") ?? "http://127.0.0.1:8765/"; }
 	}
 
+	static List<KeyValuePair<FieldInfo, object>> firstStatics;
+
+	/// <summary>
+	/// The program's static fields as a new process has them: taken at the first boot, put back at the next
+	/// (the tests boot many times in one process). Collections get their first contents back.
+	/// </summary>
+	static void ResetStatics()
+	{
+		if (firstStatics == null)
+		{
+			firstStatics = typeof(ScreenInit).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly)
+				.Select(f => new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null)))).ToList();
+			return;
+		}
+		foreach (KeyValuePair<FieldInfo, object> first in firstStatics) first.Key.SetValue(null, Copy(first.Value));
+	}
+
+	static object Copy(object value)
+	{
+		if (value is System.Collections.ICollection && value.GetType().IsGenericType) return Activator.CreateInstance(value.GetType(), value);
+		return value is Array ? ((Array)value).Clone() : value;
+	}
+
 	public static void Boot()
 	{
+		ResetStatics();
 		Engine.Reset();
 		Holoville.HOTween.HOTween.Kill();
 		Engine.SceneBuilder = Scenes.Build;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>The shown letter, its current line and the two swimming toys are the code's own.</summary>
+	/// <summary>The letters and their lines are made in the tweak; the shown letter, its current line and the toys are the code's own.</summary>
 	static void PrepareGameBathTime()
 	{
 		Engine.NotFilled.UnionWith(new[] { typeof(BathTimeLetter), typeof(BathTimeLetterLine), typeof(BathTimeAnimation) });

@@ -30,9 +30,9 @@ public static partial class Scenes
 			new GameObject("Register", typeof(GroceryStoreRegister)).transform.SetParent(game.transform, false);
 			new GameObject("GroceryStoreGroceryBag", typeof(GroceryStoreGroceryBag)).transform.SetParent(game.transform, false);
 		});
-		GroceryStoreBelt belt = game.belt = game.GetComponentInChildren<GroceryStoreBelt>(true);
-		GroceryStoreRegister register = game.register = game.GetComponentInChildren<GroceryStoreRegister>(true);
-		GroceryStoreGroceryBag bag = game.groceryBag = game.GetComponentInChildren<GroceryStoreGroceryBag>(true);
+		GroceryStoreBelt belt = game.belt = game.GetComponentInChildren<GroceryStoreBelt>();
+		GroceryStoreRegister register = game.register = game.GetComponentInChildren<GroceryStoreRegister>();
+		GroceryStoreGroceryBag bag = game.groceryBag = game.GetComponentInChildren<GroceryStoreGroceryBag>();
 		belt.register = bag.register = register;
 		belt.groceryBag = register.groceryBag = bag;
 		register.belt = bag.belt = belt;
@@ -42,7 +42,6 @@ public static partial class Scenes
 		// The belt reads its round's data from the first frame: the scene holds it serialized, all zero.
 		belt.currentGroceryStoreData = new GroceryStoreData();
 
-		bag.bagFront.transform.localPosition = new Vector3(1806, 74, -3);
 		bag.groceryBagBtn.name = "GroceryBag";
 		bag.groceryBagBtn.transform.SetParent(bag.bagFront.transform, false);
 		BoxCollider2D drop = bag.groceryBagBtn.gameObject.AddComponent<BoxCollider2D>();

@@ -39,7 +39,7 @@ public static partial class Scenes
 		{ "GameGroceryStore", Screen(typeof(GameGroceryStore), typeof(GroceryStoreLevelData)) },
 		{ "GameRestaurant", Screen(typeof(GameRestaurant), typeof(RestaurantLevelData)) },
 		{ "GamePlayground", Screen(typeof(GamePlayground), typeof(PlaygroundLevelData)) },
-		{ "GamePlayTime", Screen(typeof(GamePlaytime)) },
+		{ "GamePlayTime", Screen(typeof(GamePlaytime), typeof(PlaytimeLevelData)) },
 		{ "GameAtAParty", Screen(typeof(GameAtAParty), typeof(AtAPartyLevelData)) },
 		{ "GameLibrary", Screen(typeof(GameLibrary), typeof(LibraryLevelData), typeof(LibraryBookLevelData)) },
 		{ "GameInTheCar", Screen(typeof(GameInTheCar), typeof(CarLevelData)) },

@@ -1,4 +1,5 @@
 using System.Linq;
+using Vectrosity;
 using UnityEngine;
 using Xunit;
 
@@ -43,28 +44,31 @@ public class BathTimeTests
 		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty, 10));
 	}
 
-	/// <summary>A stroke on the mirror: a press on the drawer, the pointer moved across it, let go.</summary>
-	static void Draw(GameBathTime game)
+	/// <summary>A stroke on the mirror: a press on the drawer, the pointer held through these screen points, let go.</summary>
+	static void Stroke(GameBathTime game, params Vector3[] points)
 	{
-		Input.SetMouse(new Vector3(800, 1000, 0), true);
+		tk2dUIItem mirror = game.bathTimeMirror.bathTimeDrawer.mirrorBtn;
+		Input.SetMouse(points[0], true);
 		Engine.Step();
-		game.bathTimeMirror.bathTimeDrawer.mirrorBtn.Press();
-		for (int i = 1; i <= 4; i++)
+		mirror.Press();
+		foreach (Vector3 p in points)
 		{
-			Input.SetMouse(new Vector3(800 + i * 100, 1000 + i * 20, 0), true);
+			Input.SetMouse(p, true);
 			Engine.Step();
 		}
-		Input.SetMouse(new Vector3(1200, 1080, 0), false);
+		Input.SetMouse(points[points.Length - 1], false);
 		Engine.Step();
-		game.bathTimeMirror.bathTimeDrawer.mirrorBtn.Release();
+		mirror.Release();
 	}
+
+	static void Draw(GameBathTime game) { Stroke(game, new Vector3(900, 1000, 0), new Vector3(1000, 1020, 0), new Vector3(1100, 1040, 0)); }
 
 	/// <summary>In explore, a tap on the water brings the round's toys and letter in.</summary>
 	static void Explore(GameBathTime game)
 	{
 		Assert.False(game.bathTimeWater.animationContainer.gameObject.activeSelf);
 		Player.Tap("WaterBtn");
-		Assert.Equal(Letter(game).name, "Letter" + game.bathTimeMirror.bathTimeLetters.currentBathTimeData.LETTER);
+		Assert.Equal("Letter" + game.bathTimeMirror.bathTimeLetters.currentBathTimeData.LETTER, Letter(game).name);
 		Trace(game);
 	}
 
@@ -96,23 +100,66 @@ public class BathTimeTests
 		Assert.Equal(0, game.currentRound);
 
 		Assert.True(game.waterBtn.gameObject.activeSelf && game.toothbrushBtn.gameObject.activeSelf);
+		Player.Tap("WaterBtn");
+		Assert.True(Engine.RunUntil(() => CanTrace(game), 5));
+		BathTimeAnimation shown = toys.anim1;
+		Player.Tap("ToothbrushBtn");
+		Assert.True(Engine.RunUntil(() => !toys.gameObject.activeSelf, 5));
+		Assert.True(shown == null);
+		Assert.Equal(0, game.currentRound);
 		Explore(game);
 		Explore(game);
 		Assert.Equal(4, game.currentDifficulty);
 
-		for (int i = 0; i < 3; i++)
+		for (int set = 0; set < 2; set++)
 		{
-			Assert.True(game.bathTimeMirror.bathTimeDrawer.gameObject.activeInHierarchy);
-			Player.Tap("WaterBtn");
-			Assert.Equal(i, game.currentRound);
-			Draw(game);
-			Assert.Single(game.bathTimeMirror.bathTimeDrawer.linesArrayList);
-			Player.Tap("ToothbrushBtn");
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.True(game.bathTimeMirror.bathTimeDrawer.gameObject.activeInHierarchy);
+				Draw(game);
+				Assert.Single(game.bathTimeMirror.bathTimeDrawer.linesArrayList);
+				Player.Tap(i % 2 == 0 ? "WaterBtn" : "ToothbrushBtn");
+			}
+			Assert.NotNull(game.popUp);
+			Assert.Empty(game.bathTimeMirror.bathTimeDrawer.linesArrayList);
+			Player.Tap(set == 0 ? "YesBtn" : "NoBtn");
+			Engine.Run(1);
 		}
-		Assert.NotNull(game.popUp);
-		Assert.Empty(game.bathTimeMirror.bathTimeDrawer.linesArrayList);
-		Player.Tap("NoBtn");
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("BathTime"));
+	}
+
+	/// <summary>Freeplay, reached by the debug panel's round button: what counts as a drawing, the mirror's edges, the reminders.</summary>
+	[Fact]
+	public void FreeplayEndsOnlyOnADrawnLineKeptInsideTheMirror()
+	{
+		GameBathTime game = Enter();
+		Player.Tap("ShowHideRadioBtn");
+		Assert.True(Player.Tap("FreeplayRound1Btn"));
+		Assert.True(Engine.RunUntil(() => game.bathTimeMirror.bathTimeDrawer.gameObject.activeInHierarchy, 5));
+		Assert.Equal(4, game.currentDifficulty);
+		BathTimeDrawer drawer = game.bathTimeMirror.bathTimeDrawer;
+		Assert.False(game.bathTimeMirror.bathTimeLetters.gameObject.activeSelf);
+		Assert.False(game.speakerBtn.gameObject.activeSelf);
+
+		Player.Tap("WaterBtn");
+		Stroke(game, new Vector3(1024, 1000, 0));
+		Assert.Single(drawer.pointsArrayList);
+		Assert.Empty(drawer.linesArrayList);
+		Player.Tap("WaterBtn");
+		Assert.Equal(0, game.currentRound);
+		Assert.True(drawer.gameObject.activeInHierarchy);
+
+		Stroke(game, new Vector3(1950, 1450, 0), new Vector3(2000, 1500, 0));
+		VectorLine line = Assert.IsType<VectorLine>(Assert.Single(drawer.linesArrayList));
+		Assert.Equal(2, line.points2.Count);
+		Assert.All(line.points2, p => Assert.Equal(new Vector2(785, 250 + 375), p));
+
+		int reminders = Debug.Lines.Count(l => l.Contains("bath_time_32_en"));
+		Engine.Run(GameBase.inactiveTimerDefaultTime + 1, 0.1f);
+		Assert.True(Debug.Lines.Count(l => l.Contains("bath_time_32_en")) > reminders);
+		Player.Tap("WaterBtn");
+		Assert.Equal(1, game.currentRound);
+		Assert.Empty(drawer.linesArrayList);
 	}
 }

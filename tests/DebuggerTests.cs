@@ -105,8 +105,8 @@ public class DebuggerTests
 		Application.platform = RuntimePlatform.Android;
 		try
 		{
-			mark = Debug.Lines.Count;
 			Player.Boot();
+			mark = 0;
 			ULSGooglePlay googlePlay = Object.FindObjectOfType<ULSGooglePlay>();
 			Assert.True(Engine.RunUntil(() => googlePlay.objectsToEnable.All(o => o.activeSelf), 10), "the managers were not enabled");
 			string main = Path.Combine(Application.persistentDataPath, "obb", "main.1.obb");

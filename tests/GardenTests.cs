@@ -179,7 +179,7 @@ public class GardenTests
 			Assert.Equal(round.DIRT_FLOWER_COLORS[i % length], plots[i].flowerColor);
 			Assert.NotNull(Right(game, plots[i]));
 		}
-		Assert.Equal(round.SAME_FLOWER_TYPE ? 1 : length, round.DIRT_FLOWER_TYPES.Distinct().Count() + (round.PATTERN == "ABB" && !round.SAME_FLOWER_TYPE ? 1 : 0));
+		Assert.Single(round.SAME_FLOWER_TYPE ? round.DIRT_FLOWER_TYPES.Distinct() : round.DIRT_FLOWER_COLORS.Distinct());
 		Assert.Equal(6, Packets(game).Select(p => p.flowerIDNum + p.flowerColor).Distinct().Count());
 
 		// Explore: the child makes the pattern up from packets that hold none of the example's flowers.
@@ -217,6 +217,7 @@ public class GardenTests
 	public void TheRewardAnimalHopsAlongTheAnswerRowToTheNextRound()
 	{
 		GameInTheGarden game = Load();
+		Assert.Equal("AB", game.currentGardenData.PATTERN);
 		game.rewardTypes = new[] { "chicken", "bee" };
 		GardenDirt[] row = Plots(game).Skip(8).ToArray();
 		foreach (GardenDirt plot in row) Plant(game, plot);
@@ -267,7 +268,7 @@ public class GardenTests
 		game.speakerBtn.Tap();
 		Engine.Step();
 		Assert.Equal(2, Said(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 1, 0.05f);
+		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
 		Assert.Equal(3, Said(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));

@@ -13,6 +13,7 @@ public class KitchenTests
 	{
 		Harness.StartServer();
 		Harness.NewDevice();
+		lock (Debug.Lines) Debug.Lines.Clear();
 		Player.Boot();
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenHome", 40, 0.05f));
 		Engine.Run(1);
@@ -22,6 +23,8 @@ public class KitchenTests
 		Engine.Run(2);
 		return game;
 	}
+
+	static int Logs(string text) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains(text)); }
 
 	static KitchenItem[] Items(GameKitchen game) { return game.kitchenItemsContainer.GetComponentsInChildren<KitchenItem>(true); }
 
@@ -69,11 +72,12 @@ public class KitchenTests
 		Assert.Equal(1, game.numCorrectRounds);
 
 		KitchenItem wrong = Items(game).First(i => !Slots(game.currentKitchenData).Any(s => s.Contains(i.name)));
+		int negatives = Logs("kitchen_329_");
 		Drop(wrong, Blender);
 		Assert.True(game.userAnsweredWrong);
 		Assert.Equal(wrong.posStart, wrong.transform.localPosition);
 		Assert.Equal(0, game.gameCounter.currentCount);
-		Assert.True(Harness.Logged("kitchen_329_"));
+		Assert.True(Logs("kitchen_329_") > negatives);
 		PlayRound(game);
 		Assert.Equal(0, game.numCorrectRounds);
 
@@ -87,12 +91,12 @@ public class KitchenTests
 
 		for (int i = 0; i < 3; i++) PlayRound(game);
 		Assert.NotNull(game.popUp);
-		Player.Tap("YesBtn");
+		Assert.True(Player.Tap("YesBtn"));
 		Engine.Run(2);
 		Assert.True(game.popUp == null);
 		Assert.Equal(3, game.currentDifficulty);
 		for (int i = 0; i < 3; i++) PlayRound(game);
-		Player.Tap("NoBtn");
+		Assert.True(Player.Tap("NoBtn"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("Kitchen"));
 	}
@@ -150,14 +154,15 @@ public class KitchenTests
 		}
 		Assert.True(game.kitchenBlender.blenderBtn.isGlowing);
 		Assert.Equal(Slots(game.currentKitchenData).Count(s => s.Length > 0), game.gameCounter.currentCount);
+		int full = Logs("kitchen_360_");
 		Drop(free[0], Blender);
 		Assert.Equal(free[0].posStart, free[0].transform.localPosition);
 		Assert.False(game.userAnsweredWrong);
-		Assert.True(Harness.Logged("kitchen_360_"));
+		Assert.True(Logs("kitchen_360_") > full);
 
-		int prompts = Debug.Lines.Count(l => l.Contains("kitchen_311_"));
+		int prompts = Logs("kitchen_311_");
 		Engine.Run(11, 0.05f);
-		Assert.True(Debug.Lines.Count(l => l.Contains("kitchen_311_")) > prompts);
+		Assert.True(Logs("kitchen_311_") > prompts);
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 	}

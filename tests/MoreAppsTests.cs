@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -15,7 +16,7 @@ public class MoreAppsTests
 		Object.FindObjectOfType<BlackBox>().show();
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenMoreApps", 5));
 		Engine.Run(2);
-		Assert.DoesNotContain(Engine.Errors, e => (e.StackTrace ?? string.Empty).Contains(" MA"));
+		Assert.DoesNotContain(Engine.Errors, e => Regex.IsMatch(e.StackTrace ?? string.Empty, @"at (MA|ScreenMoreApps|GameData)"));
 		return MAAppManager.instance.guiTabletMgr[0];
 	}
 

@@ -75,6 +75,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			Physics2D.Reset();
 			Errors.Clear();
+			lock (Debug.Lines) Debug.Lines.Clear();
 			pendingLevel = null;
 			QuitRequested = false;
 			Time.Reset();
