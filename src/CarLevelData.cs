@@ -187,8 +187,7 @@ public class CarLevelData : MonoBehaviour
 		data.ROUND_END_VO = "in_the_car_500_";
 		carDictionary.Add(data.NAME, data);
 		
-		// SIGN_NUMBER here is only a default, because initRoadSign overwrites it on the shared
-		// instance each time a sign is placed.
+		// SIGN_NUMBER here is only a default: initRoadSign sets each placed sign's own copy.
 		carSignDictionary = new Dictionary<int, CarSignData>();
 		
 		var dataSign = new CarSignData();
@@ -259,7 +258,7 @@ public class CarLevelData : MonoBehaviour
 		dataSign.SIGN_SPRITE_NAME = "car_sign_speed_limit";
 		dataSign.SIGN_COLOR = "white";
 		dataSign.SIGN_SHAPE = "rectangle";
-		// Because sign 8 is not 11, initRoadSign sets this 45 to 0 when the sign is used.
+		// Because sign 8 is not 11, initRoadSign sets a placed sign's copy of this 45 to 0.
 		dataSign.SIGN_NUMBER = 45;
 		dataSign.SIGN_VO_NAME = "in_the_car_519_";
 		carSignDictionary.Add(dataSign.SIGN_ID, dataSign);

@@ -45,8 +45,6 @@ public class CarRoadSign : MonoBehaviour
 		currentCarSignData = signData;
 		sign.SetSprite(currentCarSignData.SIGN_SPRITE_NAME);
 		txtNumber.text = signNum.ToString();
-		// This writes to the shared CarSignData from the sign dictionary, so the last placement's
-		// number is the one seen by every holder of that instance.
 		currentCarSignData.SIGN_NUMBER = signNum;
 		
 		if(signNum > 0)

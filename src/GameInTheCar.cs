@@ -431,9 +431,8 @@ public class GameInTheCar : GameBase {
 		
 		//clean up shape check
 		if (currentCarRoundData.NAME == "shape_circle" && currentDifficulty != 3) {
-			// This reroll uses an exclusive upper bound, so it can never pick the highest id.
 			while(tSignID == 6) {
-				tSignID = Random.Range(1, CarLevelData.carSignDictionary.Count);
+				tSignID = Random.Range(1, CarLevelData.carSignDictionary.Count+1);
 			}
 		}
 		
@@ -638,7 +637,7 @@ public class GameInTheCar : GameBase {
 		parms.AutoKill(true);
 		parms.Ease(EaseType.EaseInCubic);
 		// The tweened property name must exist on this class, because HOTween finds it by name.
-		parms.Prop("currentCarSpeed", targetSpeed);
+		parms.Prop("carSpeed", targetSpeed);
 		HOTween.To(this, tweenTime, parms);
 	}
 	

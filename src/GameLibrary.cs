@@ -309,7 +309,7 @@ public class GameLibrary : GameBase
 				if (currentLibraryData.DEBUG_BTN_NAME == "FLY")
 				{
 					RemoveRandomBook("duck");
-					RemoveRandomBook("owl");
+					RemoveRandomBook("owls");
 				}
 				
 				if (currentLibraryData.DEBUG_BTN_NAME == "ANIMALS")

@@ -89,7 +89,7 @@ public static partial class Scenes
 	static void PrefabConfettiParticle(GameObject prefab)
 	{
 		ConfettiParticle particle = prefab.GetComponent<ConfettiParticle>();
-		Object.DestroyImmediate(particle.emitter.gameObject);
+		if (particle.emitter != null) Object.DestroyImmediate(particle.emitter.gameObject);
 		particle.emitter = null;
 	}
 }

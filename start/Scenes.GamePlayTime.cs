@@ -11,9 +11,9 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Playtime: the two bins at the bottom, each with a trigger sensor over it, its icon and walls hidden; one child
-	/// of the rounds container per round of the level data, hidden, named after its NAME, holding its toys in a row at the
-	/// top, each named as the round's lists name it. The level data fills its table in Start, run here to read it.
+	/// Playtime: the two bins at the bottom, each with a trigger sensor over it, its icon and walls hidden; one hidden
+	/// child of the rounds container per round of the level data, named after its NAME, holding its toys in a row at
+	/// the top, each named as the round's lists name it. The level data fills its table in Start, run here to read it.
 	/// </summary>
 	static void TweakGamePlayTime()
 	{

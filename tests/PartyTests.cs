@@ -22,11 +22,11 @@ public class PartyTests
 
 	static PartyRound Round(GameAtAParty game) { return game.partyRoundsContainer.currentPartyRound; }
 
-	/// <summary>Once the toy has come in, presses it, drags it onto the target and lets go.</summary>
-	static void Drag(PartyToy toy, Vector3 world)
+	/// <summary>Once the toy has come in, presses it, drags it onto the target (null: the middle of the screen) and lets go.</summary>
+	static void Drag(PartyToy toy, Component target)
 	{
 		Assert.True(Engine.RunUntil(() => toy.canGrab, 3));
-		Vector3 to = Camera.main.WorldToScreenPoint(world);
+		Vector3 to = Camera.main.WorldToScreenPoint(target == null ? Vector3.zero : target.transform.position);
 		Input.SetMouse(Camera.main.WorldToScreenPoint(toy.transform.position), true);
 		Engine.Step();
 		toy.GetComponent<tk2dUIItem>().Press();
@@ -43,6 +43,7 @@ public class PartyTests
 	{
 		PartyToy[] toys = { round.answerToy, round.extraToy1, round.extraToy2 };
 		Assert.True(Engine.RunUntil(() => toys.All(t => t.transform.localPosition == t.posShow), 3));
+		Engine.Step();
 		toy.GetComponent<tk2dUIItem>().Tap();
 	}
 
@@ -61,14 +62,14 @@ public class PartyTests
 
 	static void PlayEasy(GameAtAParty game)
 	{
-		Drag(Round(game).answerToy, Round(game).answerBox.transform.position);
+		Drag(Round(game).answerToy, Round(game).answerBox);
 		RoundEnds(game);
 	}
 
 	static void PlayHard(GameAtAParty game)
 	{
 		PartyToy toy = Round(game).answerToy;
-		Drag(toy, Round(game).answerBox.transform.position);
+		Drag(toy, Round(game).answerBox);
 		Assert.True(Engine.RunUntil(() => toy.rotationEnabled, 2));
 		Turn(toy);
 		Turn(toy);
@@ -92,7 +93,7 @@ public class PartyTests
 		Assert.Equal(1, Said(game.introVOEasy));
 
 		// A wrong box is judged wrong: the round goes on, ends with the right box, and the streak is broken.
-		Drag(Round(game).answerToy, Round(game).extraBox.transform.position);
+		Drag(Round(game).answerToy, Round(game).extraBox);
 		Assert.True(game.userAnsweredWrong);
 		PlayEasy(game);
 		Assert.Equal(1, game.currentRound);
@@ -106,6 +107,7 @@ public class PartyTests
 			Assert.Equal(r, game.currentRound);
 		}
 		Assert.Equal(2, game.currentDifficulty);
+		Engine.Step();
 		Assert.Equal(1, Said(game.introVOHard));
 
 		// Six rounds move to explore.
@@ -143,20 +145,20 @@ public class PartyTests
 		Assert.False(round.partyGift.gameObject.activeSelf);
 
 		// Let go off the boxes: back to its place, no mistake.
-		Drag(toy, Vector3.zero);
+		Drag(toy, null);
 		Assert.False(game.userAnsweredWrong);
 		Assert.True(Engine.RunUntil(() => toy.canGrab, 2));
 		Assert.Equal(toy.posShow, toy.transform.localPosition);
 
 		// The other box: wrong, the round's own wrong line, and back again.
-		Drag(toy, round.extraBox.transform.position);
+		Drag(toy, round.extraBox);
 		Assert.True(game.userAnsweredWrong);
 		Assert.Equal(1, Said("at_a_party_253_") + Said("at_a_party_254_"));
 		Assert.True(Engine.RunUntil(() => toy.canGrab, 2));
 		Assert.Equal(toy.posShow, toy.transform.localPosition);
 
 		// The right box: the toy drops in, the smoke swaps toy and box for the gift, the confetti falls, the round ends.
-		Drag(toy, round.answerBox.transform.position);
+		Drag(toy, round.answerBox);
 		Assert.False(toy.canGrab);
 		Assert.True(Engine.RunUntil(() => game.confettiEmitter != null, 3));
 		Assert.Equal(toy.posEnd, toy.transform.localPosition);
@@ -183,7 +185,7 @@ public class PartyTests
 		Assert.Null(round.extraBox);
 
 		// Only the answer toy can be grabbed; dropped in the box it sits there at its start angle.
-		Drag(toy, round.answerBox.transform.position);
+		Drag(toy, round.answerBox);
 		Assert.False(round.extraToy1.canGrab || round.extraToy2.canGrab);
 		Assert.True(Engine.RunUntil(() => toy.rotationEnabled, 2));
 		Assert.Equal(toy.posEnd, toy.transform.localPosition);

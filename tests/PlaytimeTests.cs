@@ -30,12 +30,18 @@ public class PlaytimeTests
 		return game.currentPlaytimeData.BIN_ITEMS_LEFT.Contains(toy.name) == right ? c.playtimeBinLeft : c.playtimeBinRight;
 	}
 
-	/// <summary>A drag: press on the toy, move the pointer to a point of the world, let go, let it settle.</summary>
-	static void Drop(PlaytimeBinItem toy, Vector3 to)
+	/// <summary>A press on the toy, with the pointer over it.</summary>
+	static void Hold(PlaytimeBinItem toy)
 	{
 		Input.SetMouse(Camera.main.WorldToScreenPoint(toy.transform.position), true);
 		Engine.Step();
 		toy.GetComponent<tk2dUIItem>().Press();
+	}
+
+	/// <summary>A drag: press on the toy (unless held already), move the pointer to a point of the world, let go, let it settle.</summary>
+	static void Drop(PlaytimeBinItem toy, Vector3 to, bool held = false)
+	{
+		if (!held) Hold(toy);
 		Input.SetMouse(Camera.main.WorldToScreenPoint(to), true);
 		Engine.Run(0.1f);
 		Input.SetMouse(Camera.main.WorldToScreenPoint(to), false);
@@ -121,15 +127,12 @@ public class PlaytimeTests
 		Drop(toys[0], new Vector3(0, 0, 0));
 		Assert.False(game.userAnsweredWrong);
 		Assert.Equal(start, toys[0].transform.localPosition);
-		toys[0].GetComponent<tk2dUIItem>().Press();
+		Hold(toys[0]);
 		toys[1].GetComponent<tk2dUIItem>().Press();
 		Assert.Same(toys[0], game.currentlyGrabbedItem);
 
 		// A right toy stays in its bin until the next round puts it back and resets the bins.
-		Input.SetMouse(Camera.main.WorldToScreenPoint(RightBin(game, toys[0]).transform.position), true);
-		Engine.Run(0.1f);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(RightBin(game, toys[0]).transform.position), false);
-		Engine.Run(0.5f);
+		Drop(toys[0], RightBin(game, toys[0]).transform.position, true);
 		Assert.True(toys[0].inBin);
 		Assert.Same(RightBin(game, toys[0]).binItemsContainer.transform, toys[0].transform.parent);
 		game.InitEndRound();
@@ -152,7 +155,6 @@ public class PlaytimeTests
 		// Explore: the large wall, the default colours, no icon; the first two rounds end on a short praise.
 		game = Enter(3);
 		c = game.roundsContainer;
-		System.Console.WriteLine("DBG " + game.currentDifficulty + " " + game.currentPlaytimeData.NAME + " " + c.playtimeBinLeft.binWallLarge.activeSelf + " " + c.playtimeBinLeft.binWallSmall.activeSelf + " " + c.playtimeBinLeft.currentPlaytimeData.NAME);
 		Assert.True(c.playtimeBinLeft.binWallLarge.activeSelf && !c.playtimeBinLeft.binWallSmall.activeSelf);
 		Assert.False(c.playtimeBinRight.binIcon.gameObject.activeSelf);
 		Assert.Equal(c.playtimeBinLeft.colorDefaultFront, c.playtimeBinLeft.binFront.color);

@@ -193,6 +193,7 @@ namespace UnityEngine
 		}
 		public static Collider2D OverlapPoint(Vector2 point) { return All().FirstOrDefault(c => c.OverlapPoint(point)); }
 		public static Collider2D[] OverlapPointAll(Vector2 point) { return All().Where(c => c.OverlapPoint(point)).ToArray(); }
+		/// <summary>Sorted in order of increasing Z coordinate, as Unity's.</summary>
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
 		{
 			return All().Where(c =>
@@ -200,7 +201,7 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				Vector2 nearest = new Vector2(Mathf.Clamp(point.x, b.min.x, b.max.x), Mathf.Clamp(point.y, b.min.y, b.max.y));
 				return (nearest - point).magnitude <= radius;
-			}).ToArray();
+			}).OrderBy(c => c.transform.position.z).ToArray();
 		}
 
 		static Dictionary<long, Collider2D[]> touching = new Dictionary<long, Collider2D[]>();

@@ -319,6 +319,15 @@ namespace UnityEngine
 
 		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
+			if (!(original is GameObject) && !(original is Component))
+			{
+				// An asset (a texture): a copy of its own, named as Unity names a clone.
+				Object clone = original.MemberwiseCopy();
+				clone.id = Object.NewId();
+				clone.name = original.name + "(Clone)";
+				if (clone is Texture2D) ((Texture2D)clone).SetPixels(((Texture2D)original).GetPixels());
+				return clone;
+			}
 			GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			building++;
@@ -566,7 +575,10 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in LiveBehaviours())
 			{
-				if (b.live && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, message);
+				if (!b.live || b.destroyed || !b.gameObject.activeInHierarchy) continue;
+				// A script made during this frame (in another's Start) still gets its Start before its first update.
+				if (!b.started) { b.started = true; Call(b, "Start"); }
+				Call(b, message);
 			}
 		}
 
