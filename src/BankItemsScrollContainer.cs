@@ -50,7 +50,8 @@ public class BankItemsScrollContainer : MonoBehaviour
 	JSONNode json;
 
 	// Use this for initialization
-	void Start () 
+	// In Awake: a return visit fills the bank from the game's Start, which may run before this one's.
+	void Awake () 
 	{
 		mouseDirectionFinder = GetComponent<MouseDirectionFinder>();
 		// Pages hold as many 250-wide slots as fit the screen, minus two; 1920 wide gives 7 - 2 =

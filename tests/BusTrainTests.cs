@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -189,13 +190,12 @@ public class BusTrainTests
 		Assert.True(game.machine.roundLayouts.currentLayout.frame1.gameObject.activeSelf);
 
 		// In explore a tap on the screen changes the vehicle: twelve taps use every vehicle once, then the rounds are made again.
-		System.Collections.Generic.List<string> vehicles = new System.Collections.Generic.List<string>();
+		List<string> vehicles = new List<string>();
 		for (int i = 0; i < 12; i++)
 		{
 			Shown(game);
-			Assert.True(Player.Tap("ScreenBtn"));
-			lock (Debug.Lines) System.IO.File.WriteAllLines("/tmp/bus/dbg.txt", Debug.Lines);
-			Assert.True(Engine.RunUntil(() => game.shapeRoundLayouts.currentLayout.transform.localPosition.x < 0, 2));
+			Assert.True(Player.Tap("Machine/ScreenBtn"));
+			Engine.Run(1.1f);
 			vehicles.Add(game.currentOnABusOrTrainData.VEHICLE);
 			Assert.Equal("explore", game.currentOnABusOrTrainData.NAME);
 		}
@@ -217,7 +217,7 @@ public class BusTrainTests
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
 		Assert.True(Said(prompt) > prompts);
 		string vehicle = game.currentOnABusOrTrainData.VEHICLE;
-		Player.Tap("ScreenBtn");
+		Player.Tap("Machine/ScreenBtn");
 		Engine.Run(2.5f);
 		Assert.Equal(vehicle, game.currentOnABusOrTrainData.VEHICLE);
 

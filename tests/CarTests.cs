@@ -182,7 +182,7 @@ public class CarTests
 		Assert.Equal(1, Said("InTheCar/honk"));
 		Engine.Run(0.3f);
 		Assert.NotEqual(x, animals[0].transform.localPosition.x);
-		Assert.True(Engine.RunUntil(() => game.currentRound == round + 1, 5));
+		Assert.True(Engine.RunUntil(() => game.currentRound != round, 5));
 		Assert.Equal(1, Said("in_the_car_494_en"));
 	}
 

@@ -67,7 +67,7 @@ public class PlaygroundTests
 	/// <summary>A spot with no animal and no character out: the character comes out of the smoke and the round ends.</summary>
 	static void PlayExplore(GamePlayground game)
 	{
-		Tap(Spots(game).First(i => !i.hasAnimal && !i.dee.gameObject.activeSelf && !i.del.gameObject.activeSelf));
+		Tap(InView(game, Spots(game).First(i => !i.hasAnimal && !i.dee.gameObject.activeSelf && !i.del.gameObject.activeSelf).name));
 		RoundEnds(game);
 	}
 

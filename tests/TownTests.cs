@@ -29,7 +29,7 @@ public class TownTests
 
 	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/InTown/" + vo + "en")); }
 
-	/// <summary>Once the tray has settled, presses the tile, drags it up off the tray (which picks it up), on to a point of the world, and lets go there; the tile lands or is back in its slot.</summary>
+	/// <summary>Once the tray has settled, presses the tile, drags it up off the tray (which picks it up), on to a point of the world (it keeps the 100 it was lifted by below the pointer), and lets go there; the tile lands or is back in its slot.</summary>
 	static void Drop(InTownItem tile, Vector3 world)
 	{
 		Engine.Run(0.6f);
