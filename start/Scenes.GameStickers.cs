@@ -12,9 +12,10 @@ public static partial class Scenes
 
 	/// <summary>
 	/// Stickers: the season pages side by side 2727 apart in the seasonal containers, the current season the
-	/// last, Summer, with their ambient animations; the placed stickers' container; the bank at the bottom edge, sliding up
-	/// 400 to open, with its thumbs' row and the row's own direction finder; one trash button (the game's, the bank's and the container's), behind
-	/// the stickers dragged over it; the swipe detector reading the game's direction finder.
+	/// last, Summer, with their ambient animations; the placed stickers' container; the bank at the bottom edge,
+	/// sliding up 400 to open, with its thumbs' row and the row's own direction finder; one trash button (the
+	/// game's, the bank's and the container's), behind the stickers dragged over it; the swipe detector reading
+	/// the game's direction finder.
 	/// </summary>
 	static void TweakGameStickers()
 	{
