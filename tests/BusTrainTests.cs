@@ -10,15 +10,8 @@ public class BusTrainTests
 	/// <summary>Boots to home, loads the game (at the debugger's difficulty, 0 = as a child starts), waits for the first round's voice-over and the shapes.</summary>
 	static GameOnABusOrTrain Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameOnABusOrTrain");
-		GameOnABusOrTrain game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameOnABusOrTrain>()) != null && game.currentOnABusOrTrainData.VEHICLE != null
-			&& Harness.Logged("VO/OnABusOrTrain/" + (game.currentDifficulty == 1 ? game.currentOnABusOrTrainData.ROUND_START_VO : game.currentDifficulty == 2 ? "bus_train_430_" : "bus_train_443_")), 10));
+		GameOnABusOrTrain game = Harness.LoadGame<GameOnABusOrTrain>("GameOnABusOrTrain", difficulty, g => g.currentOnABusOrTrainData.VEHICLE != null
+			&& Harness.Logged("VO/OnABusOrTrain/" + (g.currentDifficulty == 1 ? g.currentOnABusOrTrainData.ROUND_START_VO : g.currentDifficulty == 2 ? "bus_train_430_" : "bus_train_443_")));
 		Shown(game);
 		return game;
 	}
@@ -31,17 +24,7 @@ public class BusTrainTests
 	/// <summary>Presses the shape, drags it onto the machine (false: lets go where it is) and releases it.</summary>
 	static void Drop(GameOnABusOrTrain game, OnABusOrTrainShape shape, bool onMachine = true)
 	{
-		Vector3 from = Camera.main.WorldToScreenPoint(shape.transform.position);
-		Vector3 to = onMachine ? Camera.main.WorldToScreenPoint(game.machine.transform.position) : from;
-		Input.SetMouse(from, true);
-		Engine.Step();
-		shape.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(to, true);
-		Engine.Step();
-		Engine.Step();
-		Input.SetMouse(to, false);
-		Engine.Step();
-		shape.GetComponent<tk2dUIItem>().Release();
+		Harness.Drag(shape, onMachine ? game.machine : null);
 	}
 
 	/// <summary>Every fitting shape into the machine, until its button blinks.</summary>
@@ -60,8 +43,6 @@ public class BusTrainTests
 		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.popUp != null, 20), "the round did not end");
 		if (game.popUp == null) Shown(game);
 	}
-
-	static int Said(string sound) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("sound: " + sound)); }
 
 	[Fact]
 	public void RoundsGoFromEasyToHardToExploreAndTheKeepPlayingPopUp()
@@ -99,8 +80,7 @@ public class BusTrainTests
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) Play(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Shown(game);
 		Assert.Equal(3, game.currentDifficulty);
 
@@ -108,8 +88,7 @@ public class BusTrainTests
 		for (int r = 0; r < 3; r++) Play(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -124,20 +103,20 @@ public class BusTrainTests
 		Engine.Run(0.5f);
 		Assert.False(game.userAnsweredWrong);
 		Assert.Equal(start, shapes[0].transform.localPosition);
-		Assert.Equal(1, Said("VO/OnABusOrTrain/bus_train_shape_rectangle_en"));
+		Assert.Equal(1, Harness.Said("VO/OnABusOrTrain/bus_train_shape_rectangle_en"));
 
 		// A shape with no slot is wrong: a hint for the wrong shape or for the wrong size, and back to its place.
 		Drop(game, shapes[2]);
 		Assert.True(game.userAnsweredWrong);
-		Assert.Equal(1, Said("VO/OnABusOrTrain/bus_train_428_en"));
+		Assert.Equal(1, Harness.Said("VO/OnABusOrTrain/bus_train_428_en"));
 		Drop(game, shapes[3]);
-		Assert.Equal(1, Said("VO/OnABusOrTrain/bus_train_429_en"));
+		Assert.Equal(1, Harness.Said("VO/OnABusOrTrain/bus_train_429_en"));
 		Engine.Run(0.5f);
 		Assert.Equal(shapes[3].posStart, shapes[3].transform.localPosition);
 
 		// A fitting shape is named, shrunk to the machine's width (500 wide: to 0.82), hidden in the machine and its slot is filled.
 		Drop(game, shapes[0]);
-		Assert.Equal(2, Said("VO/OnABusOrTrain/bus_train_shape_rectangle_en"));
+		Assert.Equal(2, Harness.Said("VO/OnABusOrTrain/bus_train_shape_rectangle_en"));
 		Assert.Same(game.machine.shapeContainer.transform, shapes[0].transform.parent);
 		Assert.True(Engine.RunUntil(() => !shapes[0].gameObject.activeSelf, 3));
 		Assert.Equal(0.82f, shapes[0].transform.localScale.x, 2);
@@ -153,9 +132,9 @@ public class BusTrainTests
 		// The last one lights the button and asks for it; the press turns the gears, then the door opens and the vehicle comes out.
 		Drop(game, shapes[1]);
 		Assert.True(Engine.RunUntil(() => game.machine.machineBtn.isBlinking, 5));
-		Assert.Equal(1, Said("VO/OnABusOrTrain/green_button_en"));
+		Assert.Equal(1, Harness.Said("VO/OnABusOrTrain/green_button_en"));
 		Engine.Run(10.5f);
-		Assert.Equal(2, Said("VO/OnABusOrTrain/green_button_en"));
+		Assert.Equal(2, Harness.Said("VO/OnABusOrTrain/green_button_en"));
 		game.machine.machineBtn.GetComponent<tk2dUIItem>().Tap();
 		Assert.True(game.machine.gearBig.isRunning);
 		Assert.False(game.machine.machineBtn.isBlinking);
@@ -213,9 +192,9 @@ public class BusTrainTests
 		// Easy: the round's own prompt; a screen tap changes nothing.
 		GameOnABusOrTrain game = Load();
 		string prompt = "VO/OnABusOrTrain/" + game.currentOnABusOrTrainData.ROUND_START_VO;
-		int prompts = Said(prompt);
+		int prompts = Harness.Said(prompt);
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said(prompt) > prompts);
+		Assert.True(Harness.Said(prompt) > prompts);
 		string vehicle = game.currentOnABusOrTrainData.VEHICLE;
 		Player.Tap("Machine/ScreenBtn");
 		Engine.Run(2.5f);
@@ -224,9 +203,9 @@ public class BusTrainTests
 		// Hard: the hard intro, as the hard entries have no prompt of their own; back returns to the hub.
 		game = Load(2);
 		Assert.Equal(3, game.numCorrectRounds);
-		prompts = Said("VO/OnABusOrTrain/bus_train_430_en");
+		prompts = Harness.Said("VO/OnABusOrTrain/bus_train_430_en");
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said("VO/OnABusOrTrain/bus_train_430_en") > prompts);
+		Assert.True(Harness.Said("VO/OnABusOrTrain/bus_train_430_en") > prompts);
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

@@ -8,16 +8,8 @@ public class GardenTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameInTheGarden Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameInTheGarden");
-		GameInTheGarden game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameInTheGarden>()) != null && game.currentGardenData != null
-			&& Harness.Logged("VO/InTheGarden/" + (difficulty == 4 ? game.introVOFreeplay : game.currentGardenData.ROUND_START_VO)), 10));
-		return game;
+		return Harness.LoadGame<GameInTheGarden>("GameInTheGarden", difficulty, game => game.currentGardenData != null
+			&& Harness.Logged("VO/InTheGarden/" + (difficulty == 4 ? game.introVOFreeplay : game.currentGardenData.ROUND_START_VO)));
 	}
 
 	static GardenDirt[] Plots(GameInTheGarden game) { return game.dirtContainer.dirtArray.ToArray(); }
@@ -29,16 +21,7 @@ public class GardenTests
 	/// <summary>Presses the packet, drags the seed (held 100 above the pointer) to a point of the world and lets go.</summary>
 	static void Drop(GardenSeedPacket packet, Vector3 world)
 	{
-		Vector3 to = Camera.main.WorldToScreenPoint(world) - new Vector3(0, 100, 0);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(packet.transform.position), true);
-		Engine.Step();
-		packet.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(to, true);
-		Engine.Step();
-		Engine.Step();
-		Input.SetMouse(to, false);
-		Engine.Step();
-		packet.GetComponent<tk2dUIItem>().Release();
+		Harness.Drag(packet, Camera.main.WorldToScreenPoint(world) - new Vector3(0, 100, 0));
 	}
 
 	/// <summary>The packet a plot takes: its own flower, or (a plot the child sets) one not used yet.</summary>
@@ -67,15 +50,13 @@ public class GardenTests
 		Engine.Run(1);
 	}
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
-
 	[Fact]
 	public void RoundsGoFromEasyToHardToExploreToFreeplayAndThePopUp()
 	{
 		GameInTheGarden game = Load();
 		int errors = Engine.Errors.Count;
 		Assert.Equal(1, game.currentDifficulty);
-		Assert.Equal(1, Said(game.introVOEasy));
+		Assert.Equal(1, Harness.SaidVO(game.introVOEasy));
 		Assert.Equal(16, Plots(game).Length);
 		Assert.Equal(6, Packets(game).Length);
 
@@ -107,13 +88,12 @@ public class GardenTests
 		for (int r = 0; r < 3; r++) PlayRound(game);
 		Assert.Equal(4, game.currentDifficulty);
 		Assert.Equal(20, Plots(game).Length);
-		Assert.Equal(1, Said(game.introVOFreeplay));
+		Assert.Equal(1, Harness.SaidVO(game.introVOFreeplay));
 
 		// A freeplay garden brings the keep-playing pop-up: Yes plays on.
 		PlayRound(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(4, game.currentDifficulty);
 		Assert.Equal(20, Plots(game).Count(p => !p.flowerHasGrown));
 
@@ -121,8 +101,7 @@ public class GardenTests
 		PlayRound(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -145,7 +124,7 @@ public class GardenTests
 		// Another flower is wrong: the round's own wrong-answer line, the seed taken back, and the ring on the plot 4 s later.
 		Drop(Wrong(game, plot), plot);
 		Assert.True(game.userAnsweredWrong);
-		Assert.Contains(game.currentGardenData.ROUND_WRONG_ANSWER_VO, v => Said(v) == 1);
+		Assert.Contains(game.currentGardenData.ROUND_WRONG_ANSWER_VO, v => Harness.SaidVO(v) == 1);
 		Engine.Run(0.5f);
 		Assert.Empty(Object.FindObjectsOfType<GardenSeed>());
 		Assert.False(plot.processingSeed);
@@ -264,12 +243,12 @@ public class GardenTests
 		GameInTheGarden game = Load();
 		string start = game.currentGardenData.ROUND_START_VO;
 		Engine.Run(1);
-		Assert.Equal(1, Said(start));
+		Assert.Equal(1, Harness.SaidVO(start));
 		game.speakerBtn.Tap();
 		Engine.Step();
-		Assert.Equal(2, Said(start));
+		Assert.Equal(2, Harness.SaidVO(start));
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Said(start));
+		Assert.Equal(3, Harness.SaidVO(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

@@ -8,20 +8,10 @@ public class GroceryTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty) and waits for the round's voice-over.</summary>
 	static GameGroceryStore Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCENE_INDEX_GROCERY_STORE;  // as the home screen's location tap does
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameGroceryStore");
-		GameGroceryStore game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameGroceryStore>()) != null && game.currentGroceryStoreData != null
-			&& Harness.Logged("VO/GroceryStore/" + game.currentGroceryStoreData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GameGroceryStore>("GameGroceryStore", difficulty, game => game.currentGroceryStoreData != null
+			&& Harness.Logged("VO/GroceryStore/" + game.currentGroceryStoreData.ROUND_START_VO),
+			() => PMGameData.NEXT_SCENE_INDEX = PMGameData.SCENE_INDEX_GROCERY_STORE);  // as the home screen's location tap does
 	}
-
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
 
 	static void Tap(Component c) { c.GetComponent<tk2dUIItem>().Tap(); Engine.Step(); }
 
@@ -32,38 +22,23 @@ public class GroceryTests
 		return game.belt.currentItem;
 	}
 
-	static void RoundEnds(GameGroceryStore game)
-	{
-		int round = game.currentRound, difficulty = game.currentDifficulty;
-		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty || game.popUp != null, 10), "the round did not end");
-	}
-
 	static void PlayEasy(GameGroceryStore game)
 	{
 		GroceryStoreItem item = Arrived(game);
 		Assert.Equal(game.currentGroceryStoreData.ITEM, item.name);
 		foreach (GroceryStoreTextItem word in item.textItemsArray) Tap(word);
 		Assert.Equal(item.textItemsArray.Length, game.gameCounter.currentCount);
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	static void PlayHard(GameGroceryStore game, GroceryStoreItem item)
 	{
 		foreach (GroceryStoreTextItem letter in item.letterItemsArray) Tap(letter);
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	/// <summary>A drag: press on the item, move the pointer to a point of the world, let go, let the item land.</summary>
-	static void Drag(GroceryStoreItem item, Vector3 to)
-	{
-		Input.SetMouse(Camera.main.WorldToScreenPoint(item.transform.position), true);
-		Engine.Step();
-		item.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), true);
-		Engine.Run(0.5f);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), false);
-		Engine.Run(1.2f);
-	}
+	static void Drag(GroceryStoreItem item, Vector3 to) { Harness.PointerDrag(item, to, 0.5f, 1.2f); }
 
 	static Vector3 Bag(GameGroceryStore game) { return game.groceryBag.groceryBagBtn.transform.position; }
 
@@ -80,7 +55,7 @@ public class GroceryTests
 		Drag(OnBelt(game), Bag(game));
 		Assert.Equal(1, game.gameCounter.currentCount);
 		Tap(game.groceryBag.groceryBagBtn);
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	[Fact]
@@ -142,7 +117,7 @@ public class GroceryTests
 		Tap(item.textItemsArray[0]);
 		Assert.Equal(1, game.register.currentCount);
 		Assert.Equal("1", game.register.registerTxt.text);
-		Assert.Equal(1, Said("number_1_"));
+		Assert.Equal(1, Harness.SaidVO("number_1_"));
 		Assert.False(game.userAnsweredWrong);
 
 		// Hard: the register shows the letter; each of its letters counts once; no mistake keeps the streak and hard.
@@ -162,7 +137,7 @@ public class GroceryTests
 		item = Arrived(game);
 		Tap(item.textItemsArray[0]);
 		Assert.True(game.userAnsweredWrong);
-		Assert.Equal(1, Said("trysomethingdifferent_"));
+		Assert.Equal(1, Harness.SaidVO("trysomethingdifferent_"));
 		Assert.Equal(0, game.gameCounter.currentCount);
 	}
 
@@ -173,7 +148,7 @@ public class GroceryTests
 
 		// Idle, the counting reminder plays; a tap on the empty bag does nothing.
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said("grocery_store_134_") > 0);
+		Assert.True(Harness.SaidVO("grocery_store_134_") > 0);
 		Tap(game.groceryBag.groceryBagBtn);
 		Assert.False(game.belt.clearingItems);
 
@@ -193,8 +168,8 @@ public class GroceryTests
 			Assert.Equal(i, game.register.currentCount);
 			Assert.Same(game.groceryBag.bagContainer.transform, item.transform.parent);
 		}
-		Assert.Equal(1, Said("number_20_"));
-		RoundEnds(game);
+		Assert.Equal(1, Harness.SaidVO("number_20_"));
+		Harness.RoundEnds(game);
 		Assert.Equal(1, game.currentRound);
 		Assert.Equal(0, game.gameCounter.currentCount);
 		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("Grocery"));
@@ -205,11 +180,11 @@ public class GroceryTests
 	{
 		GameGroceryStore game = Load();
 		string start = game.currentGroceryStoreData.ROUND_START_VO;
-		int said = Said(start);
+		int said = Harness.SaidVO(start);
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.Equal(said + 1, Said(start));
+		Assert.Equal(said + 1, Harness.SaidVO(start));
 		Tap(game.speakerBtn);
-		Assert.Equal(said + 2, Said(start));
+		Assert.Equal(said + 2, Harness.SaidVO(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

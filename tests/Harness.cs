@@ -76,4 +76,86 @@ public static class Harness
 	}
 
 	public static bool Logged(string text) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Any(l => l.Contains(text)); }
+
+	/// <summary>How many logged lines hold the text.</summary>
+	public static int Count(string text) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.Contains(text)); }
+
+	/// <summary>How many times the sound (its path under Sounds/) was played: the log's "sound: name" lines.</summary>
+	public static int Said(string sound) { return Count("sound: " + sound); }
+
+	/// <summary>How many logged lines name the English voice-over "vo" + "en" of any VO folder.</summary>
+	public static int SaidVO(string vo) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
+
+	/// <summary>Boots to home (no server, a new device), runs atHome, clears the log and loads the game's scene as the hub's Play
+	/// does, at the debugger's difficulty (0 = as a child starts); runs until the game is there and ready.</summary>
+	public static T LoadGame<T>(string scene, int difficulty, Func<T, bool> ready, Action atHome = null) where T : GameBase
+	{
+		NoServer();
+		NewDevice();
+		BootToHome();
+		if (atHome != null) atHome();
+		lock (UnityEngine.Debug.Lines) UnityEngine.Debug.Lines.Clear();
+		UnityEngine.Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
+		Application.LoadLevel(scene);
+		T game = null;
+		Assert.True(Engine.RunUntil(() => (game = UnityEngine.Object.FindObjectOfType<T>()) != null && ready(game), 10));
+		return game;
+	}
+
+	/// <summary>A drag: the pointer pressed on the item and its tk2dUIItem pressed, moved to a point of the screen, let go there
+	/// and the item released, with frames between.</summary>
+	public static void Drag(Component item, Vector3 to)
+	{
+		Hold(item);
+		Input.SetMouse(to, true);
+		Engine.Step();
+		Engine.Step();
+		Input.SetMouse(to, false);
+		Engine.Step();
+		item.GetComponent<tk2dUIItem>().Release();
+	}
+
+	/// <summary>A drag onto the target (null: let go where it was pressed).</summary>
+	public static void Drag(Component item, Component target) { Drag(item, Camera.main.WorldToScreenPoint((target == null ? item : target).transform.position)); }
+
+	/// <summary>The pointer pressed on the item, and its tk2dUIItem pressed.</summary>
+	public static void Hold(Component item)
+	{
+		Input.SetMouse(Camera.main.WorldToScreenPoint(item.transform.position), true);
+		Engine.Step();
+		item.GetComponent<tk2dUIItem>().Press();
+	}
+
+	/// <summary>A drag by the pointer alone: the item held (unless it is already), the pointer moved to a point of the world and
+	/// kept there for some seconds, let go, then some seconds more; the tk2dUIItem is not released.</summary>
+	public static void PointerDrag(Component item, Vector3 world, float moving, float settling, bool held = false)
+	{
+		if (!held) Hold(item);
+		Input.SetMouse(Camera.main.WorldToScreenPoint(world), true);
+		Engine.Run(moving);
+		Input.SetMouse(Camera.main.WorldToScreenPoint(world), false);
+		Engine.Run(settling);
+	}
+
+	/// <summary>Runs until the round ends: the game's round or difficulty is another than now, or the keep-playing pop-up is up.</summary>
+	public static void RoundEnds(GameBase game, float seconds = 10)
+	{
+		int round = game.currentRound, difficulty = game.currentDifficulty;
+		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty || game.popUp != null, seconds), "the round did not end");
+	}
+
+	/// <summary>Answers the keep-playing pop-up: Yes runs until it is gone, No until the hub is loaded.</summary>
+	public static void AnswerPopUp(GameBase game, bool yes)
+	{
+		if (yes)
+		{
+			game.popUp.yesBtn.Tap();
+			Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		}
+		else
+		{
+			game.popUp.noBtn.Tap();
+			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		}
+	}
 }

@@ -35,8 +35,6 @@ public class HubTests : IDisposable
 		return UnityEngine.Object.FindObjectOfType<GameHub>();
 	}
 
-	static int Count(string text) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains(text)); }
-
 	static int Listeners(tk2dUIItem item)
 	{
 		Delegate d = (Delegate)typeof(tk2dUIItem).GetField("OnClickUIItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
@@ -83,9 +81,9 @@ public class HubTests : IDisposable
 		Assert.Equal(16, MMSManager.idDictionary["zoo"].LAST_ACTIVITY_ID_EN);
 		Assert.Null(hub.loadingScreen);
 
-		int fetched = Count("activity-zoo-english.json");
+		int fetched = Harness.Count("activity-zoo-english.json");
 		Reopen(PMGameData.SCENE_INDEX_AT_THE_ZOO);
-		Assert.Equal(fetched, Count("activity-zoo-english.json"));
+		Assert.Equal(fetched, Harness.Count("activity-zoo-english.json"));
 	}
 
 	[Fact]
@@ -183,12 +181,12 @@ public class HubTests : IDisposable
 		Assert.Equal(1, Listeners(hub.gameContent.activitiesBtn));
 		Assert.Equal(1, Listeners(hub.navBar.backBtn));
 
-		int loads = Count("LoadLevel(\"ScreenHome\")");
+		int loads = Harness.Count("LoadLevel(\"ScreenHome\")");
 		Player.Command("key Escape");
 		Player.Command("key Escape");
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenHome", 3));
 		Engine.Run(1);
-		Assert.Equal(loads + 1, Count("LoadLevel(\"ScreenHome\")"));
+		Assert.Equal(loads + 1, Harness.Count("LoadLevel(\"ScreenHome\")"));
 	}
 
 	[Fact]

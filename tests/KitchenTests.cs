@@ -24,8 +24,6 @@ public class KitchenTests
 		return game;
 	}
 
-	static int Logs(string text) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains(text)); }
-
 	static KitchenItem[] Items(GameKitchen game) { return game.kitchenItemsContainer.GetComponentsInChildren<KitchenItem>(true); }
 
 	static string[][] Slots(KitchenData d)
@@ -34,16 +32,7 @@ public class KitchenTests
 	}
 
 	/// <summary>A drag: press on the item, move the pointer to a point of the world, let go, let it settle.</summary>
-	static void Drop(KitchenItem item, Vector3 to)
-	{
-		Input.SetMouse(Camera.main.WorldToScreenPoint(item.transform.position), true);
-		Engine.Step();
-		item.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), true);
-		Engine.Run(0.1f);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), false);
-		Engine.Run(1);
-	}
+	static void Drop(KitchenItem item, Vector3 to) { Harness.PointerDrag(item, to, 0.1f, 1); }
 
 	/// <summary>Drops one right item per slot (any one item in explore), pulls the lever and waits for the next round or the pop-up.</summary>
 	static void PlayRound(GameKitchen game)
@@ -72,12 +61,12 @@ public class KitchenTests
 		Assert.Equal(1, game.numCorrectRounds);
 
 		KitchenItem wrong = Items(game).First(i => !Slots(game.currentKitchenData).Any(s => s.Contains(i.name)));
-		int negatives = Logs("kitchen_329_");
+		int negatives = Harness.Count("kitchen_329_");
 		Drop(wrong, Blender);
 		Assert.True(game.userAnsweredWrong);
 		Assert.Equal(wrong.posStart, wrong.transform.localPosition);
 		Assert.Equal(0, game.gameCounter.currentCount);
-		Assert.True(Logs("kitchen_329_") > negatives);
+		Assert.True(Harness.Count("kitchen_329_") > negatives);
 		PlayRound(game);
 		Assert.Equal(0, game.numCorrectRounds);
 
@@ -154,15 +143,15 @@ public class KitchenTests
 		}
 		Assert.True(game.kitchenBlender.blenderBtn.isGlowing);
 		Assert.Equal(Slots(game.currentKitchenData).Count(s => s.Length > 0), game.gameCounter.currentCount);
-		int full = Logs("kitchen_360_");
+		int full = Harness.Count("kitchen_360_");
 		Drop(free[0], Blender);
 		Assert.Equal(free[0].posStart, free[0].transform.localPosition);
 		Assert.False(game.userAnsweredWrong);
-		Assert.True(Logs("kitchen_360_") > full);
+		Assert.True(Harness.Count("kitchen_360_") > full);
 
-		int prompts = Logs("kitchen_311_");
+		int prompts = Harness.Count("kitchen_311_");
 		Engine.Run(11, 0.05f);
-		Assert.True(Logs("kitchen_311_") > prompts);
+		Assert.True(Harness.Count("kitchen_311_") > prompts);
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 	}

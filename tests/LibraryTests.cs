@@ -10,16 +10,8 @@ public class LibraryTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameLibrary Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameLibrary");
-		GameLibrary game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameLibrary>()) != null && game.currentLibraryData != null
-			&& Harness.Logged("VO/Library/" + game.currentLibraryData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GameLibrary>("GameLibrary", difficulty, game => game.currentLibraryData != null
+			&& Harness.Logged("VO/Library/" + game.currentLibraryData.ROUND_START_VO));
 	}
 
 	static LibraryBook[] Books(GameLibrary game) { return new[] { game.bookLeft, game.bookMiddle, game.bookRight }; }
@@ -34,8 +26,6 @@ public class LibraryTests
 		Engine.Step();
 	}
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
-
 	/// <summary>Taps the fitting books (one in explore), then waits for the celebration, the books going down and the next round (or the pop-up).</summary>
 	static void PlayRound(GameLibrary game)
 	{
@@ -45,19 +35,13 @@ public class LibraryTests
 		Engine.Run(0.1f);
 	}
 
-	static void Yes(GameLibrary game)
-	{
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
-	}
-
 	[Fact]
 	public void RoundsGoFromEasyToHardToExploreAndTheKeepPlayingPopUp()
 	{
 		GameLibrary game = Load();
 		int errors = Engine.Errors.Count;
 		Assert.Equal(1, game.currentDifficulty);
-		Assert.Equal(1, Said(game.introVOEasy));
+		Assert.Equal(1, Harness.SaidVO(game.introVOEasy));
 		Assert.Single(Books(game), b => Fits(game, b));
 
 		// Three right rounds in a row move to hard.
@@ -72,7 +56,7 @@ public class LibraryTests
 		// A wrong book is judged wrong: the round goes on until both right ones are found, and the streak is broken.
 		Tap(Books(game).First(b => !Fits(game, b)));
 		Assert.True(game.userAnsweredWrong);
-		Assert.Equal(1, Said("library_87_"));
+		Assert.Equal(1, Harness.SaidVO("library_87_"));
 		PlayRound(game);
 		Assert.Equal(0, game.numCorrectRounds);
 		Assert.Equal(1, game.currentDifficulty);
@@ -82,20 +66,19 @@ public class LibraryTests
 		PlayRound(game);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.Equal(0, game.currentRound);
-		Assert.Equal(1, Said(game.introVOExplore));
+		Assert.Equal(1, Harness.SaidVO(game.introVOExplore));
 
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) PlayRound(game);
 		Assert.NotNull(game.popUp);
-		Yes(game);
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(3, game.currentDifficulty);
 
 		// Three more, and No returns to the hub.
 		for (int r = 0; r < 3; r++) PlayRound(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -136,7 +119,7 @@ public class LibraryTests
 
 		// The right book celebrates, the books go down, and the next round (with the streak broken) comes.
 		Tap(wrong);
-		Assert.Equal(1, Said("library_87_"));
+		Assert.Equal(1, Harness.SaidVO("library_87_"));
 		Assert.True(Engine.RunUntil(() => game.currentRound == 1, 6, 0.05f));
 		Assert.Equal(0, game.numCorrectRounds);
 	}
@@ -187,8 +170,8 @@ public class LibraryTests
 		Assert.True(game.bookMiddle.bookHighlight.gameObject.activeSelf);
 		Assert.False(game.bookLeft.bookHighlight.gameObject.activeSelf);
 		Engine.Run(1);
-		Assert.Equal(1, Said(round.ROUND_END_VO));
-		Assert.Equal(0, Said("library_99_") + Said("library_100_"));
+		Assert.Equal(1, Harness.SaidVO(round.ROUND_END_VO));
+		Assert.Equal(0, Harness.SaidVO("library_99_") + Harness.SaidVO("library_100_"));
 		Assert.True(Engine.RunUntil(() => game.currentRound == 1, 6, 0.05f));
 		Assert.NotEqual(round.NAME, game.currentLibraryData.NAME);
 
@@ -198,7 +181,7 @@ public class LibraryTests
 		{
 			names.Add(game.currentLibraryData.NAME);
 			PlayRound(game);
-			if (game.popUp) Yes(game);
+			if (game.popUp) Harness.AnswerPopUp(game, true);
 		}
 		Assert.Equal(6, names.Distinct().Count());
 		Assert.Equal(round.NAME, game.currentLibraryData.NAME);
@@ -210,12 +193,12 @@ public class LibraryTests
 		GameLibrary game = Load();
 		string start = game.currentLibraryData.ROUND_START_VO;
 		Engine.Run(1);
-		Assert.Equal(1, Said(start));
+		Assert.Equal(1, Harness.SaidVO(start));
 		game.speakerBtn.Tap();
 		Engine.Step();
-		Assert.Equal(2, Said(start));
+		Assert.Equal(2, Harness.SaidVO(start));
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Said(start));
+		Assert.Equal(3, Harness.SaidVO(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

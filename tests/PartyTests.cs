@@ -8,16 +8,8 @@ public class PartyTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameAtAParty Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameAtAParty");
-		GameAtAParty game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameAtAParty>()) != null && game.currentPartyData != null
-			&& Harness.Logged("VO/ATAParty/" + game.currentPartyData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GameAtAParty>("GameAtAParty", difficulty, game => game.currentPartyData != null
+			&& Harness.Logged("VO/ATAParty/" + game.currentPartyData.ROUND_START_VO));
 	}
 
 	static PartyRound Round(GameAtAParty game) { return game.partyRoundsContainer.currentPartyRound; }
@@ -26,16 +18,7 @@ public class PartyTests
 	static void Drag(PartyToy toy, Component target)
 	{
 		Assert.True(Engine.RunUntil(() => toy.canGrab, 3));
-		Vector3 to = Camera.main.WorldToScreenPoint(target == null ? Vector3.zero : target.transform.position);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(toy.transform.position), true);
-		Engine.Step();
-		toy.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(to, true);
-		Engine.Step();
-		Engine.Step();
-		Input.SetMouse(to, false);
-		Engine.Step();
-		toy.GetComponent<tk2dUIItem>().Release();
+		Harness.Drag(toy, Camera.main.WorldToScreenPoint(target == null ? Vector3.zero : target.transform.position));
 	}
 
 	/// <summary>Waits until the three toys have come in, then taps one.</summary>
@@ -54,16 +37,10 @@ public class PartyTests
 		Engine.Run(0.5f);
 	}
 
-	static void RoundEnds(GameAtAParty game)
-	{
-		int round = game.currentRound, difficulty = game.currentDifficulty;
-		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty || game.popUp != null, 15), "the round did not end");
-	}
-
 	static void PlayEasy(GameAtAParty game)
 	{
 		Drag(Round(game).answerToy, Round(game).answerBox);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 	}
 
 	static void PlayHard(GameAtAParty game)
@@ -73,16 +50,14 @@ public class PartyTests
 		Assert.True(Engine.RunUntil(() => toy.rotationEnabled, 2));
 		Turn(toy);
 		Turn(toy);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 	}
 
 	static void PlayExplore(GameAtAParty game)
 	{
 		TapToy(Round(game), Round(game).answerToy);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 	}
-
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
 
 	[Fact]
 	public void RoundsGoFromEasyToHardToExploreAndTheKeepPlayingPopUp()
@@ -90,7 +65,7 @@ public class PartyTests
 		GameAtAParty game = Load();
 		int errors = Engine.Errors.Count;
 		Assert.Equal(1, game.currentDifficulty);
-		Assert.Equal(1, Said(game.introVOEasy));
+		Assert.Equal(1, Harness.SaidVO(game.introVOEasy));
 
 		// A wrong box is judged wrong: the round goes on, ends with the right box, and the streak is broken.
 		Drag(Round(game).answerToy, Round(game).extraBox);
@@ -108,7 +83,7 @@ public class PartyTests
 		}
 		Assert.Equal(2, game.currentDifficulty);
 		Engine.Step();
-		Assert.Equal(1, Said(game.introVOHard));
+		Assert.Equal(1, Harness.SaidVO(game.introVOHard));
 
 		// Six rounds move to explore.
 		PlayHard(game);
@@ -121,8 +96,7 @@ public class PartyTests
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.Equal(3, game.currentRound);
 		Assert.True(Round(game).answerToy.gameObject.activeInHierarchy);
@@ -131,8 +105,7 @@ public class PartyTests
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -153,7 +126,7 @@ public class PartyTests
 		// The other box: wrong, the round's own wrong line, and back again.
 		Drag(toy, round.extraBox);
 		Assert.True(game.userAnsweredWrong);
-		Assert.Equal(1, Said("at_a_party_253_") + Said("at_a_party_254_"));
+		Assert.Equal(1, Harness.SaidVO("at_a_party_253_") + Harness.SaidVO("at_a_party_254_"));
 		Assert.True(Engine.RunUntil(() => toy.canGrab, 2));
 		Assert.Equal(toy.posShow, toy.transform.localPosition);
 
@@ -167,7 +140,7 @@ public class PartyTests
 		Assert.True(round.partyGift.gameObject.activeSelf);
 		Assert.False(toy.gameObject.activeSelf || round.answerBox.gameObject.activeSelf);
 		Assert.False(game.debugger.canDebug);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 		Assert.True(game.confettiEmitter == null);
 		Assert.Empty(Object.FindObjectsOfType<ConfettiParticle>());
 		Assert.Equal(round.partyGift.posOffScreen, round.partyGift.transform.localPosition);
@@ -195,7 +168,7 @@ public class PartyTests
 		Turn(toy);
 		Assert.Equal(-315, toy.currentRotation);
 		Engine.Run(2);
-		Assert.Equal(1, Said("at_a_party_264_") + Said("at_a_party_265_"));
+		Assert.Equal(1, Harness.SaidVO("at_a_party_264_") + Harness.SaidVO("at_a_party_265_"));
 		Assert.True(toy.canRotate);
 
 		// Past -315 it comes round to 0, where it fits: the smoke swaps the toys and the box for the gift.
@@ -206,7 +179,7 @@ public class PartyTests
 		Assert.False(toy.canRotate);
 		Assert.True(round.partyGift.gameObject.activeSelf);
 		Assert.False(toy.gameObject.activeSelf || round.extraToy1.gameObject.activeSelf || round.extraToy2.gameObject.activeSelf || round.answerBox.gameObject.activeSelf);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 		Assert.Equal(1, game.currentRound);
 		Assert.Equal(4, game.numCorrectRounds);
 	}
@@ -223,7 +196,7 @@ public class PartyTests
 		// Another toy is wrong and stays where it is.
 		TapToy(round, round.extraToy1);
 		Assert.True(game.userAnsweredWrong);
-		Assert.Equal(1, Said("at_a_party_275_") + Said("at_a_party_276_"));
+		Assert.Equal(1, Harness.SaidVO("at_a_party_275_") + Harness.SaidVO("at_a_party_276_"));
 		Assert.Equal(round.extraToy1.posShow, round.extraToy1.transform.localPosition);
 
 		// The right one: the smoke swaps the gift for the box, the toys leave, and the next round comes.
@@ -231,7 +204,7 @@ public class PartyTests
 		Assert.True(Engine.RunUntil(() => round.smokeEmitter.smokeIsShowing, 2));
 		Assert.True(round.answerBox.gameObject.activeSelf);
 		Assert.False(round.partyGift.gameObject.activeSelf);
-		RoundEnds(game);
+		Harness.RoundEnds(game, 15);
 		Assert.Equal(round.extraToy2.posOffScreen, round.extraToy2.transform.localPosition);
 		Assert.Equal(1, game.currentRound);
 
@@ -241,8 +214,7 @@ public class PartyTests
 		Assert.Equal(5, game.currentRound);
 		PlayExplore(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(4, game.currentDifficulty);
 		Assert.Equal(0, game.currentRound);
 		for (int r = 1; r <= 3; r++)
@@ -261,12 +233,12 @@ public class PartyTests
 		GameAtAParty game = Load();
 		string start = game.currentPartyData.ROUND_START_VO;
 		Engine.Run(1);
-		Assert.Equal(1, Said(start));
+		Assert.Equal(1, Harness.SaidVO(start));
 		game.speakerBtn.Tap();
 		Engine.Step();
-		Assert.Equal(2, Said(start));
+		Assert.Equal(2, Harness.SaidVO(start));
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.Equal(3, Said(start));
+		Assert.Equal(3, Harness.SaidVO(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

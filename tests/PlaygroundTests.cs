@@ -9,23 +9,15 @@ public class PlaygroundTests
 	/// <summary>Boots to home, loads the game (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's prompt.</summary>
 	static GamePlayground Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GamePlayground");
-		GamePlayground game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GamePlayground>()) != null && game.currentPlaygroundData != null
-			&& Harness.Logged("VO/Playground/playground_" + (game.currentDifficulty == 3 ? (game.currentCharacter == "dee" ? "172" : "173") : (game.currentCharacter == "dee" ? "135" : "138")) + "_en"), 10));
-		return game;
+		return Harness.LoadGame<GamePlayground>("GamePlayground", difficulty, game => game.currentPlaygroundData != null
+			&& Harness.Logged("VO/Playground/playground_" + (game.currentDifficulty == 3 ? (game.currentCharacter == "dee" ? "172" : "173") : (game.currentCharacter == "dee" ? "135" : "138")) + "_en"));
 	}
 
 	static PlaygroundItem Spot(GamePlayground game, string name) { return Spots(game).First(i => i.name == name); }
 
 	static PlaygroundItem[] Spots(GamePlayground game) { return game.scroller.GetComponentsInChildren<PlaygroundItem>(true); }
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/Playground/" + vo + "en")); }
+	static int Said(string vo) { return Harness.Count("VO/Playground/" + vo + "en"); }
 
 	/// <summary>A press and release on the spot; moved by dx pixels in between, it is a drag.</summary>
 	static void Tap(PlaygroundItem item, float dx = 0)
@@ -44,12 +36,6 @@ public class PlaygroundTests
 		item.GetComponent<tk2dUIItem>().Release();
 	}
 
-	static void RoundEnds(GamePlayground game)
-	{
-		int round = game.currentRound;
-		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.popUp != null, 10), "the round did not end");
-	}
-
 	/// <summary>The child has scrolled the spot into view (it is tapped where it is seen).</summary>
 	static PlaygroundItem InView(GamePlayground game, string name)
 	{
@@ -61,14 +47,14 @@ public class PlaygroundTests
 	static void PlayRight(GamePlayground game)
 	{
 		Tap(InView(game, game.currentPlaygroundData.ITEM_LOCATION));
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	/// <summary>A spot with no animal and no character out: the character comes out of the smoke and the round ends.</summary>
 	static void PlayExplore(GamePlayground game)
 	{
 		Tap(InView(game, Spots(game).First(i => !i.hasAnimal && !i.dee.gameObject.activeSelf && !i.del.gameObject.activeSelf).name));
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	[Fact]
@@ -109,8 +95,7 @@ public class PlaygroundTests
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.False(game.scroller.scrollingIsPaused);
 
@@ -118,8 +103,7 @@ public class PlaygroundTests
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -164,7 +148,7 @@ public class PlaygroundTests
 		Assert.True(Engine.RunUntil(() => answer.currentCharacter.isDoingSomething, 2));
 		Assert.Equal(answer.currentCharacter.posShow, answer.currentCharacter.transform.localPosition);
 		PlaygroundCharacter character = answer.currentCharacter;
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 		Assert.Equal(0, game.numCorrectRounds);
 		Assert.True(character.needsToBeReset && character.gameObject.activeSelf);
 
@@ -203,7 +187,7 @@ public class PlaygroundTests
 		Assert.False(animals[2].hasAnimal);
 		Assert.Same(animals[2], game.scroller.answerItem);
 		Assert.True(Engine.RunUntil(() => animals[2].currentCharacter.gameObject.activeSelf, 3));
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 		Assert.Equal(1, Said(animals[2].correctVOExplore));
 		Assert.Equal(1, game.currentRound);
 

@@ -8,19 +8,11 @@ public class PlaytimeTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GamePlaytime Enter(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GamePlayTime");
-		GamePlaytime game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GamePlaytime>()) != null && game.currentPlaytimeData != null
-			&& Harness.Logged("VO/Playtime/" + game.currentPlaytimeData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GamePlaytime>("GamePlayTime", difficulty, game => game.currentPlaytimeData != null
+			&& Harness.Logged("VO/Playtime/" + game.currentPlaytimeData.ROUND_START_VO));
 	}
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/Playtime/" + vo)); }
+	static int Said(string vo) { return Harness.Count("VO/Playtime/" + vo); }
 
 	static PlaytimeBinItem[] Toys(GamePlaytime game) { return game.roundsContainer.currentRound.GetComponentsInChildren<PlaytimeBinItem>(true); }
 
@@ -30,23 +22,8 @@ public class PlaytimeTests
 		return game.currentPlaytimeData.BIN_ITEMS_LEFT.Contains(toy.name) == right ? c.playtimeBinLeft : c.playtimeBinRight;
 	}
 
-	/// <summary>A press on the toy, with the pointer over it.</summary>
-	static void Hold(PlaytimeBinItem toy)
-	{
-		Input.SetMouse(Camera.main.WorldToScreenPoint(toy.transform.position), true);
-		Engine.Step();
-		toy.GetComponent<tk2dUIItem>().Press();
-	}
-
 	/// <summary>A drag: press on the toy (unless held already), move the pointer to a point of the world, let go, let it settle.</summary>
-	static void Drop(PlaytimeBinItem toy, Vector3 to, bool held = false)
-	{
-		if (!held) Hold(toy);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), true);
-		Engine.Run(0.1f);
-		Input.SetMouse(Camera.main.WorldToScreenPoint(to), false);
-		Engine.Run(0.5f);
-	}
+	static void Drop(PlaytimeBinItem toy, Vector3 to, bool held = false) { Harness.PointerDrag(toy, to, 0.1f, 0.5f, held); }
 
 	static void Drop(PlaytimeBinItem toy, PlaytimeBin bin) { Drop(toy, bin.transform.position); }
 
@@ -94,14 +71,12 @@ public class PlaytimeTests
 		for (int i = 0; i < 3; i++) PlayRound(game);
 		Assert.Equal(1, Said("playtime_306_"));
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.StartsWith("explore_2_", game.currentPlaytimeData.NAME);
 		for (int i = 0; i < 3; i++) PlayRound(game);
 		Assert.Equal(1, Said("playtime_307_"));
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -127,7 +102,7 @@ public class PlaytimeTests
 		Drop(toys[0], new Vector3(0, 0, 0));
 		Assert.False(game.userAnsweredWrong);
 		Assert.Equal(start, toys[0].transform.localPosition);
-		Hold(toys[0]);
+		Harness.Hold(toys[0]);
 		toys[1].GetComponent<tk2dUIItem>().Press();
 		Assert.Same(toys[0], game.currentlyGrabbedItem);
 

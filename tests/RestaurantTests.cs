@@ -8,32 +8,14 @@ public class RestaurantTests
 	/// <summary>Boots to home, loads the game (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameRestaurant Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameRestaurant");
-		GameRestaurant game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameRestaurant>()) != null && game.currentRestaurantData != null
-			&& Harness.Logged("VO/Restaurant/" + game.currentRestaurantData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GameRestaurant>("GameRestaurant", difficulty, game => game.currentRestaurantData != null
+			&& Harness.Logged("VO/Restaurant/" + game.currentRestaurantData.ROUND_START_VO));
 	}
 
 	/// <summary>Presses the food, drags it to the plate (null: lets go where it is), releases it and lets it settle.</summary>
 	static void Drop(RestaurantFood food, RestaurantPlate plate)
 	{
-		Vector3 from = Camera.main.WorldToScreenPoint(food.transform.position);
-		Vector3 to = plate == null ? from : Camera.main.WorldToScreenPoint(plate.transform.position);
-		Input.SetMouse(from, true);
-		Engine.Step();
-		food.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(to, true);
-		Engine.Step();
-		Engine.Step();
-		Input.SetMouse(to, false);
-		Engine.Step();
-		food.GetComponent<tk2dUIItem>().Release();
+		Harness.Drag(food, plate);
 		Engine.Run(0.6f);
 	}
 
@@ -64,8 +46,6 @@ public class RestaurantTests
 		game.table.initNewRound(data);
 		return data;
 	}
-
-	static int Said(string sound) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("sound: " + sound)); }
 
 	static void RoundEnds(GameRestaurant game, int round) { Assert.True(Engine.RunUntil(() => game.currentRound != round, 5), "the round did not end"); }
 
@@ -102,8 +82,7 @@ public class RestaurantTests
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) Play(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.True(game.table.chairCenter.currentAnimal != null);
 
@@ -111,8 +90,7 @@ public class RestaurantTests
 		for (int r = 0; r < 3; r++) Play(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -129,7 +107,7 @@ public class RestaurantTests
 		Assert.Equal(start, wrong.transform.localPosition);
 
 		// On the plate but not among the answers: wrong, a retry prompt, back to its place and can be grabbed again.
-		System.Func<int> retries = () => Said("VO/Restaurant/restaurant_58_en") + Said("VO/Restaurant/restaurant_73_en");
+		System.Func<int> retries = () => Harness.Said("VO/Restaurant/restaurant_58_en") + Harness.Said("VO/Restaurant/restaurant_73_en");
 		int before = retries();
 		Drop(wrong, game.table.plateCenter);
 		Assert.True(game.userAnsweredWrong);
@@ -144,7 +122,7 @@ public class RestaurantTests
 		Drop(right, game.table.plateCenter);
 		Assert.Same(game.table.plateCenter.transform, right.transform.parent);
 		Assert.True(game.table.plateCenter.hasFood);
-		Assert.Equal(1, Said("SFX/Restaurant/Goose"));
+		Assert.Equal(1, Harness.Said("SFX/Restaurant/Goose"));
 		wrong.GetComponent<tk2dUIItem>().Press();
 		Assert.Null(game.currentlyGrabbedItem);
 		RoundEnds(game, round);
@@ -176,26 +154,26 @@ public class RestaurantTests
 		for (int i = 0; i < 3; i++)
 		{
 			Drop(foods[i], plates[i]);
-			Assert.Equal(1, Said("VO/Shared/number_" + (i + 1) + "_en"));
+			Assert.Equal(1, Harness.Said("VO/Shared/number_" + (i + 1) + "_en"));
 			Assert.Equal(i == 2, game.table.areAllPlatesComplete());
 		}
 		Assert.False(PMGameData.CAN_PLAY_TAP_VO);
-		Assert.Equal(1, Said("SFX/Restaurant/BeeCenter"));
+		Assert.Equal(1, Harness.Said("SFX/Restaurant/BeeCenter"));
 		RoundEnds(game, 0);
-		Assert.Equal(1, Said("VO/Restaurant/" + round.ROUND_END_VO + "en"));
+		Assert.Equal(1, Harness.Said("VO/Restaurant/" + round.ROUND_END_VO + "en"));
 
 		// An empty food slot stays hidden; a tap names the food (every pie is "pie"); popcorn puts the bowl on the table;
 		// the tiger celebrates with the lion's sound.
 		Serve(game, "easy_5");
 		Assert.False(game.table.foodCenter.gameObject.activeSelf);
 		Drop(game.table.foodLeft, null);
-		Assert.Equal(1, Said("VO/Restaurant/pie_en"));
+		Assert.Equal(1, Harness.Said("VO/Restaurant/pie_en"));
 		Assert.False(game.table.popcornOnTable.gameObject.activeSelf);
 		Serve(game, "explore_3");
 		Assert.True(game.table.popcornOnTable.gameObject.activeSelf);
 		Serve(game, "hard_1");
 		Drop(Food(game, true), game.table.plateCenter);
-		Assert.Equal(1, Said("SFX/Restaurant/Lion"));
+		Assert.Equal(1, Harness.Said("SFX/Restaurant/Lion"));
 	}
 
 	[Fact]
@@ -210,7 +188,7 @@ public class RestaurantTests
 			RestaurantFood food = Foods(game).Where(f => round.ANSWER_FOOD_EN.Contains(Name(f))).ElementAt(r % 2);
 			string named = "VO/Restaurant/" + Name(food) + "_en";
 			Drop(food, game.table.plateCenter);
-			Assert.Equal(1, Said(named));
+			Assert.Equal(1, Harness.Said(named));
 			RoundEnds(game, r);
 		}
 		// A new diner each round, never the one just served.
@@ -223,9 +201,9 @@ public class RestaurantTests
 		GameRestaurant game = Load(2);
 		Assert.Equal(3, game.numCorrectRounds);
 		string prompt = "VO/Restaurant/" + game.currentRestaurantData.ROUND_START_VO;
-		int prompts = Said(prompt);
+		int prompts = Harness.Said(prompt);
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said(prompt) > prompts);
+		Assert.True(Harness.Said(prompt) > prompts);
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}

@@ -8,15 +8,7 @@ public class TownTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the tray's tiles to take presses.</summary>
 	static GameInTown Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameInTown");
-		GameInTown game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameInTown>()) != null && game.currentInTownData != null && game.itemUI.canScroll, 10));
-		return game;
+		return Harness.LoadGame<GameInTown>("GameInTown", difficulty, game => game.currentInTownData != null && game.itemUI.canScroll);
 	}
 
 	static InTownItem[] Tiles(GameInTown game) { return game.itemUI.scrollContainer.GetComponentsInChildren<InTownItem>(); }
@@ -27,7 +19,7 @@ public class TownTests
 
 	static InTownItem Right(GameInTown game, InTownBuilding b) { return Tiles(game).First(t => t.name == b.originalSignName || t.name == b.originalSignLetter); }
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/InTown/" + vo + "en")); }
+	static int Said(string vo) { return Harness.Count("VO/InTown/" + vo + "en"); }
 
 	/// <summary>Once the tray has settled, presses the tile, drags it up off the tray (which picks it up), on to a point of the world (it keeps the 100 it was lifted by below the pointer), and lets go there; the tile lands or is back in its slot.</summary>
 	static void Drop(InTownItem tile, Vector3 world)

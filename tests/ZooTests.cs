@@ -8,32 +8,8 @@ public class ZooTests
 	/// <summary>Boots to home, loads the game (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameAtTheZoo Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameAtTheZoo");
-		GameAtTheZoo game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameAtTheZoo>()) != null && game.currentZooData != null
-			&& Harness.Logged("VO/AtTheZoo/" + (game.currentDifficulty == 3 ? game.currentZooData.ROUND_START_EXPLORE_VO : game.currentZooData.ROUND_START_VO_1)), 10));
-		return game;
-	}
-
-	/// <summary>Presses the crate, drags the food to the target (null: lets go over the crate) and releases it.</summary>
-	static void Drop(ZooCrate crate, Component target)
-	{
-		Vector3 from = Camera.main.WorldToScreenPoint(crate.transform.position);
-		Vector3 to = target == null ? from : Camera.main.WorldToScreenPoint(target.transform.position);
-		Input.SetMouse(from, true);
-		Engine.Step();
-		crate.GetComponent<tk2dUIItem>().Press();
-		Input.SetMouse(to, true);
-		Engine.Step();
-		Engine.Step();
-		Input.SetMouse(to, false);
-		Engine.Step();
-		crate.GetComponent<tk2dUIItem>().Release();
+		return Harness.LoadGame<GameAtTheZoo>("GameAtTheZoo", difficulty, game => game.currentZooData != null
+			&& Harness.Logged("VO/AtTheZoo/" + (game.currentDifficulty == 3 ? game.currentZooData.ROUND_START_EXPLORE_VO : game.currentZooData.ROUND_START_VO_1)));
 	}
 
 	static ZooCrate HardCrate(GameAtTheZoo game, int vsAnimals)
@@ -42,35 +18,27 @@ public class ZooTests
 		return new[] { c.zooCrate2, c.zooCrate3, c.zooCrate4 }.First(k => System.Math.Sign(int.Parse(k.txtNumItems.text) - game.currentZooData.NUM_ANIMALS) == vsAnimals);
 	}
 
-	static int Said(string vo) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
-
 	static ZooAnimal Single(GameAtTheZoo game) { return game.zooAnimalContainers.currentContainer.zooAnimals[0]; }
-
-	static void RoundEnds(GameAtTheZoo game)
-	{
-		int round = game.currentRound;
-		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.popUp != null, 10), "the round did not end");
-	}
 
 	static void PlayEasy(GameAtTheZoo game)
 	{
-		for (int i = 0; i < game.currentZooData.NUM_ITEMS; i++) Drop(game.zooCrates.zooCrate1, Single(game));
+		for (int i = 0; i < game.currentZooData.NUM_ITEMS; i++) Harness.Drag(game.zooCrates.zooCrate1, Single(game));
 		Assert.Equal(game.currentZooData.NUM_ITEMS, game.gameCounter.currentCount);
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	static void PlayHard(GameAtTheZoo game)
 	{
-		foreach (ZooAnimal animal in game.zooAnimalContainers.currentContainer.zooAnimals) Drop(HardCrate(game, 0), animal);
-		RoundEnds(game);
+		foreach (ZooAnimal animal in game.zooAnimalContainers.currentContainer.zooAnimals) Harness.Drag(HardCrate(game, 0), animal);
+		Harness.RoundEnds(game);
 	}
 
 	/// <summary>One food, then a tap on the fed animal ends the explore round.</summary>
 	static void PlayExplore(GameAtTheZoo game)
 	{
-		Drop(game.zooCrates.zooCrate1, Single(game));
+		Harness.Drag(game.zooCrates.zooCrate1, Single(game));
 		Single(game).GetComponent<tk2dUIItem>().Tap();
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 	}
 
 	[Fact]
@@ -90,7 +58,7 @@ public class ZooTests
 		Assert.Equal(2, game.currentDifficulty);
 
 		// A wrong crate is judged wrong; the round still ends when every animal is fed, and the streak is broken.
-		Drop(HardCrate(game, 1), null);
+		Harness.Drag(HardCrate(game, 1), null);
 		Assert.True(game.userAnsweredWrong);
 		PlayHard(game);
 		Assert.Equal(0, game.numCorrectRounds);
@@ -106,8 +74,7 @@ public class ZooTests
 		// Three explore rounds bring the keep-playing pop-up: Yes plays on.
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
-		game.popUp.yesBtn.Tap();
-		Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+		Harness.AnswerPopUp(game, true);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.True(game.zooCrates.canCreateDragItems);
 
@@ -115,8 +82,7 @@ public class ZooTests
 		for (int r = 0; r < 3; r++) PlayExplore(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -127,15 +93,15 @@ public class ZooTests
 		ZooData round = game.currentZooData;
 		Engine.Step();
 		Assert.Equal(round.NUM_ITEMS.ToString(), Single(game).zooBubble.txtNumItems.text);
-		Drop(game.zooCrates.zooCrate1, null);
+		Harness.Drag(game.zooCrates.zooCrate1, null);
 		Assert.Equal(0, game.gameCounter.currentCount);
 		Assert.False(game.userAnsweredWrong);
 		Assert.True(game.zooCrates.canCreateDragItems);
-		Drop(game.zooCrates.zooCrate1, Single(game));
+		Harness.Drag(game.zooCrates.zooCrate1, Single(game));
 		Assert.Equal(1, game.gameCounter.currentCount);
 		Assert.Equal(round.NUM_ITEMS - 1, game.zooCrates.zooCrate1.numItemsInCrate);
 		Assert.NotNull(game.uiItems.UIItems[0]);
-		Assert.Equal(1, Said("number_1_"));
+		Assert.Equal(1, Harness.SaidVO("number_1_"));
 
 		// Hard: three crates, one holding as many as the animals; too few and too many are wrong and give no food.
 		game = Load(2);
@@ -143,18 +109,18 @@ public class ZooTests
 		Assert.Equal(3, game.numCorrectRounds);
 		Assert.Equal(round.NUM_ANIMALS, game.zooAnimalContainers.currentContainer.zooAnimals.Count(a => a.gameObject.activeInHierarchy));
 		Assert.False(Single(game).zooBubble.gameObject.activeInHierarchy);
-		Drop(HardCrate(game, -1), Single(game));
-		Assert.Equal(1, Said("at_the_zoo_227_"));
-		Drop(HardCrate(game, 1), Single(game));
-		Assert.Equal(1, Said("at_the_zoo_228_"));
+		Harness.Drag(HardCrate(game, -1), Single(game));
+		Assert.Equal(1, Harness.SaidVO("at_the_zoo_227_"));
+		Harness.Drag(HardCrate(game, 1), Single(game));
+		Assert.Equal(1, Harness.SaidVO("at_the_zoo_228_"));
 		Assert.True(game.userAnsweredWrong);
 		Assert.Equal(0, game.gameCounter.currentCount);
 		Assert.DoesNotContain(Object.FindObjectsOfType<ZooDragItem>(), d => d.stuckToMouse);
 
 		// The right crate gives its second prompt once; each animal takes one food, a fed one takes none.
-		Drop(HardCrate(game, 0), Single(game));
-		Drop(HardCrate(game, 0), Single(game));
-		Assert.Equal(1, Said(round.ROUND_START_VO_2));
+		Harness.Drag(HardCrate(game, 0), Single(game));
+		Harness.Drag(HardCrate(game, 0), Single(game));
+		Assert.Equal(1, Harness.SaidVO(round.ROUND_START_VO_2));
 		Assert.Equal(1, game.gameCounter.currentCount);
 		Assert.True(Single(game).hasItem);
 	}
@@ -166,19 +132,19 @@ public class ZooTests
 		ZooAnimal animal = Single(game);
 
 		// Idle, the round's own prompt comes again; a tap before any food does nothing.
-		int prompts = Said(game.currentZooData.ROUND_START_EXPLORE_VO);
+		int prompts = Harness.SaidVO(game.currentZooData.ROUND_START_EXPLORE_VO);
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said(game.currentZooData.ROUND_START_EXPLORE_VO) > prompts);
+		Assert.True(Harness.SaidVO(game.currentZooData.ROUND_START_EXPLORE_VO) > prompts);
 		animal.GetComponent<tk2dUIItem>().Tap();
 		Engine.Run(5);
 		Assert.Equal(0, game.currentRound);
 
 		// Twenty foods lock the crates and end the round by themselves.
-		for (int i = 0; i < 20; i++) Drop(game.zooCrates.zooCrate1, animal);
+		for (int i = 0; i < 20; i++) Harness.Drag(game.zooCrates.zooCrate1, animal);
 		Assert.Equal(20, game.gameCounter.currentCount);
 		Assert.Equal(20, animal.numFood);
 		Assert.False(game.zooCrates.canCreateDragItems);
-		RoundEnds(game);
+		Harness.RoundEnds(game);
 		Assert.Equal(1, game.currentRound);
 		Assert.Equal(3, game.currentDifficulty);
 
@@ -191,12 +157,12 @@ public class ZooTests
 	public void IdleReminderSpeakerAndBackButton()
 	{
 		GameAtTheZoo game = Load();
-		int starts = Said(game.currentZooData.ROUND_START_VO_1);
+		int starts = Harness.SaidVO(game.currentZooData.ROUND_START_VO_1);
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Said(game.inactiveVONameEasy) > 0);
+		Assert.True(Harness.SaidVO(game.inactiveVONameEasy) > 0);
 		game.speakerBtn.Tap();
 		Engine.Step();
-		Assert.Equal(starts + 1, Said(game.currentZooData.ROUND_START_VO_1));
+		Assert.Equal(starts + 1, Harness.SaidVO(game.currentZooData.ROUND_START_VO_1));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}
