@@ -11,17 +11,8 @@ public class CarTests
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>
 	static GameInTheCar Load(int difficulty = 0)
 	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Harness.BootToHome();
-		lock (Debug.Lines) Debug.Lines.Clear();
 		seen.Clear();
-		Object.FindObjectOfType<PMDebugger>().difficultyToLoad = difficulty;
-		Application.LoadLevel("GameInTheCar");
-		GameInTheCar game = null;
-		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameInTheCar>()) != null && game.currentCarRoundData != null
-			&& Harness.Logged("VO/InTheCar/" + game.currentCarRoundData.ROUND_START_VO), 10));
-		return game;
+		return Harness.LoadGame<GameInTheCar>("GameInTheCar", difficulty, g => g.currentCarRoundData != null && Harness.Logged("VO/InTheCar/" + g.currentCarRoundData.ROUND_START_VO));
 	}
 
 	static readonly HashSet<CarRoadSign> seen = new HashSet<CarRoadSign>();
@@ -53,10 +44,9 @@ public class CarTests
 	/// <summary>Waits for a right sign, taps it and waits for the next round.</summary>
 	static void PlayRound(GameInTheCar game)
 	{
-		int round = game.currentRound;
 		CarRoundData data = game.currentCarRoundData;
 		Tap(Next(s => Right(data, s)));
-		Assert.True(Engine.RunUntil(() => game.currentRound != round, 10, 0.05f), "the round did not end");
+		Harness.RoundEnds(game);
 	}
 
 	static CarRoadSign Sign(GameInTheCar game, int id, int number, string side)
@@ -77,16 +67,13 @@ public class CarTests
 		Assert.True(Engine.RunUntil(() => game.runSpawnTimers, 5));
 	}
 
-	/// <summary>How often a sound (VO or SFX, by the end of its path) was played.</summary>
-	static int Said(string sound) { lock (Debug.Lines) return Debug.Lines.Count(l => l.Contains("/" + sound)); }
-
 	[Fact]
 	public void RoundsGoFromEasyToHardToExploreAndThePopUp()
 	{
 		GameInTheCar game = Load();
 		int errors = Engine.Errors.Count;
 		Assert.Equal(1, game.currentDifficulty);
-		Assert.Equal(1, Said(game.introVOEasy + "en"));
+		Assert.Equal(1, Harness.SaidVO(game.introVOEasy));
 
 		// Three right rounds in a row move to hard.
 		for (int r = 1; r <= 3; r++)
@@ -119,24 +106,26 @@ public class CarTests
 			for (int t = 0; t < 3; t++)
 			{
 				CarRoadSign sign = Next(s => true);
-				int said = Said(sign.currentCarSignData.SIGN_VO_NAME + "en");
+				int said = Harness.SaidVO(sign.currentCarSignData.SIGN_VO_NAME);
 				Tap(sign);
 				Engine.Step();
-				Assert.Equal(said + 1, Said(sign.currentCarSignData.SIGN_VO_NAME + "en"));
-				if (t < 2) Assert.True(game.popUp == null, set + " " + t + " " + game.signCount);
+				Assert.Equal(said + 1, Harness.SaidVO(sign.currentCarSignData.SIGN_VO_NAME));
+				if (t < 2) Assert.True(game.popUp == null);
 			}
 			Assert.True(Engine.RunUntil(() => game.popUp != null, 2));
 			if (set == 0)
 			{
-				game.popUp.yesBtn.Tap();
-				Assert.True(Engine.RunUntil(() => game.popUp == null, 2));
+				Harness.AnswerPopUp(game, true);
 				Assert.Equal(3, game.currentDifficulty);
 				Assert.Equal(0, game.signCount);
 			}
 		}
+		// The horn is quiet under the pop-up; No returns to the hub.
+		int honks = Harness.Said("SFX/InTheCar/honk");
+		Player.Tap("Horn");
+		Assert.Equal(honks, Harness.Said("SFX/InTheCar/honk"));
 		Assert.Equal(errors, Engine.Errors.Count);
-		game.popUp.noBtn.Tap();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.AnswerPopUp(game, false);
 	}
 
 	[Fact]
@@ -161,7 +150,7 @@ public class CarTests
 		// Another number is wrong; so is another sign; a sign counts one tap.
 		Tap(seven);
 		Assert.True(game.userAnsweredWrong);
-		Func<int> wrongs = () => Said("in_the_car_483_en") + Said("in_the_car_486_en");
+		Func<int> wrongs = () => Harness.SaidVO("in_the_car_483_") + Harness.SaidVO("in_the_car_486_");
 		Assert.Equal(1, wrongs());
 		Tap(seven);
 		Assert.Equal(1, wrongs());
@@ -173,17 +162,17 @@ public class CarTests
 		Tap(three);
 		Assert.False(game.runSpawnTimers);
 		Assert.True(game.carRoad.slowDown);
-		Assert.Equal(1, Said("InTheCar/honk"));
+		Assert.Equal(1, Harness.Said("SFX/InTheCar/honk"));
 		Component[] animals = three.GetComponentsInChildren<Rabbit>().Cast<Component>().Concat(three.GetComponentsInChildren<Bird>()).ToArray();
 		Assert.Equal(2, animals.Length);
 		Assert.All(animals, a => Assert.True(a.GetComponent<tk2dSprite>().FlipX));
 		float x = animals[0].transform.localPosition.x;
 		Tap(Sign(game, 11, 3, "left"));
-		Assert.Equal(1, Said("InTheCar/honk"));
+		Assert.Equal(1, Harness.Said("SFX/InTheCar/honk"));
 		Engine.Run(0.3f);
 		Assert.NotEqual(x, animals[0].transform.localPosition.x);
 		Assert.True(Engine.RunUntil(() => game.currentRound != round, 5));
-		Assert.Equal(1, Said("in_the_car_494_en"));
+		Assert.Equal(1, Harness.SaidVO("in_the_car_494_"));
 	}
 
 	[Fact]
@@ -225,14 +214,14 @@ public class CarTests
 	public void HornSpeakerIdleAndBackButton()
 	{
 		GameInTheCar game = Load();
-		string start = game.currentCarRoundData.ROUND_START_VO + "en";
+		string start = game.currentCarRoundData.ROUND_START_VO;
 		Player.Tap("Horn");
-		Assert.Equal(1, Said("InTheCar/honk"));
+		Assert.Equal(1, Harness.Said("SFX/InTheCar/honk"));
 		game.speakerBtn.Tap();
 		Engine.Step();
-		Assert.Equal(2, Said(start));
+		Assert.Equal(2, Harness.SaidVO(start));
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Said(start));
+		Assert.Equal(3, Harness.SaidVO(start));
 		Input.PressKey(KeyCode.Escape);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}
