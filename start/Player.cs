@@ -143,6 +143,7 @@ public static class Player
 			}
 		}
 		for (float t = 0; t < seconds && !Engine.QuitRequested; t += 1f / 60f) Engine.Step();
+		Engine.SendToAll("OnApplicationQuit");
 		return 0;
 	}
 }

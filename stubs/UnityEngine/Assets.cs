@@ -41,15 +41,6 @@ namespace UnityEngine
 		public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
 		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
-		public Color GetPixelBilinear(float u, float v)
-		{
-			float x = u * width - 0.5f, y = v * height - 0.5f;
-			int x0 = Mathf.FloorToInt(x), y0 = Mathf.FloorToInt(y);
-			float fx = x - x0, fy = y - y0;
-			Color bottom = Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), fx);
-			Color top = Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), fx);
-			return Color.Lerp(bottom, top, fy);
-		}
 		public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
 		public bool Resize(int w, int h, TextureFormat f, bool mipmap) { format = f; return Resize(w, h); }
 		public void Apply() { }

@@ -38,7 +38,6 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3((p.x - c.x) / UnitsPerPixel + Screen.width / 2f, (p.y - c.y) / UnitsPerPixel + Screen.height / 2f, p.z - c.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
 	}
 
 	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -192,7 +191,6 @@ namespace UnityEngine
 			return Engine.FindAll(typeof(Collider2D)).Cast<Collider2D>().Where(c => c.Working);
 		}
 		public static Collider2D OverlapPoint(Vector2 point) { return All().FirstOrDefault(c => c.OverlapPoint(point)); }
-		public static Collider2D[] OverlapPointAll(Vector2 point) { return All().Where(c => c.OverlapPoint(point)).ToArray(); }
 		/// <summary>Sorted in order of increasing Z coordinate, as Unity's.</summary>
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
 		{

@@ -129,10 +129,6 @@ namespace UnityEngine
 			Engine.SendMessage(this, methodName, value, options);
 		}
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Transform t in transformComponent.SelfAndDescendants().ToList()) Engine.SendMessage(t.gameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -151,8 +147,6 @@ namespace UnityEngine
 			}
 			return Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return Engine.Live().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Live().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
 	public class Component : Object
@@ -173,10 +167,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			gameObjectRef.SendMessage(methodName, value, options);
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObjectRef.BroadcastMessage(methodName, value, options);
 		}
 	}
 
@@ -282,7 +272,6 @@ namespace UnityEngine
 			}
 			Engine.Refresh(gameObject);
 		}
-		public void DetachChildren() { foreach (Transform c in children.ToList()) c.parent = null; }
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
@@ -300,8 +289,6 @@ namespace UnityEngine
 		public Transform FindChild(string path) { return Find(path); }
 		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-		public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
-		public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
 
 		public void Translate(Vector3 d, Space relativeTo = Space.Self) { position += relativeTo == Space.Self ? rotation * d : d; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
@@ -312,11 +299,6 @@ namespace UnityEngine
 		}
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 axis, float angle) { localRot = localRot * Quaternion.AngleAxis(angle, axis); }
-		public void LookAt(Vector3 target)
-		{
-			Vector3 d = target - position;
-			rotation = Quaternion.Euler(0, 0, Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg);
-		}
 
 		internal IEnumerable<Transform> SelfAndDescendants()
 		{

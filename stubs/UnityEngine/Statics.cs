@@ -64,7 +64,6 @@ namespace UnityEngine
 		public static void SetMouse(Vector3 position, bool pressed) { nextMouse = position; nextHeld = pressed; }
 		/// <summary>Stand-in: holds a key down for the next frame, then lets it go.</summary>
 		public static void PressKey(KeyCode key) { nextKeys.Add(key); taps.Add(key); }
-		public static void SetKey(KeyCode key, bool down) { if (down) nextKeys.Add(key); else nextKeys.Remove(key); }
 
 		internal static void BeginFrame()
 		{
