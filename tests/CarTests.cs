@@ -217,12 +217,6 @@ public class CarTests
 		string start = game.currentCarRoundData.ROUND_START_VO;
 		Player.Tap("Horn");
 		Assert.Equal(1, Harness.Said("SFX/InTheCar/honk"));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, Harness.SaidVO(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Harness.SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.SpeakerIdleAndBack(game, start);
 	}
 }

@@ -241,15 +241,7 @@ public class GardenTests
 	public void SpeakerIdleAndBackButton()
 	{
 		GameInTheGarden game = Load();
-		string start = game.currentGardenData.ROUND_START_VO;
 		Engine.Run(1);
-		Assert.Equal(1, Harness.SaidVO(start));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, Harness.SaidVO(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Harness.SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.SpeakerIdleAndBack(game, game.currentGardenData.ROUND_START_VO);
 	}
 }

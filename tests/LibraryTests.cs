@@ -191,15 +191,7 @@ public class LibraryTests
 	public void SpeakerIdleAndBackButton()
 	{
 		GameLibrary game = Load();
-		string start = game.currentLibraryData.ROUND_START_VO;
 		Engine.Run(1);
-		Assert.Equal(1, Harness.SaidVO(start));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, Harness.SaidVO(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, Harness.SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
+		Harness.SpeakerIdleAndBack(game, game.currentLibraryData.ROUND_START_VO);
 	}
 }
