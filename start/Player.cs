@@ -51,7 +51,9 @@ public static class Player
 		Engine.SceneBuilder = Scenes.Build;
 		Resources.PrefabBuilder = Scenes.BuildPrefab;
 		Engine.NotFilled.UnionWith(new[] { typeof(GameBase), typeof(ScreenBase), typeof(LoadingScreen), typeof(PopUp), typeof(WhiteRing) });
+		Engine.SceneNames.UnionWith(Scenes.Names);
 		string server = ContentServer.TrimEnd('/') + "/";
+		PMGameData.FACEBOOK_SHARE_DEFAULT_IMAGE_URL = PMGameData.FACEBOOK_SHARE_DEFAULT_IMAGE_URL.Replace(PMGameData.MMS_URL_UPLOADS, server + "uploads/");
 		PMGameData.MMS_URL_INDEX = server + "cache/index.json";
 		PMGameData.MMS_URL_CACHE = server + "cache/";
 		PMGameData.MMS_URL_UPLOADS = server + "uploads/";
@@ -59,7 +61,8 @@ public static class Player
 	}
 
 	/// <summary>
-	/// Runs one line of an input script: "wait S", "tap Name", "click [X Y]", "key Escape", "until-scene Name [S]".
+	/// Runs one line of an input script: "wait S", "tap Name", "drag Name (Name | X Y) [S]", "look", "click [X Y]",
+	/// "key Escape", "push Text", "until-scene Name [S]". A name may be a path, and "Name#N" is the N-th of that name as look lists them.
 	/// Returns false when a line could not be carried out.
 	/// </summary>
 	public static bool Command(string line)
@@ -74,6 +77,15 @@ public static class Player
 				return true;
 			case "tap":
 				return Tap(string.Join(" ", words.Skip(1)));
+			case "drag":
+				return Drag(words.Skip(1).ToArray());
+			case "look":
+				Look();
+				return true;
+			case "push":
+				Parse.ParsePush.SimulateReceived(new Dictionary<string, object> { { "alert", string.Join(" ", words.Skip(1)) } });
+				Engine.Step();
+				return true;
 			case "click":
 				Vector3 at = words.Length >= 3 ? new Vector3(Seconds(words, 1, 0), Seconds(words, 2, 0), 0) : new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
 				Input.SetMouse(at, true);
@@ -102,16 +114,61 @@ public static class Player
 		return words.Length > index && float.TryParse(words[index], NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
 	}
 
+	/// <summary>The objects a tap or a drag can reach (an enabled tk2dUIItem or 2D collider), active, in the scene's order.</summary>
+	static List<GameObject> Reachable()
+	{
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g =>
+			g.GetComponents<tk2dUIItem>().Any(i => i.enabled) || g.GetComponents<Collider2D>().Any(c => c.enabled)).ToList();
+	}
+
+	static string PathOf(Transform t)
+	{
+		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+	}
+
+	/// <summary>The active object of that name or path; "Name#N" is the N-th of that name among the reachable ones.</summary>
+	static GameObject Resolve(string name)
+	{
+		int hash = name.LastIndexOf('#'), n;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
+		{
+			string plain = name.Substring(0, hash);
+			GameObject[] named = Reachable().Where(g => g.name == plain || PathOf(g.transform).EndsWith("/" + plain)).ToArray();
+			return n >= 1 && n <= named.Length ? named[n - 1] : null;
+		}
+		return GameObject.Find(name);
+	}
+
+	static Vector3 ScreenPoint(GameObject target)
+	{
+		return Camera.main.WorldToScreenPoint(target.transform.position);
+	}
+
+	/// <summary>Prints each reachable object by its path ("#N" where its name repeats) and screen point, then the texts shown.</summary>
+	static void Look()
+	{
+		List<GameObject> reachable = Reachable();
+		foreach (GameObject g in reachable)
+		{
+			int same = reachable.Count(o => o.name == g.name);
+			string label = same > 1 ? "#" + (reachable.Where(o => o.name == g.name).ToList().IndexOf(g) + 1) : string.Empty;
+			Vector3 at = ScreenPoint(g);
+			Debug.Log("look: " + PathOf(g.transform) + label + " at " + Mathf.RoundToInt(at.x) + " " + Mathf.RoundToInt(at.y));
+		}
+		foreach (tk2dTextMesh text in UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>()) Debug.Log("look: " + PathOf(text.transform) + " says \"" + text.text + "\"");
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>()) Debug.Log("look: " + PathOf(label.transform) + " says \"" + label.text + "\"");
+	}
+
 	/// <summary>A tap on the active object of that name (or path): its tk2dUIItem raises down, up and click, or NGUI's OnClick.</summary>
 	public static bool Tap(string name)
 	{
-		GameObject target = GameObject.Find(name);
+		GameObject target = Resolve(name);
 		if (target == null)
 		{
 			Debug.LogError("Nothing to tap named " + name);
 			return false;
 		}
-		Vector3 at = Camera.main.WorldToScreenPoint(target.transform.position);
+		Vector3 at = ScreenPoint(target);
 		Input.SetMouse(at, true);
 		Engine.Step();
 		tk2dUIItem item = target.GetComponent<tk2dUIItem>();
@@ -120,6 +177,41 @@ public static class Player
 		Engine.Step();
 		if (item != null) item.Release();
 		else target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+		Engine.Step();
+		return true;
+	}
+
+	/// <summary>
+	/// "drag FROM TO [S]", TO an object or a screen point "X Y": the pointer pressed on FROM (its tk2dUIItem pressed), moved in a
+	/// straight line, a frame at a time, to TO, kept there S seconds (a few frames by default) and let go (the item released).
+	/// </summary>
+	static bool Drag(string[] args)
+	{
+		GameObject from = args.Length >= 2 ? Resolve(args[0]) : null;
+		float x, y;
+		bool point = args.Length >= 3 && float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(args[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
+		GameObject to = point ? null : (args.Length >= 2 ? Resolve(args[1]) : null);
+		if (from == null || (!point && to == null))
+		{
+			Debug.LogError("Nothing to drag named " + string.Join(" ", args));
+			return false;
+		}
+		Vector3 start = ScreenPoint(from), end = point ? new Vector3(Seconds(args, 1, 0), Seconds(args, 2, 0), 0) : ScreenPoint(to);
+		float stay = Seconds(args, point ? 3 : 2, 0.1f);
+		Input.SetMouse(start, true);
+		Engine.Step();
+		tk2dUIItem item = from.GetComponent<tk2dUIItem>();
+		if (item != null) item.Press();
+		int frames = Mathf.Max(6, Mathf.CeilToInt(Vector3.Distance(start, end) / 30f));
+		for (int i = 1; i <= frames; i++)
+		{
+			Input.SetMouse(Vector3.Lerp(start, end, (float)i / frames), true);
+			Engine.Step();
+		}
+		Engine.Run(stay);
+		Input.SetMouse(end, false);
+		Engine.Step();
+		if (item != null) item.Release();
 		Engine.Step();
 		return true;
 	}

@@ -48,6 +48,8 @@ public static partial class Scenes
 		{ "GameStickers", Screen(typeof(GameStickers)) },
 	};
 
+	public static IEnumerable<string> Names { get { return table.Keys; } }
+
 	/// <summary>A screen or game: its controller with the tk2dUIManager the base class expects, and its level data.</summary>
 	static Type[][] Screen(params Type[] scripts)
 	{

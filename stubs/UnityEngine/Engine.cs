@@ -28,6 +28,8 @@ namespace UnityEngine
 		/// <summary>Component types (and their subclasses) that scene building leaves null: the code finds or loads them itself.</summary>
 		public static readonly HashSet<Type> NotFilled = new HashSet<Type>();
 		public static bool QuitRequested;
+		/// <summary>The scenes in the build (the start's table); a load of any other is refused, as Unity does.</summary>
+		public static readonly HashSet<string> SceneNames = new HashSet<string>();
 
 		class InvokeEntry
 		{
@@ -472,6 +474,11 @@ namespace UnityEngine
 		/// <summary>Builds a scene now: the start's first scene, and each level load at the end of a frame.</summary>
 		public static void LoadScene(string name)
 		{
+			if (!SceneNames.Contains(name))
+			{
+				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+				return;
+			}
 			foreach (GameObject g in objects.Where(g => !g.destroyed && g.transform.parent == null && !g.keepOnLoad).ToList()) DestroyNow(g);
 			Physics2D.Reset();
 			Application.loadedLevelName = name;

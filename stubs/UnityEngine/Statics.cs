@@ -91,8 +91,13 @@ namespace UnityEngine
 	public static class Application
 	{
 		static string persistent, data;
-		/// <summary>Stand-in: a test may set the platform (the device stand-ins follow it).</summary>
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+		static RuntimePlatform? platformSet;
+		/// <summary>Stand-in: the setting UNITY_PLATFORM (a RuntimePlatform name), or a test's own; the device stand-ins follow it.</summary>
+		public static RuntimePlatform platform
+		{
+			get { return platformSet ?? (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), Environment.GetEnvironmentVariable("UNITY_PLATFORM") ?? "LinuxPlayer"); }
+			set { platformSet = value; }
+		}
 		public static bool isEditor { get { return false; } }
 		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static int targetFrameRate { get; set; }
@@ -129,10 +134,17 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 2048; } }
-		public static int height { get { return 1536; } }
-		public static float dpi { get { return 264; } }
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+		/// <summary>Stand-in: the settings UNITY_SCREEN_WIDTH, UNITY_SCREEN_HEIGHT and UNITY_SCREEN_DPI, by default a 2048x1536 tablet at 264 dpi.</summary>
+		public static int width { get { return (int)Setting("UNITY_SCREEN_WIDTH", 2048); } }
+		public static int height { get { return (int)Setting("UNITY_SCREEN_HEIGHT", 1536); } }
+		public static float dpi { get { return Setting("UNITY_SCREEN_DPI", 264); } }
+		static float Setting(string name, float fallback)
+		{
+			float value;
+			return float.TryParse(Environment.GetEnvironmentVariable(name), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
+		}
+		/// <summary>Stand-in: the way the screen is held follows its size, landscape when it is wider than it is high.</summary>
+		public static ScreenOrientation orientation { get { return width >= height ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait; } }
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
 		public static int sleepTimeout { get; set; }
 	}
