@@ -50,7 +50,6 @@ public class BankItemsScrollContainer : MonoBehaviour
 	JSONNode json;
 
 	// Use this for initialization
-	// In Awake: a return visit fills the bank from the game's Start, which may run before this one's.
 	void Awake () 
 	{
 		mouseDirectionFinder = GetComponent<MouseDirectionFinder>();

@@ -1,5 +1,3 @@
-// A struct: CarRoadSign.initRoadSign writes its own number into the entry it holds, and each sign
-// must be judged by its own number (GameInTheCar.isCorrectSign), not by the last sign placed.
 public struct CarSignData
 {
 	public int SIGN_ID;

@@ -288,7 +288,6 @@ public class GameHub : ScreenBase {
 	
 	// triggers back action
 	public override void HandleBackBtn () {
-		// Escape comes here without the click handler's RemoveListeners; the view change adds them back.
 		RemoveListeners();
 		switch (currentViewNum) {
 		case 1:

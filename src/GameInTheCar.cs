@@ -636,7 +636,6 @@ public class GameInTheCar : GameBase {
 		TweenParms parms = new TweenParms();
 		parms.AutoKill(true);
 		parms.Ease(EaseType.EaseInCubic);
-		// The tweened property name must exist on this class, because HOTween finds it by name.
 		parms.Prop("carSpeed", targetSpeed);
 		HOTween.To(this, tweenTime, parms);
 	}

@@ -303,7 +303,6 @@ public class GameStickers : GameBase
             if (BGIndex == maxBGLeftIndex)
             {
                 swipeDetector.canDetectSwipe = true;
-                // Already on the season's page (Default): the intro slide has no distance and ends here.
                 if (PMGameData.FIRST_TIME_GOING_TO_STICKERS == true)
                 {
                     handleBackgroundTransitionComplete(null);

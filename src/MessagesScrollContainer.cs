@@ -202,7 +202,6 @@ public class MessagesScrollContainer : MonoBehaviour {
 			MessageItem child = messageItemsArray[i] as MessageItem;
 			Destroy(child.gameObject);
 		}
-		// The "no messages" row is not in messageItemsArray, so it goes by name.
 		Transform emptyItem = transform.Find("MessageItemEmpty");
 		if (emptyItem != null) {
 			Destroy(emptyItem.gameObject);

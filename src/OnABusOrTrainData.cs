@@ -1,5 +1,3 @@
-// A struct: GameOnABusOrTrain sets NAME "explore" and DIFFICULTY 3 on the entry it holds; on shared
-// entries the next createRounds would add the key "explore" twice and throw.
 public struct OnABusOrTrainData
 {
 	public string NAME;

@@ -1,4 +1,3 @@
-// A struct: SaveManager copies a slot out of PlayerSlots, changes it and writes it back.
 public struct PlayerSlot
 {
 	public int Slot;

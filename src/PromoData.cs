@@ -1,4 +1,3 @@
-// A struct: callers copy an entry out of MMSManager.promoDictionary, change READ and write it back.
 public struct PromoData
 {
 	public string NAME;

@@ -8,8 +8,7 @@ using SimpleJSON;
 // (scene indexes 4..16). Each list is saved as a JSON array of MessageData fields, one file per list under
 // persistentDataPath/mms/. New messages come from the feed PMGameData.MMS_URL_CACHE + "<index key>.json",
 // downloaded in a coroutine on MMSManager's persistent instance.
-public class PushNotificationManager
-{
+public class PushNotificationManager {
 	// Key is ID.ToString(); enumeration order is display order.
 	public static Dictionary<string, MessageData> messagesDictionary = new Dictionary<string, MessageData>();
 
@@ -17,96 +16,78 @@ public class PushNotificationManager
 	private static int currentSceneIndex = PMGameData.SCREEN_MESSAGES;
 	private static string currentViewType = string.Empty;
 
-	public static void loadCurrentMessages(int sceneIndex, string viewType)
-	{
+	public static void loadCurrentMessages(int sceneIndex, string viewType) {
 		currentSceneIndex = sceneIndex;
 		currentViewType = getViewType(sceneIndex, viewType);
 		messagesDictionary = readMessages(sceneIndex, currentViewType);
 	}
 
-	public static void saveMessages()
-	{
+	public static void saveMessages() {
 		writeMessages(currentSceneIndex, currentViewType, messagesDictionary);
 	}
 
-	public static void downloadNewMessages(int sceneIndex, string viewType)
-	{
+	public static void downloadNewMessages(int sceneIndex, string viewType) {
 		// MMSManager's instance is kept across scene loads, so the download outlives the scene.
-		if (MMSManager.instance == null)
-		{
+		if (MMSManager.instance == null) {
 			MMSManager.instance = Object.FindObjectOfType(typeof(MMSManager)) as MMSManager;
 		}
-		if (MMSManager.instance == null)
-		{
+		if (MMSManager.instance == null) {
 			MMSManager.instance = new GameObject("MMSManager").AddComponent<MMSManager>();
 		}
 		MMSManager.instance.StartCoroutine(downloadFromServer(sceneIndex, getViewType(sceneIndex, viewType), PMGameData.CURRENT_LANGAUGE));
 	}
 
-	private static IEnumerator downloadFromServer(int sceneIndex, string viewType, string language)
-	{
+	private static IEnumerator downloadFromServer(int sceneIndex, string viewType, string language) {
 		WWW www = new WWW(PMGameData.MMS_URL_CACHE + getFeedName(sceneIndex, viewType, language) + ".json");
 		yield return www;
 
-		if (www.error == null && mergeFeed(sceneIndex, viewType, language, www.text))
-		{
+		if (www.error == null && mergeFeed(sceneIndex, viewType, language, www.text)) {
 			moveLastID(sceneIndex, viewType, language);
 		}
-		else
-		{
+		else {
 			MonoBehaviour.print("ERROR: messages not downloaded: " + www.error);
 		}
 
 		// Closed on failure too, as MMSManager.completeCloseLoadingScreen does.
 		LoadingScreen[] loadingScreens = Object.FindObjectsOfType(typeof(LoadingScreen)) as LoadingScreen[];
-		foreach (LoadingScreen ls in loadingScreens)
-		{
+		foreach (LoadingScreen ls in loadingScreens) {
 			ls.loadingComplete = true;
 		}
 	}
 
 	// Adds the feed's messages that are not saved yet; saved ones keep their READ/FAVORITED/TRASHED.
-	private static bool mergeFeed(int sceneIndex, string viewType, string language, string text)
-	{
+	private static bool mergeFeed(int sceneIndex, string viewType, string language, string text) {
 		JSONNode feed = null;
-		try
-		{
+		try {
 			feed = JSON.Parse(text);
 		}
-		catch (System.Exception e)
-		{
+		catch (System.Exception e) {
 			MonoBehaviour.print("ERROR: bad messages feed: " + e.Message);
 		}
-		if (feed == null)
-		{
+		if (feed == null) {
 			return false;
 		}
 
 		Dictionary<string, MessageData> messages = readMessages(sceneIndex, viewType);
-		for (int i = 0; i < feed.Count; i++)
-		{
+		for (int i = 0; i < feed.Count; i++) {
 			MessageData md = parseMessage(feed[i], language);
-			if (md.ID > 0 && !messages.ContainsKey(md.ID.ToString()))
-			{
+			if (md.ID > 0 && !messages.ContainsKey(md.ID.ToString())) {
 				messages.Add(md.ID.ToString(), md);
 			}
 		}
 		messages = sorted(messages, 1);
 		writeMessages(sceneIndex, viewType, messages);
 
-		if (sceneIndex == currentSceneIndex && viewType == currentViewType)
-		{
+		if (sceneIndex == currentSceneIndex && viewType == currentViewType) {
 			messagesDictionary = messages;
 		}
 		return true;
 	}
 
 	// Marks the downloaded feed as seen: its last ID in the fresh index becomes the saved one.
-	private static void moveLastID(int sceneIndex, string viewType, string language)
-	{
+	private static void moveLastID(int sceneIndex, string viewType, string language) {
 		string name = getName(sceneIndex);
-		if (MMSManager.idDictionary == null || MMSManager.idDictionaryTemp == null || !MMSManager.idDictionary.ContainsKey(name) || !MMSManager.idDictionaryTemp.ContainsKey(name))
-		{
+		if (MMSManager.idDictionary == null || MMSManager.idDictionaryTemp == null || !MMSManager.idDictionary.ContainsKey(name) || !MMSManager.idDictionaryTemp.ContainsKey(name)) {
 			return;
 		}
 
@@ -114,18 +95,15 @@ public class PushNotificationManager
 		IDData newIDs = MMSManager.idDictionaryTemp[name];
 		bool spanish = language == "es";
 
-		if (sceneIndex == PMGameData.SCREEN_MESSAGES)
-		{
+		if (sceneIndex == PMGameData.SCREEN_MESSAGES) {
 			if (spanish) ids.LAST_MESSAGE_ID_ES = newIDs.LAST_MESSAGE_ID_ES;
 			else ids.LAST_MESSAGE_ID_EN = newIDs.LAST_MESSAGE_ID_EN;
 		}
-		else if (viewType == PMGameData.VIEW_TYPE_ACTIVITY)
-		{
+		else if (viewType == PMGameData.VIEW_TYPE_ACTIVITY) {
 			if (spanish) ids.LAST_ACTIVITY_ID_ES = newIDs.LAST_ACTIVITY_ID_ES;
 			else ids.LAST_ACTIVITY_ID_EN = newIDs.LAST_ACTIVITY_ID_EN;
 		}
-		else if (viewType == PMGameData.VIEW_TYPE_RESOURCE)
-		{
+		else if (viewType == PMGameData.VIEW_TYPE_RESOURCE) {
 			if (spanish) ids.LAST_RESOURCE_ID_ES = newIDs.LAST_RESOURCE_ID_ES;
 			else ids.LAST_RESOURCE_ID_EN = newIDs.LAST_RESOURCE_ID_EN;
 		}
@@ -135,18 +113,14 @@ public class PushNotificationManager
 	}
 
 	// True when the saved list has an unread, untrashed message in the current language.
-	public static bool checkForNewMessages(int sceneIndex, string viewType)
-	{
+	public static bool checkForNewMessages(int sceneIndex, string viewType) {
 		return getNumNewMessages(sceneIndex, viewType) > 0;
 	}
 
-	public static int getNumNewMessages(int sceneIndex, string viewType)
-	{
+	public static int getNumNewMessages(int sceneIndex, string viewType) {
 		int count = 0;
-		foreach (MessageData md in readMessages(sceneIndex, getViewType(sceneIndex, viewType)).Values)
-		{
-			if (md.LANGUAGE == PMGameData.CURRENT_LANGAUGE && !md.READ && !md.TRASHED)
-			{
+		foreach (MessageData md in readMessages(sceneIndex, getViewType(sceneIndex, viewType)).Values) {
+			if (md.LANGUAGE == PMGameData.CURRENT_LANGAUGE && !md.READ && !md.TRASHED) {
 				count++;
 			}
 		}
@@ -154,16 +128,13 @@ public class PushNotificationManager
 	}
 
 	// Unread messages of the news feed, for the home screen's messages button.
-	public static int getNumUnreadMessages()
-	{
+	public static int getNumUnreadMessages() {
 		return getNumNewMessages(PMGameData.SCREEN_MESSAGES, string.Empty);
 	}
 
 	// The name of a location in MMSManager.defaultNames (2 is the news feed, "message").
-	public static string getName(int sceneIndex)
-	{
-		switch (sceneIndex)
-		{
+	public static string getName(int sceneIndex) {
+		switch (sceneIndex) {
 		case PMGameData.SCREEN_MESSAGES: return "message";
 		case PMGameData.GAME_AT_THE_ZOO: return "zoo";
 		case PMGameData.GAME_KITCHEN: return "kitchen";
@@ -183,93 +154,88 @@ public class PushNotificationManager
 	}
 
 	// 1 newest first, 2 unread first, 3 favourites first; newest first within each group.
-	public static void sortItems(int sortType)
-	{
+	public static void sortItems(int sortType) {
 		messagesDictionary = sorted(messagesDictionary, sortType);
 	}
 
-	private static Dictionary<string, MessageData> sorted(Dictionary<string, MessageData> messages, int sortType)
-	{
-		List<MessageData> list = new List<MessageData>(messages.Values);
-		list.Sort((a, b) =>
-		{
-			int group = 0;
-			if (sortType == 2) group = (a.READ ? 1 : 0) - (b.READ ? 1 : 0);
-			if (sortType == 3) group = (b.FAVORITED ? 1 : 0) - (a.FAVORITED ? 1 : 0);
-			return group != 0 ? group : b.ID.CompareTo(a.ID);
-		});
+	private static Dictionary<string, MessageData> sorted(Dictionary<string, MessageData> messages, int sortType) {
+		List<MessageData> list = new List<MessageData>();
+		foreach (MessageData md in messages.Values) {
+			int i = 0;
+			while (i < list.Count && compareMessages(list[i], md, sortType) <= 0) {
+				i++;
+			}
+			list.Insert(i, md);
+		}
 
 		Dictionary<string, MessageData> result = new Dictionary<string, MessageData>();
-		foreach (MessageData md in list)
-		{
+		foreach (MessageData md in list) {
 			result.Add(md.ID.ToString(), md);
 		}
 		return result;
 	}
 
+	private static int compareMessages(MessageData a, MessageData b, int sortType) {
+		int group = 0;
+		if (sortType == 2) group = (a.READ ? 1 : 0) - (b.READ ? 1 : 0);
+		if (sortType == 3) group = (b.FAVORITED ? 1 : 0) - (a.FAVORITED ? 1 : 0);
+		if (group != 0) return group;
+		return b.ID.CompareTo(a.ID);
+	}
+
 	// The news feed has no view type; a location called with none uses the game hub's current one.
-	private static string getViewType(int sceneIndex, string viewType)
-	{
+	private static string getViewType(int sceneIndex, string viewType) {
 		if (sceneIndex == PMGameData.SCREEN_MESSAGES) return string.Empty;
 		if (viewType == string.Empty) return PMGameData.CURRENT_GAME_HUB_VIEW_TYPE;
 		return viewType;
 	}
 
 	// The index key of a feed: "message-english", "activity-bath-spanish".
-	private static string getFeedName(int sceneIndex, string viewType, string language)
-	{
+	private static string getFeedName(int sceneIndex, string viewType, string language) {
 		string languageName = language == "es" ? "spanish" : "english";
 		if (sceneIndex == PMGameData.SCREEN_MESSAGES) return "message-" + languageName;
 		return viewType + "-" + getName(sceneIndex) + "-" + languageName;
 	}
 
-	private static string getFilePath(int sceneIndex, string viewType)
-	{
+	private static string getFilePath(int sceneIndex, string viewType) {
 		string fileName = "messages";
 		if (sceneIndex != PMGameData.SCREEN_MESSAGES) fileName += "_" + viewType + "_" + getName(sceneIndex);
 		return Application.persistentDataPath + "/mms/" + fileName + ".txt";
 	}
 
-	private static Dictionary<string, MessageData> readMessages(int sceneIndex, string viewType)
-	{
+	private static Dictionary<string, MessageData> readMessages(int sceneIndex, string viewType) {
 		Dictionary<string, MessageData> messages = new Dictionary<string, MessageData>();
 		string path = getFilePath(sceneIndex, viewType);
-		if (!File.Exists(path))
-		{
+		if (!File.Exists(path)) {
 			return messages;
 		}
 
 		JSONNode saved = JSON.Parse(File.ReadAllText(path));
-		if (saved == null)
-		{
+		if (saved == null) {
 			return messages;
 		}
-		for (int i = 0; i < saved.Count; i++)
-		{
+		for (int i = 0; i < saved.Count; i++) {
 			MessageData md = parseMessage(saved[i], string.Empty);
-			if (md.ID > 0 && !messages.ContainsKey(md.ID.ToString()))
-			{
+			if (md.ID > 0 && !messages.ContainsKey(md.ID.ToString())) {
 				messages.Add(md.ID.ToString(), md);
 			}
 		}
 		return messages;
 	}
 
-	private static void writeMessages(int sceneIndex, string viewType, Dictionary<string, MessageData> messages)
-	{
+	private static void writeMessages(int sceneIndex, string viewType, Dictionary<string, MessageData> messages) {
 		JSONArray list = new JSONArray();
-		foreach (MessageData md in messages.Values)
-		{
+		foreach (MessageData md in messages.Values) {
 			JSONClass item = new JSONClass();
 			item["ID"] = md.ID.ToString();
 			item["DIFFICULTY"] = md.DIFFICULTY.ToString();
-			item["TITLE"] = md.TITLE ?? string.Empty;
-			item["SUBTITLE"] = md.SUBTITLE ?? string.Empty;
-			item["BODY"] = md.BODY ?? string.Empty;
-			item["DESCRIPTION"] = md.DESCRIPTION ?? string.Empty;
-			item["URL"] = md.URL ?? string.Empty;
-			item["LANGUAGE"] = md.LANGUAGE ?? string.Empty;
-			item["CONTENT_TYPE"] = md.CONTENT_TYPE ?? string.Empty;
+			item["TITLE"] = orEmpty(md.TITLE);
+			item["SUBTITLE"] = orEmpty(md.SUBTITLE);
+			item["BODY"] = orEmpty(md.BODY);
+			item["DESCRIPTION"] = orEmpty(md.DESCRIPTION);
+			item["URL"] = orEmpty(md.URL);
+			item["LANGUAGE"] = orEmpty(md.LANGUAGE);
+			item["CONTENT_TYPE"] = orEmpty(md.CONTENT_TYPE);
 			item["READ"] = md.READ.ToString();
 			item["FAVORITED"] = md.FAVORITED.ToString();
 			item["TRASHED"] = md.TRASHED.ToString();
@@ -282,8 +248,7 @@ public class PushNotificationManager
 	}
 
 	// Missing strings become string.Empty, a missing LANGUAGE the feed's language, missing flags false.
-	private static MessageData parseMessage(JSONNode node, string language)
-	{
+	private static MessageData parseMessage(JSONNode node, string language) {
 		MessageData md = new MessageData();
 		int.TryParse(getString(node, "ID"), out md.ID);
 		int.TryParse(getString(node, "DIFFICULTY"), out md.DIFFICULTY);
@@ -301,9 +266,11 @@ public class PushNotificationManager
 		return md;
 	}
 
-	private static string getString(JSONNode node, string key)
-	{
-		string value = (string)node[key];
+	private static string getString(JSONNode node, string key) {
+		return orEmpty((string)node[key]);
+	}
+
+	private static string orEmpty(string value) {
 		return value == null ? string.Empty : value;
 	}
 }

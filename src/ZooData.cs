@@ -1,4 +1,3 @@
-// A class: an explore round changes the shared easy entry itself (GameAtTheZoo.InitNewRound).
 public class ZooData
 {
 	public string NAME;

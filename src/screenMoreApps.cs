@@ -75,9 +75,9 @@ public class ScreenMoreApps : ScreenBase
 	
 	public override void HandleBackBtn()
 	{
-		// The index is set before show(), because the scene loads when show completes.
 		RemoveListeners();
 		MAAppManager.instance.eventMAClosed-=instance_eventMAClosed;
+		// The index is set before show(), because the scene loads when show completes.
 		PMGameData.NEXT_SCENE_INDEX=1;
 		blackBox.show();
 	}

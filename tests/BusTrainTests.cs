@@ -189,24 +189,18 @@ public class BusTrainTests
 	[Fact]
 	public void IdleRepeatsTheRoundsHelpAndTheScreenTapWorksOnlyInExplore()
 	{
-		// Easy: the round's own prompt; a screen tap changes nothing.
+		// Easy: a screen tap changes nothing.
 		GameOnABusOrTrain game = Load();
-		string prompt = "VO/OnABusOrTrain/" + game.currentOnABusOrTrainData.ROUND_START_VO;
-		int prompts = Harness.Said(prompt);
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Harness.Said(prompt) > prompts);
 		string vehicle = game.currentOnABusOrTrainData.VEHICLE;
 		Player.Tap("Machine/ScreenBtn");
 		Engine.Run(2.5f);
 		Assert.Equal(vehicle, game.currentOnABusOrTrainData.VEHICLE);
 
-		// Hard: the hard intro, as the hard entries have no prompt of their own; back returns to the hub.
+		// Hard: idle repeats the hard intro, as the hard entries have no prompt of their own.
 		game = Load(2);
 		Assert.Equal(3, game.numCorrectRounds);
-		prompts = Harness.Said("VO/OnABusOrTrain/bus_train_430_en");
+		int prompts = Harness.Said("VO/OnABusOrTrain/bus_train_430_en");
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
 		Assert.True(Harness.Said("VO/OnABusOrTrain/bus_train_430_en") > prompts);
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}
 }

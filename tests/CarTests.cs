@@ -217,6 +217,15 @@ public class CarTests
 		string start = game.currentCarRoundData.ROUND_START_VO;
 		Player.Tap("Horn");
 		Assert.Equal(1, Harness.Said("SFX/InTheCar/honk"));
-		Harness.SpeakerIdleAndBack(game, start);
+
+		// The round's start line was said once; the speaker button says it again, going idle a third time; Escape leaves.
+		Assert.Equal(1, Harness.SaidVO(start));
+		game.speakerBtn.Tap();
+		Engine.Step();
+		Assert.Equal(2, Harness.SaidVO(start));
+		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
+		Assert.Equal(3, Harness.SaidVO(start));
+		Input.PressKey(KeyCode.Escape);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}
 }

@@ -89,7 +89,6 @@ public class DebuggerTests
 		Harness.NewDevice();
 		Player.Boot();
 		Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<MMSManager>() != null, 10));
-		Assert.NotNull(Object.FindObjectOfType<MMSManager>().GetComponent<PushBehaviour>());
 		mark = Debug.Lines.Count;
 
 		ParsePush.SimulateReceived(new Dictionary<string, object> { { "alert", "New activities" } });

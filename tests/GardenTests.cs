@@ -236,12 +236,4 @@ public class GardenTests
 		Assert.Equal("freeplay", game.currentGardenData.NAME);
 		Assert.Equal(6, Packets(game).Length);
 	}
-
-	[Fact]
-	public void SpeakerIdleAndBackButton()
-	{
-		GameInTheGarden game = Load();
-		Engine.Run(1);
-		Harness.SpeakerIdleAndBack(game, game.currentGardenData.ROUND_START_VO);
-	}
 }

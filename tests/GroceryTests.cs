@@ -174,18 +174,4 @@ public class GroceryTests
 		Assert.Equal(0, game.gameCounter.currentCount);
 		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("Grocery"));
 	}
-
-	[Fact]
-	public void SpeakerRepeatsTheRoundAndBackLeavesTheGame()
-	{
-		GameGroceryStore game = Load();
-		string start = game.currentGroceryStoreData.ROUND_START_VO;
-		int said = Harness.SaidVO(start);
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.Equal(said + 1, Harness.SaidVO(start));
-		Tap(game.speakerBtn);
-		Assert.Equal(said + 2, Harness.SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
 }

@@ -86,19 +86,6 @@ public static class Harness
 	/// <summary>How many logged lines name the English voice-over "vo" + "en" of any VO folder.</summary>
 	public static int SaidVO(string vo) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
 
-	/// <summary>The round's start line was said once; the speaker button says it again, going idle a third time; Escape leaves for GameHub.</summary>
-	public static void SpeakerIdleAndBack(GameBase game, string start)
-	{
-		Assert.Equal(1, SaidVO(start));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, SaidVO(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 3, 0.05f);
-		Assert.Equal(3, SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
-
 	/// <summary>Boots to home (no server, a new device), runs atHome, clears the log and loads the game's scene as the hub's Play
 	/// does, at the debugger's difficulty (0 = as a child starts); runs until the game is there and ready.</summary>
 	public static T LoadGame<T>(string scene, int difficulty, Func<T, bool> ready, Action atHome = null) where T : GameBase

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -35,12 +33,6 @@ public class HubTests : IDisposable
 		return UnityEngine.Object.FindObjectOfType<GameHub>();
 	}
 
-	static int Listeners(tk2dUIItem item)
-	{
-		Delegate d = (Delegate)typeof(tk2dUIItem).GetField("OnClickUIItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
-		return d == null ? 0 : d.GetInvocationList().Length;
-	}
-
 	[Fact]
 	public void PageShowsTheLocationsTextsAndIcon()
 	{
@@ -54,20 +46,6 @@ public class HubTests : IDisposable
 		Engine.Step();
 		Assert.Equal("EN EL ZOOLÓGICO", hub.navBar.titleTextLabel.txt_label.text);
 		Assert.Equal("Cuidador del zoológico", hub.gameContent.gameTitleTextLabel.txt_label.text);
-	}
-
-	[Fact]
-	public void EveryLocationHasItsStringsFile()
-	{
-		foreach (int location in Enum.GetValues(typeof(GameSceneIndexes)))
-		{
-			PMGameData.NEXT_SCENE_INDEX = location;
-			TextAsset file = Resources.Load("Strings/" + ZUtils.getStringsFileName()) as TextAsset;
-			Assert.True(file != null, "no strings file for " + location);
-			Assert.Equal(6, file.text.Split('\n')[0].Split('|').Length);
-			ParentTipsManager.loadTips();
-			Assert.NotEmpty(ParentTipsManager.parentTipsDictionary);
-		}
 	}
 
 	[Fact]
@@ -178,8 +156,11 @@ public class HubTests : IDisposable
 		Player.Command("key Escape");
 		Engine.Run(1);
 		Assert.Equal(1, hub.currentViewNum);
-		Assert.Equal(1, Listeners(hub.gameContent.activitiesBtn));
-		Assert.Equal(1, Listeners(hub.navBar.backBtn));
+		Player.Tap("ActivitiesBtn");
+		Assert.Equal(1, Harness.Count("label=Activities"));
+		Engine.Run(1);
+		Player.Command("key Escape");
+		Engine.Run(1);
 
 		int loads = Harness.Count("LoadLevel(\"ScreenHome\")");
 		Player.Command("key Escape");

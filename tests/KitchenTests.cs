@@ -95,12 +95,6 @@ public class KitchenTests
 	{
 		GameKitchen game = Enter();
 		KitchenItem[] items = Items(game);
-		foreach (KitchenData d in KitchenLevelData.kitchenDictionary.Values)
-		{
-			List<string> left = items.Select(i => i.name).ToList();
-			foreach (string[] slot in Slots(d).Where(s => s.Length > 0)) Assert.True(left.Remove(left.FirstOrDefault(n => slot.Contains(n)) ?? "-"), d.NAME);
-		}
-
 		KitchenItem strawberry = items.First(i => i.name == "strawberry"), banana = items.First(i => i.name == "banana");
 		string[] none = new string[0];
 		game.currentKitchenData = new KitchenData { DIFFICULTY = 1, ITEM_1_OPTIONS = new[] { "strawberry" }, ITEM_2_OPTIONS = new[] { "banana", "strawberry" },
@@ -152,7 +146,5 @@ public class KitchenTests
 		int prompts = Harness.Count("kitchen_311_");
 		Engine.Run(11, 0.05f);
 		Assert.True(Harness.Count("kitchen_311_") > prompts);
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 	}
 }

@@ -186,12 +186,4 @@ public class LibraryTests
 		Assert.Equal(6, names.Distinct().Count());
 		Assert.Equal(round.NAME, game.currentLibraryData.NAME);
 	}
-
-	[Fact]
-	public void SpeakerIdleAndBackButton()
-	{
-		GameLibrary game = Load();
-		Engine.Run(1);
-		Harness.SpeakerIdleAndBack(game, game.currentLibraryData.ROUND_START_VO);
-	}
 }

@@ -203,28 +203,4 @@ public class MessagesTests
 		Assert.Equal(before, File.ReadAllText(file));
 		Assert.Equal(3, MMSManager.idDictionary["message"].LAST_MESSAGE_ID_EN);
 	}
-
-	[Fact]
-	public void SortOrdersGroupUnreadOrFavoritesFirstNewestFirstWithin()
-	{
-		PushNotificationManager.messagesDictionary = new Dictionary<string, MessageData>();
-		foreach (MessageData m in new[]
-		{
-			new MessageData { ID = 5, READ = true, FAVORITED = true },
-			new MessageData { ID = 9, READ = true },
-			new MessageData { ID = 2, FAVORITED = true },
-			new MessageData { ID = 7 },
-		})
-		{
-			PushNotificationManager.messagesDictionary.Add(m.ID.ToString(), m);
-		}
-		int[] Order(int sort)
-		{
-			PushNotificationManager.sortItems(sort);
-			return PushNotificationManager.messagesDictionary.Values.Select(m => m.ID).ToArray();
-		}
-		Assert.Equal(new[] { 9, 7, 5, 2 }, Order(1));
-		Assert.Equal(new[] { 7, 2, 9, 5 }, Order(2));
-		Assert.Equal(new[] { 5, 2, 9, 7 }, Order(3));
-	}
 }

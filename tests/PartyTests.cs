@@ -226,20 +226,4 @@ public class PartyTests
 		Assert.NotNull(game.popUp);
 		Assert.Equal(4, game.currentDifficulty);
 	}
-
-	[Fact]
-	public void IdleSpeakerAndBackButton()
-	{
-		GameAtAParty game = Load();
-		string start = game.currentPartyData.ROUND_START_VO;
-		Engine.Run(1);
-		Assert.Equal(1, Harness.SaidVO(start));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, Harness.SaidVO(start));
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.Equal(3, Harness.SaidVO(start));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
 }

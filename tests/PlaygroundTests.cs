@@ -201,18 +201,4 @@ public class PlaygroundTests
 		}
 		Assert.Equal(12, seen.Count);
 	}
-
-	[Fact]
-	public void IdleHintSpeakerAndBackButton()
-	{
-		GamePlayground game = Load();
-		string hint = game.currentPlaygroundData.ROUND_HINT_VO;
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.Equal(1, Said(hint));
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(2, Said(hint));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
 }

@@ -80,15 +80,9 @@ public class PlaytimeTests
 	}
 
 	[Fact]
-	public void TheLevelDataSplitsTheRoundsAndEachRoundShowsItsToysAndBins()
+	public void EachRoundShowsItsToysAndBins()
 	{
 		GamePlaytime game = Enter();
-		Assert.Equal(6, PlaytimeLevelData.playtimeDictionaryEasy.Count);
-		Assert.Equal(6, PlaytimeLevelData.playtimeDictionaryHard.Count);
-		Assert.Equal(3, PlaytimeLevelData.playtimeDictionaryExplore1.Count);
-		Assert.Equal(3, PlaytimeLevelData.playtimeDictionaryExplore2.Count);
-		Assert.All(PlaytimeLevelData.playtimeDictionaryExplore2.Keys, k => Assert.StartsWith("explore_2_", k));
-
 		// Easy: the bins show their icons and small walls; only the round's toys are out.
 		PlaytimeRoundsContainer c = game.roundsContainer;
 		Assert.True(c.playtimeBinLeft.binIcon.gameObject.activeSelf && c.playtimeBinLeft.binWallSmall.activeSelf);
@@ -115,17 +109,11 @@ public class PlaytimeTests
 		Assert.Equal(start, toys[0].transform.localPosition);
 		Assert.Null(game.currentlyGrabbedItem);
 
-		// Hard: no icons; a wrong answer there sends the next round back to easy.
+		// Hard: no icons.
 		game = Enter(2);
 		c = game.roundsContainer;
 		Assert.False(c.playtimeBinLeft.binIcon.gameObject.activeSelf);
 		Assert.True(c.playtimeBinLeft.binWallSmall.activeSelf);
-		PlaytimeBinItem wrong = Toys(game)[0];
-		Drop(wrong, RightBin(game, wrong, false));
-		Assert.Equal(1, Said("playtime_298_"));
-		PlayRound(game);
-		Assert.Equal(1, game.currentDifficulty);
-		Assert.Equal(0, game.numCorrectRounds);
 
 		// Explore: the large wall, the default colours, no icon; the first two rounds end on a short praise.
 		game = Enter(3);

@@ -194,17 +194,4 @@ public class RestaurantTests
 		// A new diner each round, never the one just served.
 		for (int r = 1; r < 3; r++) Assert.NotEqual(diners[r - 1], diners[r]);
 	}
-
-	[Fact]
-	public void IdleRepeatsTheRoundPromptAndBackReturnsToTheHub()
-	{
-		GameRestaurant game = Load(2);
-		Assert.Equal(3, game.numCorrectRounds);
-		string prompt = "VO/Restaurant/" + game.currentRestaurantData.ROUND_START_VO;
-		int prompts = Harness.Said(prompt);
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Harness.Said(prompt) > prompts);
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
 }

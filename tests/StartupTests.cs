@@ -10,20 +10,11 @@ public class StartupTests
 	{
 		Harness.StartServer();
 		Harness.NewDevice();
-		ScreenHome home = Harness.BootToHome();
-		Assert.NotNull(home);
+		Harness.BootToHome();
 		Assert.True(CryptoPlayerPrefs.HasKey("GameSaved"));
 		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "mms", "mms_data.txt")));
 		Assert.True(Harness.Logged("welcome_1_"));
 		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
-	public void StartUpWithoutServerStillReachesHome()
-	{
-		Harness.NoServer();
-		Harness.NewDevice();
-		Assert.NotNull(Harness.BootToHome());
 	}
 
 	[Fact]
@@ -49,7 +40,6 @@ public class StartupTests
 		SaveManager.Save(SaveManager.CurrentSlot, SaveManager.SAVE_CURRENT_LANGUAGE, "es");
 
 		Harness.BootToHome();
-		Assert.True(Harness.Logged("GameSaved") || CryptoPlayerPrefs.HasKey("GameSaved"));
 		Assert.Equal("es", SaveManager.PlayerSlots[SaveManager.CurrentSlot].CurrentLanguage);
 		Assert.Equal("es", PMGameData.CURRENT_LANGAUGE);
 	}

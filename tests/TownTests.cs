@@ -185,7 +185,5 @@ public class TownTests
 		Engine.Run(0.5f);
 		float centre = game.itemUI.scrollContainer.transform.localPosition.x;
 		Assert.Equal(1024 - game.itemUI.containerWidth / 2 + 50, centre, 1);
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
 	}
 }

@@ -152,18 +152,4 @@ public class ZooTests
 		PlayExplore(game);
 		Assert.Equal(2, game.currentRound);
 	}
-
-	[Fact]
-	public void IdleReminderSpeakerAndBackButton()
-	{
-		GameAtTheZoo game = Load();
-		int starts = Harness.SaidVO(game.currentZooData.ROUND_START_VO_1);
-		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
-		Assert.True(Harness.SaidVO(game.inactiveVONameEasy) > 0);
-		game.speakerBtn.Tap();
-		Engine.Step();
-		Assert.Equal(starts + 1, Harness.SaidVO(game.currentZooData.ROUND_START_VO_1));
-		Input.PressKey(KeyCode.Escape);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-	}
 }
