@@ -144,7 +144,7 @@ public static class Player
 		return Camera.main.WorldToScreenPoint(target.transform.position);
 	}
 
-	/// <summary>Prints each reachable object by its path ("#N" where its name repeats) and screen point, then the texts shown.</summary>
+	/// <summary>Prints each reachable object by its path ("#N" where its name repeats), screen point and the sprites it shows, then the texts shown.</summary>
 	static void Look()
 	{
 		List<GameObject> reachable = Reachable();
@@ -153,7 +153,8 @@ public static class Player
 			int same = reachable.Count(o => o.name == g.name);
 			string label = same > 1 ? "#" + (reachable.Where(o => o.name == g.name).ToList().IndexOf(g) + 1) : string.Empty;
 			Vector3 at = ScreenPoint(g);
-			Debug.Log("look: " + PathOf(g.transform) + label + " at " + Mathf.RoundToInt(at.x) + " " + Mathf.RoundToInt(at.y));
+			string[] shows = g.GetComponentsInChildren<tk2dBaseSprite>().Select(sprite => sprite.GetCurrentSpriteDef().name).Where(n => n != string.Empty).Distinct().ToArray();
+			Debug.Log("look: " + PathOf(g.transform) + label + " at " + Mathf.RoundToInt(at.x) + " " + Mathf.RoundToInt(at.y) + (shows.Length > 0 ? " shows " + string.Join(", ", shows) : string.Empty));
 		}
 		foreach (tk2dTextMesh text in UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>()) Debug.Log("look: " + PathOf(text.transform) + " says \"" + text.text + "\"");
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>()) Debug.Log("look: " + PathOf(label.transform) + " says \"" + label.text + "\"");

@@ -82,6 +82,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			Time.Reset();
 			Input.Reset();
+			Random.Reset();
 			Resources.Reset();
 			Application.loadedLevelName = string.Empty;
 			PlayerPrefs.Reload();

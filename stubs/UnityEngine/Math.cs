@@ -265,6 +265,12 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
+		/// <summary>Stand-in: a new run draws anew, or the same numbers each run with the setting UNITY_RANDOM_SEED.</summary>
+		internal static void Reset()
+		{
+			int seed;
+			generator = int.TryParse(System.Environment.GetEnvironmentVariable("UNITY_RANDOM_SEED"), out seed) ? new System.Random(seed) : new System.Random();
+		}
 		public static float value { get { return (float)generator.NextDouble(); } }
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
