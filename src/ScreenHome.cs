@@ -645,12 +645,15 @@ public class ScreenHome : ScreenBase
 				{
 					testString = "test";
 				}
+				updateHiddenDebuggerBtns();
 				break;
 			case "HiddenDebuggerBtnE":
 				testString = "te";
+				updateHiddenDebuggerBtns();
 				break;
 			case "HiddenDebuggerBtnS":
 				testString = "tes";
+				updateHiddenDebuggerBtns();
 				break;
 
 

@@ -37,7 +37,7 @@ public static partial class Scenes
 		game.uiItems.UIItem = ((tk2dSprite)Resources.Load("Zoo/UIItem", typeof(tk2dSprite))).gameObject;
 	}
 
-	/// <summary>A row of animals named as ZooAnimal and ZooDragItem look them up, each with a collider to drop food on.</summary>
+	/// <summary>A row of animals named as ZooAnimal and ZooDragItem look them up, each with a collider to drop food on, hidden until a round shows it.</summary>
 	static void Animals(ZooAnimalContainer container, string name, int count)
 	{
 		container.zooAnimals = new ZooAnimal[count];
@@ -56,6 +56,7 @@ public static partial class Scenes
 			animal.zooBubble.currentDirection = "left";
 			Object.DestroyImmediate(animal.zooBubble.currentAnimator.gameObject);
 			foreach (Component c in new Component[] { animal.zooBubble, animal.zooBubble.animatorLeft, animal.zooBubble.animatorRight, animal.zooBubble.item, animal.zooBubble.txtNumItems }) c.gameObject.SetActive(false);
+			animal.gameObject.SetActive(false);
 		}
 		container.zooAnimals[0].isSingleAnimal = true;
 		container.gameObject.SetActive(false);

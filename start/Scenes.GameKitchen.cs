@@ -13,7 +13,8 @@ public static partial class Scenes
 	/// <summary>
 	/// The kitchen: camera at the origin, the table along the bottom with the fifteen items (named as the rounds'
 	/// option lists name them), the blender in the middle with its zones as trigger boxes. Dropped items rest where
-	/// they land above the blender (the stand-in moves no rigid bodies), so the blend zone reaches up to there.
+	/// they land above the blender (the stand-in moves no rigid bodies), so the blend zone reaches up to there,
+	/// and so does the overflow zone at its top: an item at rest there fills the blender.
 	/// </summary>
 	static void TweakGameKitchen()
 	{
@@ -44,6 +45,8 @@ public static partial class Scenes
 		Zone(blender.dropZone, 0, 200, 600, 1000);
 		Zone(blender.blendZone, 0, 200, 500, 900);
 		Zone(blender.tableZone, 0, -534, 2048, 468);
+		Zone(HomeChild<PolygonCollider2D>(blender, "OverflowZone"), 0, 550, 500, 200);
+		Zone(HomeChild<PolygonCollider2D>(blender, "PhysicsBox"), 0, 200, 500, 900);
 		Object.DestroyImmediate(blender.blenderContent.blenderSplatters.gameObject);
 		blender.blenderContent.blenderSplatters = blender.blenderSplatters;
 		FateSequenceData blend = new FateSequenceData { name = "Blend", length = 1 };

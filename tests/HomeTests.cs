@@ -121,6 +121,20 @@ public class HomeTests
 	}
 
 	[Fact]
+	public void HiddenButtonsTappedTESTEnableTheDebugger()
+	{
+		ScreenHome home = Ready();
+		foreach (tk2dUIItem button in new[] { home.hiddenDebuggerBtnT, home.hiddenDebuggerBtnE, home.hiddenDebuggerBtnS, home.hiddenDebuggerBtnT })
+		{
+			Assert.Equal(new[] { button }, new[] { home.hiddenDebuggerBtnT, home.hiddenDebuggerBtnE, home.hiddenDebuggerBtnS }.Where(b => b.gameObject.activeSelf));
+			Assert.Equal(0, Harness.Said("SFX/Shared/correct"));
+			Assert.True(Player.Tap(button.name));
+		}
+		Assert.Equal(1, Harness.Said("SFX/Shared/correct"));
+		Assert.False(home.hiddenDebuggerBtnT.gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void PromoShowsOpensItsLinkSharesAndCloseMarksItRead()
 	{
 		ScreenHome home = FirstStart();

@@ -91,6 +91,21 @@ public class KitchenTests
 	}
 
 	[Fact]
+	public void ExploreSaysTheBlenderIsFullOnceAnItemRestsInItsOverflowZone()
+	{
+		GameKitchen game = Harness.LoadGame<GameKitchen>("GameKitchen", 3, g => g.currentKitchenData != null);
+		Engine.Run(2);
+		KitchenItem[] items = Items(game);
+		Drop(items[0], Blender);
+		Assert.True(items[0].inOverflowZone);
+		int full = Harness.Count("kitchen_360_");
+		Drop(items[1], Blender);
+		Assert.True(Harness.Count("kitchen_360_") > full);
+		Assert.Equal(items[1].posStart, items[1].transform.localPosition);
+		Assert.Equal(1, game.gameCounter.currentCount);
+	}
+
+	[Fact]
 	public void ItemsAreJudgedByNameLowestOpenSlotFirst()
 	{
 		GameKitchen game = Enter();

@@ -86,6 +86,21 @@ public class ZooTests
 	}
 
 	[Fact]
+	public void EasyRoundShowsTheSingleAnimalAndHardTheWholeGroup()
+	{
+		GameAtTheZoo game = Load();
+		ZooAnimal[] animals = game.zooAnimalContainers.currentContainer.zooAnimals;
+		Assert.True(animals.Length > 1);
+		Assert.Equal(new[] { Single(game) }, animals.Where(a => a.gameObject.activeInHierarchy));
+		Harness.Drag(game.zooCrates.zooCrate1, animals[1]);
+		Assert.Equal(0, game.gameCounter.currentCount);
+
+		for (int r = 0; r < 3; r++) PlayEasy(game);
+		Assert.Equal(2, game.currentDifficulty);
+		Assert.All(game.zooAnimalContainers.currentContainer.zooAnimals, a => Assert.True(a.gameObject.activeInHierarchy));
+	}
+
+	[Fact]
 	public void DropsAreJudgedByCrateAndAnimal()
 	{
 		// Easy: food let go off the animal is not a mistake; on the animal it is counted and taken from the crate.
