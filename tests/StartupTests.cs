@@ -43,4 +43,23 @@ public class StartupTests
 		Assert.Equal("es", SaveManager.PlayerSlots[SaveManager.CurrentSlot].CurrentLanguage);
 		Assert.Equal("es", PMGameData.CURRENT_LANGAUGE);
 	}
+
+	[Fact]
+	public void AnInputScriptGoesFromHomeThroughTheHubAndPlaysAZooRoundByLookAndDrag()
+	{
+		Harness.NoServer();
+		Harness.NewDevice();
+		Player.Boot();
+		string tips = "wait 3\ntap ScreenBtn\nwait 3\ntap ScreenBtn\nwait 3\ntap ScreenBtn\nwait 1\n";
+		string script = "until-scene ScreenHome 40\n" + tips + "tap IconAtTheZoo\nuntil-scene GameHub 10\n" + tips + "tap PlayBtn\nuntil-scene GameAtTheZoo 10\nwait 3\nlook";
+		Assert.All(script.Split('\n'), line => Assert.True(Player.Command(line), line));
+		string[] seen;
+		lock (Debug.Lines) seen = Debug.Lines.Where(l => l.Contains("look: GameAtTheZoo/")).ToArray();
+		string animal = seen.Single(l => l.Contains("/ZooAnimalContainers/") && l.Contains(" at ")).Split(new[] { "look: ", " at " }, System.StringSplitOptions.None)[1];
+		int items = int.Parse(seen.Single(l => l.Contains("TxtNumItems")).Split('"')[1]);
+		GameAtTheZoo game = Object.FindObjectOfType<GameAtTheZoo>();
+		for (int i = 0; i < items; i++) Assert.True(Player.Command("drag ZooCrate1 " + animal));
+		Harness.RoundEnds(game);
+		Assert.Equal(1, game.currentRound);
+	}
 }
