@@ -97,10 +97,13 @@ public class DebuggerTests
 	}
 
 	[Fact]
-	public void OnAndroidTheMissingExpansionFileIsFetchedThenLoaded()
+	public void OnAndroidTheExpansionFileIsLoaded()
 	{
 		Harness.NoServer();
 		Harness.NewDevice();
+		string main = Path.Combine(Application.persistentDataPath, "obb", "main.1.obb");
+		Directory.CreateDirectory(Path.GetDirectoryName(main));
+		File.WriteAllText(main, "expansion file");
 		RuntimePlatform was = Application.platform;
 		Application.platform = RuntimePlatform.Android;
 		try
@@ -109,9 +112,6 @@ public class DebuggerTests
 			mark = 0;
 			ULSGooglePlay googlePlay = Object.FindObjectOfType<ULSGooglePlay>();
 			Assert.True(Engine.RunUntil(() => googlePlay.objectsToEnable.All(o => o.activeSelf), 10), "the managers were not enabled");
-			string main = Path.Combine(Application.persistentDataPath, "obb", "main.1.obb");
-			Assert.True(File.Exists(main));
-			Assert.True(LoggedSince("GooglePlayDownloader.FetchOBB"));
 			Assert.True(LoggedSince("WWW file://" + main + " -> "));
 			Assert.False(googlePlay.loading.activeSelf);
 			Assert.False(LoggedSince("Use GooglePlayDownloader only on Android device!"));

@@ -210,7 +210,7 @@ public class GardenTests
 		lock (Debug.Lines) Debug.Lines.Clear();
 		Assert.True(Engine.RunUntil(() => game.currentRound == 1, 15, 0.05f));
 		string[] notes;
-		lock (Debug.Lines) notes = Debug.Lines.Where(l => l.Contains("seed_drop_")).Select(l => l.Substring(l.Length - 1)).ToArray();
+		lock (Debug.Lines) notes = Debug.Lines.Where(l => l.Contains("seed_drop_")).Select(l => l.Substring(l.IndexOf("seed_drop_") + 10, 1)).ToArray();
 		Assert.Equal(row.Length, notes.Length);
 		Assert.Contains(notes[0], new[] { "1", "2" });
 		Assert.Contains(notes[1], new[] { "3", "4" });

@@ -80,11 +80,11 @@ public static class Harness
 	/// <summary>How many logged lines hold the text.</summary>
 	public static int Count(string text) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.Contains(text)); }
 
-	/// <summary>How many times the sound (its path under Sounds/) was played: the log's "sound: name" lines.</summary>
-	public static int Said(string sound) { return Count("sound: " + sound); }
+	/// <summary>How many times the sound (its path under Sounds/) was played: the log's "Audio: path" lines.</summary>
+	public static int Said(string sound) { return Count("Audio: " + sound); }
 
-	/// <summary>How many logged lines name the English voice-over "vo" + "en" of any VO folder.</summary>
-	public static int SaidVO(string vo) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.Contains("VO/") && l.Contains("/" + vo + "en")); }
+	/// <summary>How many times the English voice-over "vo" + "en" of any VO folder was played.</summary>
+	public static int SaidVO(string vo) { lock (UnityEngine.Debug.Lines) return UnityEngine.Debug.Lines.Count(l => l.StartsWith("Audio: VO/") && l.Contains("/" + vo + "en")); }
 
 	/// <summary>The round's start line was said once; the speaker button says it again, going idle a third time; Escape leaves for GameHub.</summary>
 	public static void SpeakerIdleAndBack(GameBase game, string start)
@@ -100,7 +100,8 @@ public static class Harness
 	}
 
 	/// <summary>Boots to home (no server, a new device), runs atHome, clears the log and loads the game's scene as the hub's Play
-	/// does, at the debugger's difficulty (0 = as a child starts); runs until the game is there and ready.</summary>
+	/// does, at the debugger's difficulty (0 = as a child starts); runs until the game is there and ready, and its intro is over
+	/// (tap voice-overs play).</summary>
 	public static T LoadGame<T>(string scene, int difficulty, Func<T, bool> ready, Action atHome = null) where T : GameBase
 	{
 		NoServer();
@@ -112,6 +113,7 @@ public static class Harness
 		Application.LoadLevel(scene);
 		T game = null;
 		Assert.True(Engine.RunUntil(() => (game = UnityEngine.Object.FindObjectOfType<T>()) != null && ready(game), 10));
+		Engine.RunUntil(() => PMGameData.CAN_PLAY_TAP_VO, 5);
 		return game;
 	}
 

@@ -20,8 +20,14 @@ public class KitchenTests
 		Application.LoadLevel("GameKitchen");
 		GameKitchen game = null;
 		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameKitchen>()) != null && game.currentKitchenData != null, 10));
-		Engine.Run(2);
+		IntroOver(game);
 		return game;
+	}
+
+	/// <summary>Runs until the round's intro lines are over and the items can be dragged.</summary>
+	static void IntroOver(GameKitchen game)
+	{
+		Assert.True(Engine.RunUntil(() => game.introVOCount == 2 || game.currentDifficulty == 3 && PMGameData.CAN_PLAY_TAP_VO, 10));
 	}
 
 	static KitchenItem[] Items(GameKitchen game) { return game.kitchenItemsContainer.GetComponentsInChildren<KitchenItem>(true); }
@@ -49,7 +55,7 @@ public class KitchenTests
 		int round = game.currentRound, difficulty = game.currentDifficulty;
 		game.kitchenBlender.blenderBtn.uiItem.Tap();
 		Assert.True(Engine.RunUntil(() => game.currentRound != round || game.currentDifficulty != difficulty || game.popUp != null, 20, 0.05f));
-		Engine.Run(1);
+		if (game.popUp == null) IntroOver(game);
 	}
 
 	[Fact]

@@ -161,6 +161,7 @@ public class RestaurantTests
 		Assert.Equal(1, Harness.Said("SFX/Restaurant/BeeCenter"));
 		RoundEnds(game, 0);
 		Assert.Equal(1, Harness.Said("VO/Restaurant/" + round.ROUND_END_VO + "en"));
+		Assert.True(Engine.RunUntil(() => PMGameData.CAN_PLAY_TAP_VO, 5), "the next round's intro did not end");
 
 		// An empty food slot stays hidden; a tap names the food (every pie is "pie"); popcorn puts the bowl on the table;
 		// the tiger celebrates with the lion's sound.

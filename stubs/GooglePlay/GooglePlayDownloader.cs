@@ -1,4 +1,5 @@
-// Stand-in for GooglePlayDownloader (expansion files); the device's storage is a folder on this machine.
+// Stand-in for GooglePlayDownloader (expansion files); the device's storage is a folder on this machine, where a test
+// or a user may put the main file; the store's download is refused (unpaid).
 using System.IO;
 using UnityEngine;
 
@@ -26,11 +27,9 @@ public static class GooglePlayDownloader
 		return File.Exists(path) ? path : null;
 	}
 
-	// Downloads (writes) the main file into the expansion folder.
+	// The download comes from the app store behind its licence check, and the store answers unpaid: nothing is fetched.
 	public static void FetchOBB()
 	{
-		string path = Path.Combine(GetExpansionFilePath(), MAIN_FILE);
-		Debug.Log("GooglePlayDownloader.FetchOBB -> " + path);
-		File.WriteAllText(path, "expansion file");
+		Debug.Log("GooglePlayDownloader.FetchOBB: the download was refused (not licensed)");
 	}
 }

@@ -11,40 +11,26 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-
 	public class Texture : Object
 	{
 		public virtual int width { get; protected set; }
 		public virtual int height { get; protected set; }
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; }
 	}
 
 	/// <summary>Pixels kept bottom row first, as Unity's; PNG files are read and written for real.</summary>
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
-		public TextureFormat format { get; private set; }
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+		public Texture2D(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
-			this.format = format;
 			pixels = new Color[width * height];
 		}
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
-		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
-		public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
 		public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
-		public bool Resize(int w, int h, TextureFormat f, bool mipmap) { format = f; return Resize(w, h); }
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
 
 		public bool LoadImage(byte[] data)
 		{
@@ -188,20 +174,9 @@ namespace UnityEngine
 		readonly byte[] data;
 		public TextAsset(byte[] data) { this.data = data; }
 		public string text { get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); } }
-		public byte[] bytes { get { return data; } }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get { return true; } }
-		public float progress { get { return 1; } }
-	}
-
-	public class AssetBundle : Object
-	{
-		public Object mainAsset { get; internal set; }
-		public void Unload(bool unloadAllLoadedObjects) { }
-	}
+	public class AsyncOperation : YieldInstruction { }
 
 	public static class Resources
 	{
@@ -296,9 +271,6 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public string error { get; private set; }
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1; } }
-		public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
-		public AssetBundle assetBundle { get; private set; }
 		/// <summary>Stand-in: fixed addresses that stand for this machine; a URL starting with a key is fetched from the value instead.</summary>
 		public static readonly Dictionary<string, string> Hosts = new Dictionary<string, string>();
 
@@ -321,7 +293,6 @@ namespace UnityEngine
 					if (headers != null) foreach (KeyValuePair<string, string> h in headers) request.Headers.TryAddWithoutValidation(h.Key, h.Value);
 					HttpResponseMessage response = client.Send(request);
 					data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
-					foreach (var h in response.Headers) responseHeaders[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
 					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 			}
@@ -333,14 +304,8 @@ namespace UnityEngine
 			Debug.Log("WWW " + url + (error == null ? " -> " + data.Length + " bytes" : " -> error: " + error));
 		}
 
-		public static WWW LoadFromCacheOrDownload(string url, int version)
-		{
-			WWW www = new WWW(url);
-			if (www.error == null) www.assetBundle = new AssetBundle { name = Path.GetFileName(url) };
-			return www;
-		}
+		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-		public byte[] bytes { get { return data; } }
 		public string text { get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); } }
 		public Texture2D texture
 		{
@@ -353,7 +318,6 @@ namespace UnityEngine
 			}
 		}
 		public AudioClip audioClip { get { AudioClip c = Clip(data); c.name = Path.GetFileNameWithoutExtension(url); return c; } }
-		public AudioClip GetAudioClip(bool threeD) { return audioClip; }
 		public void Dispose() { }
 
 		/// <summary>A clip whose length comes from a WAV header (other formats: one second).</summary>

@@ -8,17 +8,6 @@ namespace UnityEngine
 	/// <summary>Orthographic, one world unit a screen pixel, centred on its object.</summary>
 	public class Camera : Behaviour
 	{
-		public bool orthographic { get; set; } = true;
-		public float orthographicSize { get; set; } = Screen.height / 2f;
-		public float fieldOfView { get; set; } = 60;
-		public float depth { get; set; }
-		public Color backgroundColor { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		float UnitsPerPixel { get { return orthographicSize * 2f / Screen.height; } }
-
 		/// <summary>The first camera of the scene; a scene without one gets one, as every scene here has a camera.</summary>
 		public static Camera main
 		{
@@ -31,12 +20,12 @@ namespace UnityEngine
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			Vector3 c = transform.position;
-			return new Vector3(c.x + (p.x - Screen.width / 2f) * UnitsPerPixel, c.y + (p.y - Screen.height / 2f) * UnitsPerPixel, c.z + p.z);
+			return new Vector3(c.x + p.x - Screen.width / 2f, c.y + p.y - Screen.height / 2f, c.z + p.z);
 		}
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 c = transform.position;
-			return new Vector3((p.x - c.x) / UnitsPerPixel + Screen.width / 2f, (p.y - c.y) / UnitsPerPixel + Screen.height / 2f, p.z - c.z);
+			return new Vector3(p.x - c.x + Screen.width / 2f, p.y - c.y + Screen.height / 2f, p.z - c.z);
 		}
 	}
 
@@ -50,37 +39,12 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static bool pause { get; set; }
-		public static float volume { get; set; } = 1;
-	}
-
-	public class Material : Object
-	{
-		public Color color { get; set; } = Color.white;
-		public Texture mainTexture { get; set; }
-		public Shader shader { get; set; }
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
-		public void SetColor(string property, Color value) { color = value; }
-		public Color GetColor(string property) { return color; }
-	}
-
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	/// <summary>A renderer draws nothing here; it keeps a size (set by the sprite stand-ins) for its bounds.</summary>
 	public class Renderer : Component
 	{
-		bool enabledFlag = true;
-		Material mat;
-		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
-		public bool isVisible { get { return enabledFlag && gameObject.activeInHierarchy; } }
-		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public Material material { get { return mat ?? (mat = new Material((Shader)null)); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) mat = value[0]; } }
+		public bool enabled { get; set; } = true;
 		/// <summary>The drawn area in local units (the sprite stand-ins set it).</summary>
 		public Bounds localBounds { get; set; } = new Bounds(Vector3.zero, new Vector3(100, 100, 0));
 		public Bounds bounds
@@ -95,37 +59,18 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public class Collider : Component
-	{
-		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
-		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-	}
-
-	public class BoxCollider : Collider
-	{
-		public Vector3 size { get; set; } = new Vector3(100, 100, 1);
-		public Vector3 center { get; set; }
-		public override Bounds bounds
-		{
-			get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, Abs(transform.lossyScale))); }
-		}
-		static Vector3 Abs(Vector3 v) { return new Vector3(Mathf.Abs(v.x), Mathf.Abs(v.y), Mathf.Abs(v.z)); }
-	}
-
-	/// <summary>2D colliders as axis-aligned boxes or circles in world space.</summary>
+	/// <summary>2D colliders as axis-aligned boxes in world space.</summary>
 	public abstract class Collider2D : Behaviour
 	{
 		public bool isTrigger { get; set; }
 		public Vector2 offset { get; set; }
-		public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
+		public Rigidbody2D attachedRigidbody { get { return transform.GetComponentInParent<Rigidbody2D>(); } }
 		protected Vector2 Center { get { return transform.TransformPoint(offset); } }
 		protected Vector2 Scale { get { Vector3 s = transform.lossyScale; return new Vector2(Mathf.Abs(s.x), Mathf.Abs(s.y)); } }
 		public abstract Bounds bounds { get; }
-		public virtual bool OverlapPoint(Vector2 point) { return bounds.Contains(new Vector3(point.x, point.y, bounds.center.z)); }
-		internal virtual bool Touches(Collider2D other)
+		public bool OverlapPoint(Vector2 point) { return bounds.Contains(new Vector3(point.x, point.y, bounds.center.z)); }
+		internal bool Touches(Collider2D other)
 		{
-			if (other is CircleCollider2D) return other.Touches(this);
 			Bounds a = bounds, b = other.bounds;
 			return a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y;
 		}
@@ -136,22 +81,6 @@ namespace UnityEngine
 	{
 		public Vector2 size { get; set; } = new Vector2(100, 100);
 		public override Bounds bounds { get { Vector2 s = Scale; return new Bounds(Center, new Vector3(size.x * s.x, size.y * s.y, 0)); } }
-	}
-
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius { get; set; } = 50;
-		float WorldRadius { get { return radius * Mathf.Max(Scale.x, Scale.y); } }
-		public override Bounds bounds { get { float r = WorldRadius; return new Bounds(Center, new Vector3(r * 2, r * 2, 0)); } }
-		public override bool OverlapPoint(Vector2 point) { return (point - Center).magnitude <= WorldRadius; }
-		internal override bool Touches(Collider2D other)
-		{
-			Bounds b = other.bounds;
-			Vector2 c = Center;
-			Vector2 nearest = new Vector2(Mathf.Clamp(c.x, b.min.x, b.max.x), Mathf.Clamp(c.y, b.min.y, b.max.y));
-			if (other is CircleCollider2D) return (c - (Vector2)b.center).magnitude <= WorldRadius + ((CircleCollider2D)other).WorldRadius;
-			return (nearest - c).magnitude <= WorldRadius;
-		}
 	}
 
 	public class PolygonCollider2D : Collider2D
@@ -169,23 +98,17 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-
 	public class Rigidbody2D : Component
 	{
 		public bool isKinematic { get; set; }
 		public float gravityScale { get; set; } = 1;
-		public float mass { get; set; } = 1;
 		public Vector2 velocity { get; set; }
-		public float angularVelocity { get; set; }
-		public bool fixedAngle { get; set; }
-		public void MovePosition(Vector2 position) { transform.position = new Vector3(position.x, position.y, transform.position.z); }
-		public void AddForce(Vector2 force) { velocity += force / mass; }
+		/// <summary>On a body of mass 1.</summary>
+		public void AddForce(Vector2 force) { velocity += force; }
 	}
 
 	public static class Physics2D
 	{
-		public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
 		static IEnumerable<Collider2D> All()
 		{
 			return Engine.FindAll(typeof(Collider2D)).Cast<Collider2D>().Where(c => c.Working);
@@ -242,8 +165,6 @@ namespace UnityEngine
 		/// <summary>Stand-in: the clip's length in seconds.</summary>
 		public float clipLength;
 		public float length { get { return clipLength; } }
-		public int frequency { get { return 44100; } }
-		public int samples { get { return (int)(clipLength * 44100); } }
 	}
 
 	/// <summary>Plays nothing; it keeps time, so a clip counts as playing for its length.</summary>
@@ -253,12 +174,10 @@ namespace UnityEngine
 		bool paused;
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1;
-		public float pitch { get; set; } = 1;
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
 		public int priority { get; set; } = 128;
-		public bool ignoreListenerPause { get; set; }
 		public float spatialBlend { get; set; }
 		public float time { get { return startTime < 0 ? 0 : Time.time - startTime; } set { startTime = Time.time - value; } }
 		public bool isPlaying
@@ -274,11 +193,34 @@ namespace UnityEngine
 		{
 			paused = false;
 			startTime = Time.time + delay;
-			if (clip != null) Debug.Log("Audio: " + clip.name + " (" + clip.length.ToString("F1") + " s)");
+			Log(clip);
 		}
-		public void PlayOneShot(AudioClip oneShot, float volumeScale = 1) { if (oneShot != null) Debug.Log("Audio: " + oneShot.name + " (" + oneShot.length.ToString("F1") + " s)"); }
+		public void PlayOneShot(AudioClip oneShot, float volumeScale = 1) { Log(oneShot); }
+		/// <summary>While AudioListener.pause is set (PMDebugger's mute), nothing is heard.</summary>
+		static void Log(AudioClip played)
+		{
+			if (played != null) Debug.Log((AudioListener.pause ? "Not heard (AudioListener.pause): " : "Audio: ") + played.name + " (" + played.length.ToString("F1") + " s)");
+		}
+
+		/// <summary>
+		/// The sounds (Resources/Sounds) are not in these sources, so the audio tree (the object with the AudioListener,
+		/// and under it a group of batches of clips, e.g. "VO/Playground/name") has empty batches. A clip asked for by
+		/// path in a batch that is there plays as a blank placeholder of one second, as a clip that is not WAV, logged
+		/// with its path.
+		/// </summary>
+		internal static Transform Placeholder(Transform tree, string path)
+		{
+			int cut = path.LastIndexOf('/');
+			Transform batch = cut < 0 ? null : tree.Find(path.Substring(0, cut));
+			if (batch == null || tree.GetComponent<AudioListener>() == null) return null;
+			GameObject sound = new GameObject(path.Substring(cut + 1));
+			sound.transform.SetParent(batch, false);
+			AudioSource source = sound.AddComponent<AudioSource>();
+			source.playOnAwake = false;
+			source.clip = new AudioClip { clipLength = 1, name = path };
+			return sound.transform;
+		}
 		public void Stop() { startTime = -1; paused = false; }
 		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
 	}
 }

@@ -300,7 +300,6 @@ namespace UnityEngine
 			if (!t.IsAbstract) return t;
 			if (t == typeof(Collider2D)) return typeof(BoxCollider2D);
 			if (t == typeof(Renderer)) return typeof(MeshRenderer);
-			if (t == typeof(Collider)) return typeof(BoxCollider);
 			return t;
 		}
 
@@ -361,7 +360,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name);
 			copy.activeSelfFlag = source.activeSelfFlag;
 			copy.layer = source.layer;
-			copy.tag = source.tag;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			if (parent != null) copy.transform.SetParent(parent, false);
@@ -488,10 +486,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			invokes.RemoveAll(i => i.Owner == owner && (method == null || i.Method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.Owner == owner && (method == null || i.Method == method));
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)

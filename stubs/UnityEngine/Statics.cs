@@ -12,9 +12,6 @@ namespace UnityEngine
 	{
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time; } }
 		public static int frameCount { get; private set; }
 		public static float timeScale { get; set; } = 1;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
@@ -23,14 +20,12 @@ namespace UnityEngine
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += dt;
 		}
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = fixedSteps = 0;
+			time = deltaTime = fixedSteps = 0;
 			frameCount = 0;
 			timeScale = 1;
 			fixedDeltaTime = 0.02f;
@@ -50,15 +45,12 @@ namespace UnityEngine
 		static bool nextHeld, held, wasHeld;
 		static readonly HashSet<KeyCode> nextKeys = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>(), oldKeys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> taps = new HashSet<KeyCode>();
-		public static bool multiTouchEnabled { get; set; }
-		public static int touchCount { get { return 0; } }
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && held && !wasHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !held && wasHeld; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !oldKeys.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && oldKeys.Contains(key); }
 
 		/// <summary>Stand-in: the pointer and button from the next frame on (the start's input script, the tests).</summary>
 		public static void SetMouse(Vector3 position, bool pressed) { nextMouse = position; nextHeld = pressed; }
@@ -86,19 +78,14 @@ namespace UnityEngine
 	}
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
 		static string persistent, data;
 		/// <summary>Stand-in: a test may set the platform (the device stand-ins follow it).</summary>
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
 		public static string loadedLevelName { get; internal set; } = string.Empty;
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static string persistentDataPath
 		{
 			get { return Folder(ref persistent, "UNITY_PERSISTENT_DATA_PATH", "persistent"); }
@@ -124,7 +111,7 @@ namespace UnityEngine
 
 	public struct Resolution
 	{
-		public int width, height, refreshRate;
+		public int width, height;
 	}
 
 	public static class Screen
@@ -132,16 +119,14 @@ namespace UnityEngine
 		public static int width { get { return 2048; } }
 		public static int height { get { return 1536; } }
 		public static float dpi { get { return 264; } }
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-		public static int sleepTimeout { get; set; }
+		public static ScreenOrientation orientation { get { return ScreenOrientation.LandscapeLeft; } }
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 	}
 
 	public static class Debug
 	{
 		/// <summary>Stand-in: every line logged, for the tests.</summary>
 		public static readonly List<string> Lines = new List<string>();
-		public static bool isDebugBuild { get { return true; } }
 		static void Write(string prefix, object message)
 		{
 			string line = prefix + (message == null ? "Null" : message.ToString());
@@ -158,10 +143,8 @@ namespace UnityEngine
 		public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogError(object message, Object context) { Write("Error: ", message); }
-		public static void LogException(Exception e) { Write("Exception: ", e); }
 		public static void Break() { Write("", "Debug.Break"); }
 		public static void DebugBreak() { Write("", "Debug.DebugBreak"); }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c = default(Color), float duration = 0) { }
 	}
 
 	/// <summary>Kept in a file under persistentDataPath, written on each change.</summary>
@@ -197,20 +180,13 @@ namespace UnityEngine
 		static string Get(string key) { string v; return Values.TryGetValue(key, out v) ? v : null; }
 
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			int v; return int.TryParse(Get(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
-		public static float GetFloat(string key, float defaultValue = 0)
-		{
-			float v; return float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-		}
 		public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save()
 		{
 			File.WriteAllLines(FilePath, Values.Select(p => Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(p.Value)));
@@ -221,7 +197,6 @@ namespace UnityEngine
 	{
 		static int level;
 		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 		public static int GetQualityLevel() { return level; }
 	}
 
@@ -232,39 +207,10 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class AddComponentMenu : Attribute
-	{
-		public AddComponentMenu(string menuName) { }
-	}
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-	}
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : Attribute
-	{
-		public RangeAttribute(float min, float max) { }
-	}
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TooltipAttribute : Attribute
-	{
-		public TooltipAttribute(string tooltip) { }
-	}
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute
-	{
-		public HeaderAttribute(string header) { }
-	}
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TextAreaAttribute : Attribute
-	{
-		public TextAreaAttribute() { }
-		public TextAreaAttribute(int minLines, int maxLines) { }
 	}
 }

@@ -7,7 +7,8 @@ public struct tk2dUITouch
 	public Vector2 position;
 }
 
-// A button. There is no hit testing here: the start's input and the tests call Press, Release or Tap.
+// A button. There is no hit testing of presses: the start's input and the tests call Press, Release or Tap.
+// A release raises up, and click only while the pointer is still over the item, as in tk2d.
 public class tk2dUIItem : MonoBehaviour
 {
 	public event Action OnClick;
@@ -40,6 +41,17 @@ public class tk2dUIItem : MonoBehaviour
 
 	public void Release()
 	{
+		Up(UnderPointer());
+	}
+
+	public void Tap()
+	{
+		Press();
+		Up(true);
+	}
+
+	private void Up(bool click)
+	{
 		if (!pressed)
 		{
 			return;
@@ -48,6 +60,10 @@ public class tk2dUIItem : MonoBehaviour
 		if (OnUpUIItem != null)
 		{
 			OnUpUIItem(this);
+		}
+		if (!click)
+		{
+			return;
 		}
 		if (OnClick != null)
 		{
@@ -59,10 +75,18 @@ public class tk2dUIItem : MonoBehaviour
 		}
 	}
 
-	public void Tap()
+	// Whether the pointer is over the item's 2D collider; with none, over its renderer, or a 100-unit square at its place.
+	private bool UnderPointer()
 	{
-		Press();
-		Release();
+		Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Collider2D box = GetComponent<Collider2D>();
+		if (box != null)
+		{
+			return box.OverlapPoint(point);
+		}
+		Renderer drawn = GetComponent<Renderer>();
+		Bounds area = drawn != null ? drawn.bounds : new Bounds(transform.position, Vector3.Scale(new Vector3(100, 100, 0), transform.lossyScale));
+		return area.Contains(new Vector3(point.x, point.y, area.center.z));
 	}
 }
 
