@@ -203,7 +203,7 @@ public static class Player
 		Engine.Step();
 		tk2dUIItem item = from.GetComponent<tk2dUIItem>();
 		if (item != null) item.Press();
-		int frames = Mathf.Max(6, Mathf.CeilToInt(Vector3.Distance(start, end) / 30f));
+		int frames = Mathf.Max(6, (int)Math.Ceiling(Vector3.Distance(start, end) / 30f));
 		for (int i = 1; i <= frames; i++)
 		{
 			Input.SetMouse(Vector3.Lerp(start, end, (float)i / frames), true);
