@@ -126,15 +126,16 @@ public static class Player
 		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 	}
 
-	/// <summary>The active object of that name or path; "Name#N" is the N-th of that name among the reachable ones.</summary>
+	/// <summary>The active object of that name or path; "Name#N" (or "Path#N") is the N-th reachable one of that name, as Look numbers them.</summary>
 	static GameObject Resolve(string name)
 	{
 		int hash = name.LastIndexOf('#'), n;
 		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
 		{
 			string plain = name.Substring(0, hash);
-			GameObject[] named = Reachable().Where(g => g.name == plain || PathOf(g.transform).EndsWith("/" + plain)).ToArray();
-			return n >= 1 && n <= named.Length ? named[n - 1] : null;
+			GameObject[] named = Reachable().Where(g => g.name == plain.Substring(plain.LastIndexOf('/') + 1)).ToArray();
+			GameObject found = n >= 1 && n <= named.Length ? named[n - 1] : null;
+			return found != null && ("/" + PathOf(found.transform)).EndsWith("/" + plain) ? found : null;
 		}
 		return GameObject.Find(name);
 	}
@@ -150,8 +151,8 @@ public static class Player
 		List<GameObject> reachable = Reachable();
 		foreach (GameObject g in reachable)
 		{
-			int same = reachable.Count(o => o.name == g.name);
-			string label = same > 1 ? "#" + (reachable.Where(o => o.name == g.name).ToList().IndexOf(g) + 1) : string.Empty;
+			List<GameObject> same = reachable.Where(o => o.name == g.name).ToList();
+			string label = same.Count > 1 ? "#" + (same.IndexOf(g) + 1) : string.Empty;
 			Vector3 at = ScreenPoint(g);
 			string[] shows = g.GetComponentsInChildren<tk2dBaseSprite>().Select(sprite => sprite.GetCurrentSpriteDef().name).Where(n => n != string.Empty).Distinct().ToArray();
 			Debug.Log("look: " + PathOf(g.transform) + label + " at " + Mathf.RoundToInt(at.x) + " " + Mathf.RoundToInt(at.y) + (shows.Length > 0 ? " shows " + string.Join(", ", shows) : string.Empty));

@@ -88,12 +88,7 @@ public static partial class Scenes
 	/// </summary>
 	public static void Build(string name)
 	{
-		Type[][] roots;
-		if (!table.TryGetValue(name, out roots))
-		{
-			Debug.LogError("Scene '" + name + "' is not in the start's scene table");
-			return;
-		}
+		Type[][] roots = table[name];
 		Call("Prepare" + name);
 		Engine.Build(() => { built = roots.Select(types => new GameObject(types[0].Name, types)).ToList(); }, () => Call("Tweak" + name));
 	}

@@ -122,9 +122,9 @@ namespace UnityEngine
 	public static class Screen
 	{
 		/// <summary>Stand-in: the settings UNITY_SCREEN_WIDTH, UNITY_SCREEN_HEIGHT and UNITY_SCREEN_DPI, by default a 2048x1536 tablet at 264 dpi.</summary>
-		public static int width { get { return (int)Setting("UNITY_SCREEN_WIDTH", 2048); } }
-		public static int height { get { return (int)Setting("UNITY_SCREEN_HEIGHT", 1536); } }
-		public static float dpi { get { return Setting("UNITY_SCREEN_DPI", 264); } }
+		public static int width { get; } = (int)Setting("UNITY_SCREEN_WIDTH", 2048);
+		public static int height { get; } = (int)Setting("UNITY_SCREEN_HEIGHT", 1536);
+		public static float dpi { get; } = Setting("UNITY_SCREEN_DPI", 264);
 		static float Setting(string name, float fallback)
 		{
 			float value;
