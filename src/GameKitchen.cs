@@ -840,10 +840,10 @@ public class GameKitchen : GameBase
 			switch (introVOCount)
 			{
 			case 0:
+				introVOCount++;
 				PlayRoundIntroVO(currentKitchenData.ROUND_START_VO_2);
 				
 				arrowsContainer.showRightArrow(0f);
-				introVOCount++;
 				break;
 			case 1:
 				kitchenItemsContainer.enableAllItems();

@@ -132,6 +132,8 @@ public class HomeTests
 		}
 		Assert.Equal(1, Harness.Said("SFX/Shared/correct"));
 		Assert.False(home.hiddenDebuggerBtnT.gameObject.activeSelf);
+		Assert.False(Object.FindObjectOfType<PMDebugger>().content.activeInHierarchy);
+		Assert.False(Player.Tap("EasyRadioBtn"));
 	}
 
 	[Fact]

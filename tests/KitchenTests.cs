@@ -9,7 +9,10 @@ public class KitchenTests
 	static readonly Vector3 Blender = new Vector3(0, 200, 0);
 
 	/// <summary>Boots to the home screen, loads the game as the hub's Play does, and waits for the first round's items.</summary>
-	static GameKitchen Enter()
+	static GameKitchen Enter() { GameKitchen game = Load(); IntroOver(game); return game; }
+
+	/// <summary>Boots to the home screen and loads the game as the hub's Play does; its first round's intro has begun.</summary>
+	static GameKitchen Load()
 	{
 		Harness.StartServer();
 		Harness.NewDevice();
@@ -20,7 +23,6 @@ public class KitchenTests
 		Application.LoadLevel("GameKitchen");
 		GameKitchen game = null;
 		Assert.True(Engine.RunUntil(() => (game = Object.FindObjectOfType<GameKitchen>()) != null && game.currentKitchenData != null, 10));
-		IntroOver(game);
 		return game;
 	}
 
@@ -94,6 +96,23 @@ public class KitchenTests
 		Assert.True(Player.Tap("NoBtn"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 		Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("Kitchen"));
+	}
+
+	[Fact]
+	public void SpeakerTappedDuringTheRoundsFirstLinePlaysTheHelpAndTheRoundGoesOn()
+	{
+		GameKitchen game = Load();
+		Assert.True(Engine.RunUntil(() => Harness.Said("VO/Kitchen/") > 0, 5, 0.05f));
+		Assert.True(Player.Tap("SpeakerBtn"));
+		Engine.Run(4);
+		Assert.Equal(2, game.introVOCount);
+		Assert.Equal(1, Harness.SaidVO(game.currentKitchenData.ROUND_START_VO_1));
+		Assert.Equal(1, Harness.SaidVO(game.currentKitchenData.ROUND_START_VO_2));
+		KitchenItem item = Items(game).First(i => game.currentKitchenData.ITEM_1_OPTIONS.Contains(i.name));
+		Drop(item, Blender);
+		Assert.Equal(1, game.gameCounter.currentCount);
+		Player.Command("key Escape");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 	}
 
 	[Fact]
