@@ -146,11 +146,13 @@ public class BankItemFull : MonoBehaviour
             // current page.
             Collider2D[] coll2DArr = Physics2D.OverlapCircleAll(new Vector2(adjustedMousePos.x - xScaledOffset, adjustedMousePos.y), 100);
 
+            isTouchingTrash = false;
             foreach(Collider2D c2d in coll2DArr)
             {
                 if (c2d.gameObject.name == "TrashBtn")
                 {
                     isTouchingTrash = true;
+                    break;
                 }
                 else
                 {
