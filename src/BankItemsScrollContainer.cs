@@ -80,11 +80,12 @@ public class BankItemsScrollContainer : MonoBehaviour
 		float spriteWidth = 0;
 		JSONArray allStickers = json ["Stickers"].AsArray;
 		int old_i = 0;
-		thumbsArray = new BankItemThumb[itemsPerPage];
+		int pageEnd = Mathf.Min((currentPage+1) * itemsPerPage, allStickers.Count);
+		thumbsArray = new BankItemThumb[pageEnd - currentPage * itemsPerPage];
 
 		
-		// Page p shows manifest entries p*itemsPerPage up to but not including (p+1)*itemsPerPage.
-		for(int i = currentPage * (itemsPerPage); i<((currentPage+1) * itemsPerPage); i++)
+		// Page p shows manifest entries p*itemsPerPage up to but not including (p+1)*itemsPerPage or the manifest end.
+		for(int i = currentPage * (itemsPerPage); i<pageEnd; i++)
 		{
 			BankItemThumb newthumb = Instantiate(bankItemThumb) as BankItemThumb;
 			newthumb.name = allStickers[i];
@@ -207,10 +208,10 @@ public class BankItemsScrollContainer : MonoBehaviour
 		currentPage++;
 
 	
-		// Integer division counts only full pages, so a trailing partial page is never reached.
-		if(currentPage >= (allStickers.Count/itemsPerPage))
+		// Page count rounds up, so a trailing partial page is reachable.
+		if(currentPage >= ((allStickers.Count + itemsPerPage - 1)/itemsPerPage))
 		{
-			currentPage = (allStickers.Count/itemsPerPage) - 1;
+			currentPage = ((allStickers.Count + itemsPerPage - 1)/itemsPerPage) - 1;
 		}
 		else
 		{
