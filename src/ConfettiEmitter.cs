@@ -9,7 +9,7 @@ public class ConfettiEmitter : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each call adds another 200 particles to the list; checkForComplete reads only the first 200.
+	/// Each call adds another 200 particles to the list; checkForComplete reads every particle in it.
 	/// </summary>
 	public void createConfetti () {
 		for (int i = 0; i < numParticles; i++) {
@@ -21,11 +21,11 @@ public class ConfettiEmitter : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Called by each particle as its fall ends; only when none of the first 200 is still falling
+	/// Called by each particle as its fall ends; only when no particle in the list is still falling
 	/// does the completion run.
 	/// </summary>
 	public void checkForComplete () {
-		for (int i = 0; i < numParticles; i++) {
+		for (int i = 0; i < particlesArray.Count; i++) {
 			ConfettiParticle confetti = (ConfettiParticle)particlesArray[i];
 			if (confetti.isFalling == true) {
 				return;
