@@ -89,6 +89,10 @@ public class FullMessageAudioPlayer : MonoBehaviour
 		else
 		{
 			print("ERROR: " + www.error);
+
+			// show that we finished loading...
+			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
+			fmi.contentDownloadComplete();
 		}
 	}
 
@@ -138,6 +142,11 @@ public class FullMessageAudioPlayer : MonoBehaviour
 		{
 			case "PlayPauseBtn":
 
+				if (audioSource == null)
+				{
+					break;
+				}
+
 				if (isPaused)
 				{
 					isPaused = false;
@@ -162,7 +171,10 @@ public class FullMessageAudioPlayer : MonoBehaviour
 				mousedDownOnTrackThumb = true;
 
 				// pause the audio while we are dragging the mouse down...
-				audioSource.Pause();
+				if (audioSource != null)
+				{
+					audioSource.Pause();
+				}
 
 				break;
 		}
