@@ -64,6 +64,10 @@ public class FullMessageImageBox : MonoBehaviour
 			greenBG.gameObject.SetActive(true);
 			txtMessage.gameObject.SetActive(true);
 
+			// show that we finished loading...
+			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
+			fmi.contentDownloadComplete();
+
 
 		}
 	}
