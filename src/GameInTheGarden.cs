@@ -223,7 +223,7 @@ public class GameInTheGarden : GameBase
 			}
 			break;
 		case 4:
-			if (this.currentRound < PMGameData.NUM_ROUNDS_FOR_KEEP_PLAYING_POP_UP)
+			if (this.currentRound >= PMGameData.NUM_ROUNDS_FOR_KEEP_PLAYING_POP_UP)
 			{
 				this.currentRound = 0;
 				this.CreatePopUp("pop_up_type_in_the_garden_keep_playing");

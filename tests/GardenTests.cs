@@ -90,15 +90,18 @@ public class GardenTests
 		Assert.Equal(20, Plots(game).Length);
 		Assert.Equal(1, Harness.SaidVO(game.introVOFreeplay));
 
-		// A freeplay garden brings the keep-playing pop-up: Yes plays on.
+		// Every third freeplay garden brings the keep-playing pop-up: Yes plays on.
+		PlayRound(game);
+		PlayRound(game);
+		Assert.Null(game.popUp);
 		PlayRound(game);
 		Assert.NotNull(game.popUp);
 		Harness.AnswerPopUp(game, true);
 		Assert.Equal(4, game.currentDifficulty);
 		Assert.Equal(20, Plots(game).Count(p => !p.flowerHasGrown));
 
-		// Another, and No returns to the hub.
-		PlayRound(game);
+		// Three more, and No returns to the hub.
+		for (int r = 0; r < 3; r++) PlayRound(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
 		Harness.AnswerPopUp(game, false);
