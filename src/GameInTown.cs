@@ -22,7 +22,7 @@ public class GameInTown : GameBase
 
     /// <summary>
     /// Counts rounds since the last keep-playing prompt. Starting at 3 lets the prompt appear
-    /// early; nothing shown here changes it.
+    /// early; it is reset when the prompt shows and grows after each explore round without it.
     /// </summary>
     int numRoundsWithoutKeepPlayingPopUp = 3;
 
@@ -532,11 +532,13 @@ public class GameInTown : GameBase
             if (numRoundsWithoutKeepPlayingPopUp >= PMGameData.NUM_ROUNDS_FOR_KEEP_PLAYING_POP_UP - 1)
             {
                 CreatePopUp("pop_up_type_in_town_keep_playing");
+                numRoundsWithoutKeepPlayingPopUp = 0;
                 // Scrolling is stopped while the prompt is open and turned back on by YesBtn.
                 townScroller.canScroll = false;
             }
             else
             {
+                numRoundsWithoutKeepPlayingPopUp++;
                 blackBox.showInTown();
             }
         }

@@ -89,7 +89,7 @@ public class TownTests
 		Assert.All(Open(game), b => Assert.True(b.letterMasker.gameObject.activeSelf));
 		Assert.All(Tiles(game), t => Assert.StartsWith("in_town_letter_", t.name));
 
-		// Then the true signs; each explore level ends at the keep-playing pop-up: Yes plays it again, No goes to the hub.
+		// Then the true signs; the first explore level ends at the keep-playing pop-up, then every third: Yes plays on, No goes to the hub.
 		PlayLevel(game);
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.Null(game.popUp);
@@ -99,6 +99,9 @@ public class TownTests
 		Assert.True(Engine.RunUntil(() => Tiles(game).Length == 6 && game.itemUI.canScroll, 10));
 		Assert.Equal(3, game.currentDifficulty);
 		Assert.Equal(6, Open(game).Length);
+		PlayLevel(game);
+		PlayLevel(game);
+		Assert.True(game.popUp == null);
 		PlayLevel(game);
 		Assert.NotNull(game.popUp);
 		Assert.Equal(errors, Engine.Errors.Count);
