@@ -185,6 +185,7 @@ public class GameLibrary : GameBase
 		if (loadRoundFromDebugger)
 		{
 			InitNewRound();
+			loadRoundFromDebugger = false;
 			return;
 		}
 		
