@@ -500,7 +500,7 @@ public class GameOnABusOrTrain : GameBase
 		
 		if (currentDifficulty == 3)
 		{
-			SoundManager.PlayVoiceOver(introVOHard + PMGameData.CURRENT_LANGAUGE, GetCurrentSoundManagerID());
+			SoundManager.PlayVoiceOver(introVOExplore + PMGameData.CURRENT_LANGAUGE, GetCurrentSoundManagerID());
 		}
 		
 		// Tells the base the help prompt has already stood in for the intro line.

@@ -202,5 +202,12 @@ public class BusTrainTests
 		int prompts = Harness.Said("VO/OnABusOrTrain/bus_train_430_en");
 		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
 		Assert.True(Harness.Said("VO/OnABusOrTrain/bus_train_430_en") > prompts);
+
+		// Explore: idle repeats the explore intro, not the hard one.
+		game = Load(3);
+		prompts = Harness.Said("VO/OnABusOrTrain/bus_train_443_en");
+		Engine.Run(GameBase.inactiveTimerDefaultTime + 2);
+		Assert.True(Harness.Said("VO/OnABusOrTrain/bus_train_443_en") > prompts);
+		Assert.Equal(0, Harness.Said("VO/OnABusOrTrain/bus_train_430_en"));
 	}
 }
