@@ -318,9 +318,11 @@ public class GroceryStoreGroceryBag : MonoBehaviour
             
         }
 
-        // Listeners come back after clickedGroceryBag may have removed them, so the bag stays
-        // tappable even once it has started closing.
-        addListeners();
+        // Listeners come back unless the bag has just started closing at twenty.
+        if (gameGroceryStore.register.currentCount != 20)
+        {
+            addListeners();
+        }
 
 
         //keep playing, take another item, ignore first time in easy and hard round
