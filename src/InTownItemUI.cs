@@ -317,6 +317,7 @@ public class InTownItemUI : MonoBehaviour {
 			}
 			mouseDirectionFinder.foundMovementDirection = false;
 			mouseDirectionFinder.movementDirection = string.Empty;
+			mousedDownOnItem = false;
 			if(isActiveScroller && canScroll && !killScrolling){
 				currentVelocity = throwVelocity;
 			}
