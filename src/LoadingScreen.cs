@@ -72,7 +72,11 @@ public class LoadingScreen : MonoBehaviour
 	/// </summary>
 	void handleAnimationCompleted (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
+		runLoadingScreenTimer = false;
 		initEndLoadingScreen ();		
+		// The overlay ends here as it does when the timer runs out, so the screen is told once.
+		killLoadingScreen ();
+		Destroy (gameObject);
 	}
 
 	/// <summary>
@@ -124,10 +128,10 @@ public class LoadingScreen : MonoBehaviour
 	{
 		// CLOSE
 		if (loadingComplete == true) {
-			// With this flag the screen is told on every frame while loadingComplete stays true,
-			// not just once.
+			// With this flag the screen is told once and loadingComplete is cleared.
 			if (ignoreLoadingComplete == true) {
 				// close loading screen at the first frame that we receive loading complete
+				loadingComplete = false;
 				initEndLoadingScreen ();
 			} else {
 				waitingToClose = true;
