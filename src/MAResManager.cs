@@ -65,6 +65,7 @@ public class MAResManager : MonoBehaviour
 	IEnumerator RoutineLoadImages()
 	{
 		__IsLoading = true;
+		HashSet<GameData> failedImages = new HashSet<GameData>();
 		while(imagesToLoad.Count > 0)
 		{
 			GameData gData = imagesToLoad[0];
@@ -109,7 +110,9 @@ public class MAResManager : MonoBehaviour
 				else
 				{
 					Debug.Log("Image Download Error: "+www.error);
-					imagesToLoad.Add(gData);
+					www.Dispose();
+					if(failedImages.Add(gData))
+						imagesToLoad.Add(gData);
 					imagesToLoad.RemoveAt(0);
 				}
 			}
