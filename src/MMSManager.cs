@@ -168,8 +168,8 @@ public class MMSManager : MonoBehaviour {
             fileData += promoData.ID.ToString() + "|";
             fileData += promoData.READ.ToString() + "|";
             fileData += promoData.LANGUAGE + "|";
-            fileData += promoData.TITLE + "|";
-            fileData += promoData.BODY + "|";
+            fileData += promoData.TITLE.Replace("|", " ").Replace("\r", " ").Replace("\n", " ") + "|";
+            fileData += promoData.BODY.Replace("|", " ").Replace("\r", " ").Replace("\n", " ") + "|";
             fileData += promoData.IMAGE_URL + "|";
             fileData += promoData.DATE;
             
@@ -228,11 +228,11 @@ public class MMSManager : MonoBehaviour {
         JSONNode promoJSON = downloadJSON["promo"];
         JSONNode promo = null;
 
-        // Runs only with exactly two promo entries. It then returns before the index is read and
-        // the loading screen is closed.
-        if (promoJSON.Count != 2) { return; }
+        // Promos are read only with exactly two promo entries; otherwise they are skipped and the
+        // index is still read and the loading screen closed.
+        int promoCount = (promoJSON.Count == 2) ? promoJSON.Count : 0;
         
-        for(int i = 0; i < promoJSON.Count; i++) {
+        for(int i = 0; i < promoCount; i++) {
             PromoData promoData = new PromoData();
             
             // Loop position picks the language: 0 is English, 1 is Spanish.

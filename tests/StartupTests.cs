@@ -18,6 +18,19 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void AnIndexWithoutPromosIsStillRead()
+	{
+		string server = Path.Combine(Harness.NewDevice(), "server");
+		Directory.CreateDirectory(Path.Combine(server, "cache"));
+		File.WriteAllText(Path.Combine(server, "cache", "index.json"), "{\"index\": {\"message-english\": 23}}");
+		System.Environment.SetEnvironmentVariable("CONTENT_SERVER_URL", new System.Uri(server + "/").AbsoluteUri);
+		Player.Boot();
+		Assert.True(Engine.RunUntil(() => MMSManager.idDictionaryTemp != null, 10));
+		Assert.Equal(23, MMSManager.idDictionaryTemp["message"].LAST_MESSAGE_ID_EN);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenHome", 40));
+	}
+
+	[Fact]
 	public void TapDuringWelcomeSkipsToHome()
 	{
 		Harness.StartServer();
