@@ -31,8 +31,8 @@ public class ParentTipsManager : MonoBehaviour
 		string stringsFileName = ZUtils.getStringsFileName();
 		
 		TextAsset tipsData = Resources.Load("Strings/" + stringsFileName) as TextAsset;
-		// Lines split on the first character of the platform newline only.
-		string[] dataVariables = tipsData.text.Split(System.Environment.NewLine[0]);
+		// Lines split on either a CRLF or an LF line ending.
+		string[] dataVariables = tipsData.text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 		
 		// Line 0 is a header and is skipped; parsing stops at a row starting with END.
 		for(int i = 1; i < dataVariables.Length; i++)
