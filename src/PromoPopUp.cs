@@ -152,8 +152,9 @@ public class PromoPopUp : MonoBehaviour {
 	
 	public void addFacebookListener()
 	{
-		// Not removed in removeListeners, so re-enabling after a successful load adds a second
-		// share handler.
+		// Not removed in removeListeners; any earlier share handler is dropped first so only one
+		// stays subscribed.
+		facebookBtn.OnClickUIItem -= HandleOnClickUIItem;
 		facebookBtn.OnClickUIItem += HandleOnClickUIItem; 
 	}
 	
