@@ -13,4 +13,10 @@ public class SampleCloseEventHandler : MonoBehaviour
 	{
 		this.gameObject.SetActive(true);
 	}
+
+	void OnDestroy ()
+	{
+		if (MAAppManager.instance != null)
+			MAAppManager.instance.eventMAClosed-=instance_eventMAClosed;
+	}
 }
