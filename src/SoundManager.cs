@@ -195,10 +195,10 @@ public class SoundManager : MonoBehaviour {
 		if(oneshot){
 			if(delay > 0){
 				myAudio.PlayDelayed(delay);
-				// Storing Time.time minus delay means the delay counts toward the clip length in
-				// isPlayingSound. With delay 1 and a 2 s clip, it reads as finished 1 s after the
-				// call.
-				timePlaying[name] = Time.time - delay;
+				// Storing Time.time plus delay means the clip length in isPlayingSound is counted
+				// from when playback actually starts. With delay 1 and a 2 s clip, it reads as
+				// finished 3 s after the call.
+				timePlaying[name] = Time.time + delay;
 			}else{
 				myAudio.PlayOneShot(myAudio.clip);
 				timePlaying[name] = Time.time;
@@ -441,7 +441,7 @@ public class SoundManager : MonoBehaviour {
 			isVoiceoverPlaying = false;
 		}
 		if(dontOverride){
-			if(!isVoiceoverPlaying){
+			if(!isVoiceoverPlaying || isChain){
 				if(currentVoiceOver == null){
 					StopVoiceOver(true);
 					currentVoiceOver = PlaySound("VO/" + gameID + "/" + name, true, false, delay);
