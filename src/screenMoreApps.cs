@@ -110,6 +110,8 @@ public class ScreenMoreApps : ScreenBase
     
     void OnDestroy()
     {
+		if (MAAppManager.instance != null)
+			MAAppManager.instance.eventMAClosed-=instance_eventMAClosed;
 		base.OnDestroy();
     }
 }
