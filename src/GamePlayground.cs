@@ -230,6 +230,7 @@ public class GamePlayground : GameBase
 		if (loadRoundFromDebugger)
 		{
 			InitNewRound();
+			loadRoundFromDebugger = false;
 		}
 		else
 		{
