@@ -66,9 +66,9 @@ public class GameHub : ScreenBase {
 	public void findSetText () {
 		string fileName = ZUtils.getStringsFileName();
 	    TextAsset file = Resources.Load("Strings/" + fileName) as TextAsset;
-		// Splits on the first character of the platform newline only; the first line holds the
-		// title pair and four content strings separated by '|'.
-		string[] lines = file.text.Split(System.Environment.NewLine[0]);
+		// Splits on either a CRLF or an LF line ending; the first line holds the title pair and
+		// four content strings separated by '|'.
+		string[] lines = file.text.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.None);
 		
 		for (int i=0; i<lines.Length; i++) {
 			string[] parts = lines[i].Split("|"[0]);
