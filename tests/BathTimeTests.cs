@@ -3,7 +3,7 @@ using Vectrosity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Bath Time (issue 11): letters traced dot by dot, the toys, explore's buttons, freeplay drawing on the mirror.</summary>
+/// <summary>Bath Time: letters traced dot by dot, the toys, explore's buttons, freeplay drawing on the mirror.</summary>
 public class BathTimeTests
 {
 	/// <summary>Boots to the home screen, loads the game as the hub's Play does, and waits until the first letter can be traced.</summary>

@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>In the Car (issue 19): road signs drive in; the child taps the one that matches the GPS; explore names them.</summary>
+/// <summary>In the Car: road signs drive in; the child taps the one that matches the GPS; explore names them.</summary>
 public class CarTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>In the Garden (issue 12): seeds dragged from the packets onto the plots, the reward animal, the rounds.</summary>
+/// <summary>In the Garden: seeds dragged from the packets onto the plots, the reward animal, the rounds.</summary>
 public class GardenTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>

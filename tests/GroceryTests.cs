@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The Grocery Store (issue 13): words and letters tapped on the belt's item, items dragged into the bag.</summary>
+/// <summary>The Grocery Store: words and letters tapped on the belt's item, items dragged into the bag.</summary>
 public class GroceryTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty) and waits for the round's voice-over.</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The Kitchen game (issue 10): items dragged into the blender, the lever, the rounds.</summary>
+/// <summary>The Kitchen game: items dragged into the blender, the lever, the rounds.</summary>
 public class KitchenTests
 {
 	static readonly Vector3 Blender = new Vector3(0, 200, 0);

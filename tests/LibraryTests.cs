@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The library (issue 18): three books slide up; the child taps the one (easy) or two (hard) that fit, any one in explore.</summary>
+/// <summary>The library: three books slide up; the child taps the one (easy) or two (hard) that fit, any one in explore.</summary>
 public class LibraryTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>

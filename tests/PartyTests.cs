@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>At a Party (issue 17): toys dragged into boxes, turned to fit, tapped; smoke, confetti and the rounds.</summary>
+/// <summary>At a Party: toys dragged into boxes, turned to fit, tapped; smoke, confetti and the rounds.</summary>
 public class PartyTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>

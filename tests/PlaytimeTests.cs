@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Playtime (issue 16): toys dragged into the left or right bin, the rounds, the keep-playing pop-up.</summary>
+/// <summary>Playtime: toys dragged into the left or right bin, the rounds, the keep-playing pop-up.</summary>
 public class PlaytimeTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the first round's voice-over.</summary>

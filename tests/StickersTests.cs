@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Stickers (issue 22): no rounds; stickers pulled from the bank onto the season pages, the trash, the swipes.</summary>
+/// <summary>Stickers: no rounds; stickers pulled from the bank onto the season pages, the trash, the swipes.</summary>
 public class StickersTests
 {
 	/// <summary>Boots to home, opens the stickers location and loads the game as the hub's Play does (in the scene's season, or another), until the bank is open.</summary>

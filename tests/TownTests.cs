@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>In Town (issue 20): sign, letter and true-sign tiles dragged from the tray up onto the buildings, the levels.</summary>
+/// <summary>In Town: sign, letter and true-sign tiles dragged from the tray up onto the buildings, the levels.</summary>
 public class TownTests
 {
 	/// <summary>Boots to home, loads the game as the hub's Play does (at the debugger's difficulty, 0 = as a child starts) and waits for the tray's tiles to take presses.</summary>
