@@ -110,7 +110,7 @@ public class BathTimeDrawer : MonoBehaviour
 		
 		for(int k = 0; k < currentDrawingPoints.Count; k++)
 		{
-			points[k] = (Vector2)currentDrawingPoints[k];
+			points[k] = currentDrawingPoints[k];
 		}
 		
 		// A single point cannot form a continuous line, so it is drawn as a point instead.

@@ -164,7 +164,7 @@ public class CarRoadSign : MonoBehaviour
 		// Z changes from 1001 to 0 before the drive-off, matching the z of 0 in both end
 		// positions.
 		transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, 0f);
-		float moveTime = (float)((object[])e.parms)[0];
+		float moveTime = (float)e.parms[0];
 		TweenParms parms = new TweenParms();
 		parms.AutoKill(true);
 		parms.Ease(EaseType.EaseInSine);

@@ -110,7 +110,7 @@ public class CarTree : MonoBehaviour {
 	/// </summary>
 	public void moveTree (TweenEvent e) {
 		transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, 5);
-		float tTime = (float)((object[])e.parms)[0];
+		float tTime = (float)e.parms[0];
 		
 		TweenParms parms = new TweenParms();
 		parms.AutoKill(true);

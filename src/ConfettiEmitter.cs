@@ -26,7 +26,7 @@ public class ConfettiEmitter : MonoBehaviour {
 	/// </summary>
 	public void checkForComplete () {
 		for (int i = 0; i < particlesArray.Count; i++) {
-			ConfettiParticle confetti = (ConfettiParticle)particlesArray[i];
+			ConfettiParticle confetti = particlesArray[i];
 			if (confetti.isFalling == true) {
 				return;
 			}

@@ -145,7 +145,7 @@ public class GameKitchen : GameBase
 		debugBtnVal = new string[easyKeys.Length];
 		for (int i=0; i<easyKeys.Length; i++)
 		{
-			KitchenData data = (KitchenData)KitchenLevelData.kitchenDictionaryEasy[easyKeys[i]];
+			KitchenData data = KitchenLevelData.kitchenDictionaryEasy[easyKeys[i]];
 			debugBtnVal[i] = data.DEBUG_BTN_NAME;
 		}			
 		// Exactly six entries are read from each set, so every set must hold at least six keys.
@@ -154,7 +154,7 @@ public class GameKitchen : GameBase
 		debugBtnVal = new string[hardKeys.Length];
 		for (int i=0; i<hardKeys.Length; i++)
 		{
-			KitchenData data = (KitchenData)KitchenLevelData.kitchenDictionaryHard[hardKeys[i]];
+			KitchenData data = KitchenLevelData.kitchenDictionaryHard[hardKeys[i]];
 			debugBtnVal[i] = data.DEBUG_BTN_NAME;
 		}			
 		debugger.setProblemSetText (2, debugBtnVal[0], debugBtnVal[1], debugBtnVal[2], debugBtnVal[3], debugBtnVal[4], debugBtnVal[5]);
@@ -162,7 +162,7 @@ public class GameKitchen : GameBase
 		debugBtnVal = new string[exploreKeys.Length];
 		for (int i=0; i<exploreKeys.Length; i++)
 		{
-			KitchenData data = (KitchenData)KitchenLevelData.kitchenDictionaryExplore[exploreKeys[i]];
+			KitchenData data = KitchenLevelData.kitchenDictionaryExplore[exploreKeys[i]];
 			debugBtnVal[i] = data.DEBUG_BTN_NAME;
 		}
 		debugger.setProblemSetText (3, debugBtnVal[0], debugBtnVal[1], debugBtnVal[2], debugBtnVal[3], debugBtnVal[4], debugBtnVal[5]);
@@ -278,21 +278,21 @@ public class GameKitchen : GameBase
 		case 1:
 			// currentRound indexes the shuffled keys directly, so it must stay below the key count
 			// of the active set.
-			currentKitchenData = (KitchenData)KitchenLevelData.kitchenDictionaryEasy[easyKeys[currentRound]];
+			currentKitchenData = KitchenLevelData.kitchenDictionaryEasy[easyKeys[currentRound]];
 			break;
 		case 2:
-			currentKitchenData = (KitchenData)KitchenLevelData.kitchenDictionaryHard[hardKeys[currentRound]];
+			currentKitchenData = KitchenLevelData.kitchenDictionaryHard[hardKeys[currentRound]];
 			break;
 		case 3:
 			if (loadRoundFromDebugger)
 			{				
-				currentKitchenData = (KitchenData)KitchenLevelData.kitchenDictionaryExplore[exploreKeys[currentRound]];				
+				currentKitchenData = KitchenLevelData.kitchenDictionaryExplore[exploreKeys[currentRound]];				
 			}
 			else 
 			{
 				// Free play picks a random explore key each round, so repeats are possible; only
 				// the debugger picks one by index.
-				currentKitchenData = (KitchenData)KitchenLevelData.kitchenDictionaryExplore[exploreKeys[Random.Range(0, exploreKeys.Length)]];
+				currentKitchenData = KitchenLevelData.kitchenDictionaryExplore[exploreKeys[Random.Range(0, exploreKeys.Length)]];
 			}
 			break;
 		}

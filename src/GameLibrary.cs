@@ -394,7 +394,7 @@ public class GameLibrary : GameBase
 		// Range with int bounds excludes the upper bound, so the index is 0..Count-1. An empty
 		// pool would make the indexing throw.
 		int randomIndex = UnityEngine.Random.Range(0, randomBookList.Count);
-		string randomBook = randomBookList[(int)randomIndex];
+		string randomBook = randomBookList[randomIndex];
 		// The picked book leaves the pool, so a second pick before InitRandomBook cannot return it
 		// again.
 		randomBookList.Remove(randomBook);
@@ -404,8 +404,8 @@ public class GameLibrary : GameBase
 	private string getRandomBookIDName()
 	{
 		List<string> bookKeys = new List<string>(LibraryBookLevelData.libraryBookDictionary.Keys);
-		int randomIndex = (int)UnityEngine.Random.Range(0, bookKeys.Count);
-		string randomBookKey = bookKeys[randomIndex].Clone() as string;
+		int randomIndex = UnityEngine.Random.Range(0, bookKeys.Count);
+		string randomBookKey = bookKeys[randomIndex];
 		return randomBookKey;
 	}
 	

@@ -268,7 +268,7 @@ public class GroceryStoreGroceryBag : MonoBehaviour
 
     void handleItemAboveBag(TweenEvent e)
     {
-        GroceryStoreItem item = (e.parms as object[])[0] as GroceryStoreItem;
+        GroceryStoreItem item = e.parms[0] as GroceryStoreItem;
 
         // Depth is moved to the slot's z before the fall, so the item ends up layered behind the
         // newer slots.
@@ -287,7 +287,7 @@ public class GroceryStoreGroceryBag : MonoBehaviour
 
     void handleItemInBag(TweenEvent e)
     {
-        GroceryStoreItem item = (e.parms as object[])[0] as GroceryStoreItem;
+        GroceryStoreItem item = e.parms[0] as GroceryStoreItem;
 
         PolygonCollider2D collider2D = item.GetComponent<PolygonCollider2D>();
         // Without its collider the bagged item stops raising trigger events against items still on

@@ -90,7 +90,7 @@ public class KitchenBlenderBtn : MonoBehaviour
 	
 	void handleBtnPositionChangeComplete(TweenEvent e)
 	{
-		object[] parms = (object[])e.parms;
+		object[] parms = e.parms;
 		
 		int btnPosition = (int)parms[0];
 		

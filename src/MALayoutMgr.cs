@@ -47,7 +47,7 @@ public class MALayoutMgr : MonoBehaviour
 	public void AddFeaturedItem(GameData data)
 	{
 		GameObject go = (GameObject)Instantiate(prefabFeaturedItem.gameObject);
-		MAFeaturedItem fItem = go.GetComponent<MAFeaturedItem>() as MAFeaturedItem;
+		MAFeaturedItem fItem = go.GetComponent<MAFeaturedItem>();
 		fItem.title.text = data.name;
 		fItem.icon.mainTexture = data.imageTexture;
 		fItem.desc.text = data.desc;
@@ -157,7 +157,7 @@ public class MALayoutMgr : MonoBehaviour
 	public void AddNormalItem(GameData data)
 	{
 		GameObject go = (GameObject)Instantiate(prefebNormalItem.gameObject);
-		MASmallIconItem nItem = go.GetComponent<MASmallIconItem>() as MASmallIconItem;
+		MASmallIconItem nItem = go.GetComponent<MASmallIconItem>();
 		nItem.title.text = data.name;
 
 		nItem.pic.mainTexture = data.imageTexture;

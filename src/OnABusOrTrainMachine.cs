@@ -137,7 +137,7 @@ SoundManager.PlaySceneSound( "click", "Shared", true, false, 0);
 
 	private void scaleShapeToFit (TweenEvent e) {
 
-		OnABusOrTrainShape shape = ((object[])e.parms)[0] as OnABusOrTrainShape;
+		OnABusOrTrainShape shape = e.parms[0] as OnABusOrTrainShape;
 
 		float shapeWidth = shape.spriteWidth;
 		// shapeWidth is a float, so this divides in floats. Example: width 500 gives 410 / 500 =
@@ -158,7 +158,7 @@ SoundManager.PlaySceneSound( "click", "Shared", true, false, 0);
 	}
 
 	private void handleShapeScaled (TweenEvent e) {
-		OnABusOrTrainShape shape = ((object[])e.parms)[0] as OnABusOrTrainShape;
+		OnABusOrTrainShape shape = e.parms[0] as OnABusOrTrainShape;
 
 		moveShapeIntonMachine(shape);
 	}
@@ -177,7 +177,7 @@ SoundManager.PlaySceneSound( "click", "Shared", true, false, 0);
 
 	private void handleShapeLoadedIntoMachine (TweenEvent e) {
 SoundManager.PlaySceneSound( "drop_item_in_machine" , gameOnABusOrTrain.GetCurrentSoundManagerID(), true, false, 0);
-		OnABusOrTrainShape shape = ((object[])e.parms)[0] as OnABusOrTrainShape;
+		OnABusOrTrainShape shape = e.parms[0] as OnABusOrTrainShape;
 		// The dragged shape is hidden; the matching answer slot on the vehicle outline now stands
 		// for it.
 		shape.gameObject.SetActive(false);

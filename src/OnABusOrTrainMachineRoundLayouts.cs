@@ -46,7 +46,7 @@ public class OnABusOrTrainMachineRoundLayouts : MonoBehaviour {
 
 	public void reset () {
 		for ( int i = 0; i < layoutsArray.Length; ++i) {
-			OnABusOrTrainMachineShapesLayout layout = layoutsArray [i] as OnABusOrTrainMachineShapesLayout;
+			OnABusOrTrainMachineShapesLayout layout = layoutsArray [i];
 			layout.reset();
 		}
 	}

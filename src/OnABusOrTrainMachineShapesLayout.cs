@@ -30,13 +30,13 @@ public class OnABusOrTrainMachineShapesLayout : MonoBehaviour {
 
 		// First reset the regular answer shapes
 		for ( int i = 0; i < shapeAnswersArray.Length; ++i) {
-			OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i] as OnABusOrTrainMachineShapeAnswer;
+			OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i];
 			shape.reset();
 		}
 
 		// And the extra shapes for the "explore" round
 		for ( int i = 0; i < shapeAnswersExploreArray.Length; ++i) {
-			OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i] as OnABusOrTrainMachineShapeAnswer;
+			OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i];
 			shape.reset();
 		}
 	}
@@ -47,7 +47,7 @@ public class OnABusOrTrainMachineShapesLayout : MonoBehaviour {
 		// The slots match the set that handleShapeLoadedIntoMachine activates for each difficulty.
 		if (currentOnABusOrTrainData.DIFFICULTY == 1 || currentOnABusOrTrainData.DIFFICULTY == 2) {
 			for ( int i = 0; i < shapeAnswersArray.Length; ++i) {
-				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i] as OnABusOrTrainMachineShapeAnswer;
+				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i];
 				shape.gameObject.SetActive(true);
 			}
 		}
@@ -58,7 +58,7 @@ public class OnABusOrTrainMachineShapesLayout : MonoBehaviour {
 				frame2.gameObject.SetActive(true);
 			}
 			for ( int i = 0; i < shapeAnswersExploreArray.Length; ++i) {
-				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i] as OnABusOrTrainMachineShapeAnswer;
+				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i];
 				shape.gameObject.SetActive(true);
 			}
 		}
@@ -72,7 +72,7 @@ public class OnABusOrTrainMachineShapesLayout : MonoBehaviour {
 		bool hasAllAnswerShapes = true;
 		if (currentOnABusOrTrainData.DIFFICULTY == 1 || currentOnABusOrTrainData.DIFFICULTY == 2) {
 			for ( int i = 0; i < shapeAnswersArray.Length; ++i) {
-				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i] as OnABusOrTrainMachineShapeAnswer;
+				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersArray [i];
 				if (!shape.hasBeenActivated) {
 					hasAllAnswerShapes = false;
 				}
@@ -81,7 +81,7 @@ public class OnABusOrTrainMachineShapesLayout : MonoBehaviour {
 
 		if (currentOnABusOrTrainData.DIFFICULTY == 3) {
 			for ( int i = 0; i < shapeAnswersExploreArray.Length; ++i) {
-				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i] as OnABusOrTrainMachineShapeAnswer;
+				OnABusOrTrainMachineShapeAnswer shape = shapeAnswersExploreArray [i];
 				if (!shape.hasBeenActivated) {
 					hasAllAnswerShapes = false;
 				}

@@ -44,14 +44,14 @@ public class OnABusOrTrainShapeRoundLayouts : MonoBehaviour {
 		// Run after Start has built the array, so the positions saved are the authored ones that
 		// reset and returnToStartingPosition restore.
 		for ( int i = 0; i < shapeLayoutsArray.Length; ++i) {
-			OnABusOrTrainShapesLayout layout = shapeLayoutsArray [i] as OnABusOrTrainShapesLayout;
+			OnABusOrTrainShapesLayout layout = shapeLayoutsArray [i];
 			layout.setShapesStartingPosition();
 		}
 	}
 
 	public void reset () {
 		for ( int i = 0; i < shapeLayoutsArray.Length; ++i) {
-			OnABusOrTrainShapesLayout layout = shapeLayoutsArray [i] as OnABusOrTrainShapesLayout;
+			OnABusOrTrainShapesLayout layout = shapeLayoutsArray [i];
 			layout.reset();
 		}
 	}

@@ -38,7 +38,7 @@ public class PlaygroundCharacter : MonoBehaviour
 		animator = GetComponent<tk2dSpriteAnimator>();
 		
 		gamePlayground = (GamePlayground) GameObject.FindObjectOfType(typeof(GamePlayground));
-		parentItem = (PlaygroundItem) transform.parent.GetComponent<PlaygroundItem>();
+		parentItem = transform.parent.GetComponent<PlaygroundItem>();
 		
 		// Item names decide the side; an item not in either list gets no side and is never
 		// auto-reset in Update.

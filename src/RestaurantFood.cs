@@ -161,7 +161,7 @@ public class RestaurantFood : MonoBehaviour
 		gameRestaurant.ResetInactiveTimer();
 		
 		Vector3 posCurrentItem =  transform.localPosition;
-		Vector3 posCenter = ((Camera)Camera.main).ScreenToWorldPoint(obj.Touch.position);
+		Vector3 posCenter = Camera.main.ScreenToWorldPoint(obj.Touch.position);
 		
 		// Keeps the grab point under the finger so the item does not jump to centre on the cursor.
 		// z is set to -2 but Update keeps the existing z, so only x and y are used.
@@ -717,7 +717,7 @@ public class RestaurantFood : MonoBehaviour
 	{
 		if (stuckToMouse) 
 		{
-			Vector3 pos = ((Camera)Camera.main).ScreenToWorldPoint((Vector3)uiItem.Touch.position);
+			Vector3 pos = Camera.main.ScreenToWorldPoint((Vector3)uiItem.Touch.position);
 			
 			transform.localPosition = new Vector3(pos.x + mousePosOffset.x, pos.y + mousePosOffset.y, transform.localPosition.z);
 			

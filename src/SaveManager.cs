@@ -208,7 +208,7 @@ public class SaveManager : MonoBehaviour {
 	{
 		// Indexes by CurrentSlot, not by Slot id, so CurrentSlot must be within 0..Max_Slots-1 and
 		// PlayerSlots must be loaded first.
-		PlayerSlot currentSlot = (PlayerSlot)PlayerSlots[CurrentSlot];
+		PlayerSlot currentSlot = PlayerSlots[CurrentSlot];
 		
 		CryptoPlayerPrefs.SetString(SLOT_ID_SAVE_NAME + currentSlot.Slot, currentSlot.Name);
 		CryptoPlayerPrefs.SetString(SLOT_ID_SAVE_CURRENT_LANGUAGE + currentSlot.Slot, currentSlot.CurrentLanguage);

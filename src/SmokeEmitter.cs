@@ -27,7 +27,7 @@ public class SmokeEmitter : MonoBehaviour
 	{
 		for( int i = 0; i < this.particlesArray.Count; i++ )
 		{
-			SmokeParticle particle = this.particlesArray[i] as SmokeParticle;
+			SmokeParticle particle = this.particlesArray[i];
 			particle.lockValues();
 		}
 	}
@@ -40,7 +40,7 @@ public class SmokeEmitter : MonoBehaviour
 		this.smokeIsShowing = false;
 		for( int i = 0; i < this.particlesArray.Count; i++ )
 		{
-			SmokeParticle particle = this.particlesArray[i] as SmokeParticle;
+			SmokeParticle particle = this.particlesArray[i];
 			particle.reset();
 		}
 	}
@@ -55,7 +55,7 @@ public class SmokeEmitter : MonoBehaviour
 		this.isRunning = true;
 		for( int i = 0; i < this.particlesArray.Count; i++ )
 		{
-			SmokeParticle particle = this.particlesArray[i] as SmokeParticle;
+			SmokeParticle particle = this.particlesArray[i];
 			particle.show(this.currentTweenTime, this.currentEaseType);
 		}
 	}
@@ -64,7 +64,7 @@ public class SmokeEmitter : MonoBehaviour
 	{
 		for( int i = 0; i < this.particlesArray.Count; i++ )
 		{
-			SmokeParticle particle = this.particlesArray[i] as SmokeParticle;
+			SmokeParticle particle = this.particlesArray[i];
 			particle.hide();
 		}
 	}
@@ -112,7 +112,7 @@ public class SmokeEmitter : MonoBehaviour
 			int smokeCompleteCount = 0;
 			for( int i = 0; i < this.particlesArray.Count; i++ )
 			{
-				SmokeParticle particle = this.particlesArray[i] as SmokeParticle;
+				SmokeParticle particle = this.particlesArray[i];
 				
 				if(particle.smokeIsShowing){ smokeShowingCount ++; }
 				if(particle.smokeAnimationCompleted){ smokeCompleteCount ++; }

@@ -132,7 +132,7 @@ public class SoundManager : MonoBehaviour {
 
 	public static bool isLoopingSound(string name){
 		if (name != string.Empty) {
-			return (System.Boolean)soundObject.FindChild(name).GetComponent<AudioSource>().loop;
+			return soundObject.FindChild(name).GetComponent<AudioSource>().loop;
 		}else{
 			return false;
 		}
@@ -155,7 +155,7 @@ public class SoundManager : MonoBehaviour {
 					return true;
 				}
 			}else{
-				return (System.Boolean)soundObject.FindChild(name).GetComponent<AudioSource>().isPlaying;
+				return soundObject.FindChild(name).GetComponent<AudioSource>().isPlaying;
 			}
 		}else{
 			return false;
@@ -164,7 +164,7 @@ public class SoundManager : MonoBehaviour {
 	
 	public static float getVolume(string name){
 		if (name != string.Empty) {
-			return (float)soundObject.FindChild(name).GetComponent<AudioSource>().volume;
+			return soundObject.FindChild(name).GetComponent<AudioSource>().volume;
 		}else{
 			return 0;
 		}
