@@ -70,7 +70,7 @@ public class BlackBox : MonoBehaviour
 		// null.
 		switch(PMGameData.CURRENT_SCENE_INDEX) 
 		{
-			case 0:
+			case PMGameData.SCREEN_INIT:
 				ScreenInit myScreenInit = currentScene.GetComponent<ScreenInit>();
 				
 				if(e.parms[0] == "show") 
@@ -84,7 +84,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 			
-			case 1:
+			case PMGameData.SCREEN_HOME:
 				ScreenHome myScreenHome = currentScene.GetComponent<ScreenHome>();
 				
 				if(e.parms[0] == "show") 
@@ -98,7 +98,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 			
-			case 2:
+			case PMGameData.SCREEN_MESSAGES:
 				ScreenMessages myScreenMessages = currentScene.GetComponent<ScreenMessages>();
 				
 				if(e.parms[0] == "show") 
@@ -113,7 +113,7 @@ public class BlackBox : MonoBehaviour
 			break;
 			
 			
-			case 3:
+			case PMGameData.SCREEN_GAME_HUB:
 				GameHub myGameHub = currentScene.GetComponent<GameHub>();
 				
 				if(e.parms[0] == "show") 
@@ -127,7 +127,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 7:
+			case PMGameData.GAME_BATH_TIME:
 				GameBathTime myGameBathTime = currentScene.GetComponent<GameBathTime>();
 				
 				if(e.parms[0] == "show") 
@@ -141,7 +141,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 			
-			case 4:
+			case PMGameData.GAME_AT_THE_ZOO:
 				GameAtTheZoo myGameAtTheZoo = currentScene.GetComponent<GameAtTheZoo>();
 				
 				if(e.parms[0] == "show") 
@@ -155,7 +155,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 11:
+			case PMGameData.GAME_PLAYGROUND:
 				GamePlayground myGamePlayground = currentScene.GetComponent<GamePlayground>();
 				
 				if(e.parms[0] == "show") 
@@ -169,7 +169,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 			
-			case 12:
+			case PMGameData.GAME_AT_A_PARTY:
 				GameAtAParty myAtAParty = currentScene.GetComponent<GameAtAParty>();
 				
 				if(e.parms[0] == "show") 
@@ -183,7 +183,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 9:
+			case PMGameData.GAME_PLAY_TIME:
 				GamePlaytime myPlaytime = currentScene.GetComponent<GamePlaytime>();
 				
 				if(e.parms[0] == "show") 
@@ -197,7 +197,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 14:
+			case PMGameData.GAME_GROCERY_STORE:
 				GameGroceryStore myGroceryStore = currentScene.GetComponent<GameGroceryStore>();
 				
 				if(e.parms[0] == "show") 
@@ -211,7 +211,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 16:
+			case PMGameData.GAME_LIBRARY:
 				GameLibrary myLibrary = currentScene.GetComponent<GameLibrary>();
 				
 				if(e.parms[0] == "show") 
@@ -225,7 +225,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 8:
+			case PMGameData.GAME_IN_THE_GARDEN:
 				GameInTheGarden myInTheGarden = currentScene.GetComponent<GameInTheGarden>();
 				
 				if(e.parms[0] == "show") 
@@ -239,7 +239,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 6:
+			case PMGameData.GAME_ON_A_BUS_OR_TRAIN:
 				GameOnABusOrTrain myOnABusOrTrain = currentScene.GetComponent<GameOnABusOrTrain>();
 				
 				if(e.parms[0] == "show") 
@@ -253,7 +253,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 5:
+			case PMGameData.GAME_KITCHEN:
 				GameKitchen myKitchen = currentScene.GetComponent<GameKitchen>();
 				
 				if(e.parms[0] == "show") 
@@ -267,7 +267,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 15:
+			case PMGameData.GAME_IN_THE_CAR:
 				GameInTheCar myInTheCar = currentScene.GetComponent<GameInTheCar>();
 				
 				if(e.parms[0] == "show") 
@@ -281,7 +281,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 13:
+			case PMGameData.GAME_IN_TOWN:
 				GameInTown myInTown = currentScene.GetComponent<GameInTown>();
 				
 				if(e.parms[0] == "show") 
@@ -295,7 +295,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 10:
+			case PMGameData.GAME_RESTAURANT:
 				GameRestaurant myRestaurant = currentScene.GetComponent<GameRestaurant>();
 				
 				if(e.parms[0] == "show") 
@@ -309,7 +309,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 				
-			case 17:
+			case PMGameData.GAME_STICKERS:
 				GameStickers myStickers = currentScene.GetComponent<GameStickers>();
 				
 				if(e.parms[0] == "show") 
@@ -323,7 +323,7 @@ public class BlackBox : MonoBehaviour
 				}
 			break;
 			
-			case 18:
+			case PMGameData.SCREEN_MORE_APPS:
 			ScreenMoreApps myMoreApps = currentScene.GetComponent<ScreenMoreApps>();
 			
 			if(e.parms[0] == "show") 
@@ -337,7 +337,7 @@ public class BlackBox : MonoBehaviour
 			}
 			break;
 			
-			case 19:
+			case PMGameData.SCREEN_CREDITS:
 			ScreenCredits myScreenCredits = currentScene.GetComponent<ScreenCredits>();
 			
 			if(e.parms[0] == "show") 

@@ -220,11 +220,11 @@ public class FullMessageItem : MonoBehaviour {
 		
 		// Scene 2 logs against the current scene; scene 3 logs against NEXT_SCENE_INDEX with an
 		// Activity or Resource prefix, left empty for other view types.
-		if(PMGameData.CURRENT_SCENE_INDEX == 2){
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES){
 			_analytics.trackEvent(2, PMGameData.CURRENT_SCENE_INDEX, category, messageData.ID);
 		}
 		
-		if(PMGameData.CURRENT_SCENE_INDEX == 3){
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB){
 			string gameHubType = string.Empty;
 			if(PMGameData.CURRENT_GAME_HUB_VIEW_TYPE == "activity"){ 
 				gameHubType = "Activity";
@@ -247,11 +247,11 @@ public class FullMessageItem : MonoBehaviour {
 		SoundManager.PlaySceneSound("click", PMGameData.SCENE_SHARED, true);
 		PMGoogleAnalytics _analytics = (PMGoogleAnalytics)FindObjectOfType(typeof(PMGoogleAnalytics));
 		
-		if(PMGameData.CURRENT_SCENE_INDEX == 2){
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES){
 			_analytics.trackEvent(2, PMGameData.CURRENT_SCENE_INDEX, "Facebook", messageData.ID);
 		}
 		
-		if(PMGameData.CURRENT_SCENE_INDEX == 3){
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB){
 			string gameHubType = string.Empty;
 			if(PMGameData.CURRENT_GAME_HUB_VIEW_TYPE == "activity"){ 
 				gameHubType = "Activity";

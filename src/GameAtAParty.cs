@@ -38,7 +38,7 @@ public class GameAtAParty : GameBase
 	
 	void Start()
 	{		
-		PMGameData.CURRENT_SCENE_INDEX = 12;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_AT_A_PARTY;
 	
 		base.Start();
 

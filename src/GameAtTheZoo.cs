@@ -50,7 +50,7 @@ public class GameAtTheZoo : GameBase
 	///////////
 	private void Start()
 	{
-		PMGameData.CURRENT_SCENE_INDEX = 4;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_AT_THE_ZOO;
 
 		base.Start();
 

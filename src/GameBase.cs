@@ -248,7 +248,7 @@ public class GameBase : MonoBehaviour
 		
 		// Scene 17 maps to "Stickers" in GetCurrentSoundManagerID, and there the "keep playing"
 		// prompt is skipped.
-		if (PMGameData.CURRENT_SCENE_INDEX != 17)
+		if (PMGameData.CURRENT_SCENE_INDEX != PMGameData.GAME_STICKERS)
 		{
 			SoundManager.PlayVoiceOver("keep_playing_"+PMGameData.CURRENT_LANGAUGE, "Shared", 0, false, false);
 		}
@@ -285,59 +285,59 @@ public class GameBase : MonoBehaviour
 		// game-specific voice-over call below is skipped.
 		switch (PMGameData.CURRENT_SCENE_INDEX)
 		{
-			case 7:
+			case PMGameData.GAME_BATH_TIME:
 				currentSoundManagerID = "BathTime";
 				break;
 			
-			case 4:
+			case PMGameData.GAME_AT_THE_ZOO:
 				currentSoundManagerID = "AtTheZoo";
 				break;
 			
-			case 11:
+			case PMGameData.GAME_PLAYGROUND:
 				currentSoundManagerID = "Playground";
 				break;
 			
-			case 12:
+			case PMGameData.GAME_AT_A_PARTY:
 				currentSoundManagerID = "ATAParty";
 				break;
 			
-			case 9:
+			case PMGameData.GAME_PLAY_TIME:
 				currentSoundManagerID = "Playtime";
 				break;
 			
-			case 14:
+			case PMGameData.GAME_GROCERY_STORE:
 				currentSoundManagerID = "GroceryStore";
 				break;
 			
-			case 16:
+			case PMGameData.GAME_LIBRARY:
 				currentSoundManagerID = "Library";
 				break;
 			
-			case 8:
+			case PMGameData.GAME_IN_THE_GARDEN:
 				currentSoundManagerID = "InTheGarden";
 				break;
 			
-			case 6:
+			case PMGameData.GAME_ON_A_BUS_OR_TRAIN:
 				currentSoundManagerID = "OnABusOrTrain";
 				break;
 			
-			case 5:
+			case PMGameData.GAME_KITCHEN:
 				currentSoundManagerID = "Kitchen";
 				break;
 			
-			case 15:
+			case PMGameData.GAME_IN_THE_CAR:
 				currentSoundManagerID = "InTheCar";
 				break;
 			
-			case 13:
+			case PMGameData.GAME_IN_TOWN:
 				currentSoundManagerID = "InTown";
 				break;
 			
-			case 10:
+			case PMGameData.GAME_RESTAURANT:
 				currentSoundManagerID = "Restaurant";
 				break;
 			
-			case 17:
+			case PMGameData.GAME_STICKERS:
 				currentSoundManagerID = "Stickers";
 				break;
 		}

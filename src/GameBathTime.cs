@@ -39,7 +39,7 @@ public class GameBathTime : GameBase
 	public new void Start ()
 	{
 		// Set before base.Start so the base class sees this scene's index during its own startup.
-		PMGameData.CURRENT_SCENE_INDEX = 7;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_BATH_TIME;
 		base.Start();
 		userAnsweredWrong = false;
 		numCorrectRounds = 0;

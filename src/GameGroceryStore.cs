@@ -36,7 +36,7 @@ public class GameGroceryStore : GameBase
 	void Start()
 	{
 		// Set before base.Start so the base class sees this scene's index during its own startup.
-		PMGameData.CURRENT_SCENE_INDEX = 14;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_GROCERY_STORE;
 		base.Start();
 		InitScene();
 	}

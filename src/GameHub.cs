@@ -36,7 +36,7 @@ public class GameHub : ScreenBase {
 	void Start () {
 		base.Start();
 		PMGameData.AT_GAME_HUB_LOCATION = true;
-		PMGameData.CURRENT_SCENE_INDEX = 3;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_GAME_HUB;
 		InitScene();
 	}
 	
@@ -47,7 +47,7 @@ public class GameHub : ScreenBase {
 		findSetText();
 		
 		// check if it's the first time hub is loading
-		if (PMGameData.NEXT_SCENE_INDEX == 17) {
+		if (PMGameData.NEXT_SCENE_INDEX == PMGameData.GAME_STICKERS) {
 			updatedActivities = true;
 			updatedResources = true;
 			gameContent.activitiesBtn.gameObject.SetActive(false);
@@ -185,7 +185,7 @@ public class GameHub : ScreenBase {
 	public void checkTooltips () {
 		// Tips are skipped once completed or on scene 17; otherwise tip 4 starts the tip sequence
 		// on this screen.
-		if (PMGameData.GAME_HUB_TOOLTIPS_COMPLETE || PMGameData.NEXT_SCENE_INDEX == 17) {
+		if (PMGameData.GAME_HUB_TOOLTIPS_COMPLETE || PMGameData.NEXT_SCENE_INDEX == PMGameData.GAME_STICKERS) {
 			AddListeners();
 		}
 		else {
@@ -291,7 +291,7 @@ public class GameHub : ScreenBase {
 		RemoveListeners();
 		switch (currentViewNum) {
 		case 1:
-			PMGameData.NEXT_SCENE_INDEX = 1;
+			PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_HOME;
 			blackBox.show();
 			break;
 		case 2:

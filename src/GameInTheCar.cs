@@ -59,7 +59,7 @@ public class GameInTheCar : GameBase {
 	}
 
 	private void Start() {
-		PMGameData.CURRENT_SCENE_INDEX = 15;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_IN_THE_CAR;
 	
 		base.Start();
 		

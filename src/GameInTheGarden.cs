@@ -44,7 +44,7 @@ public class GameInTheGarden : GameBase
 	private void Start()
 	{
 		// The scene index is set before base.Start so the base class sees this scene.
-		PMGameData.CURRENT_SCENE_INDEX = 8;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_IN_THE_GARDEN;
 		this.rewardCounter = 0;
 		base.Start();
 		this.InitScene();

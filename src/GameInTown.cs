@@ -115,7 +115,7 @@ public class GameInTown : GameBase
 	void Start()
 	{
         // The scene index is set before base.Start, which may rely on it.
-        PMGameData.CURRENT_SCENE_INDEX = 13;
+        PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_IN_TOWN;
 		base.Start();
 		
 		InitScene();

@@ -52,7 +52,7 @@ public class GameKitchen : GameBase
 	// Use this for initialization
 	void Start ()
 	{
-		PMGameData.CURRENT_SCENE_INDEX = 5;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_KITCHEN;
 		base.Start();
 				
 		InitScene();

@@ -42,7 +42,7 @@ public class GameLibrary : GameBase
 	private void Start()
 	{
 		// The scene index is set before base.Start so the base class sees this scene's index.
-		PMGameData.CURRENT_SCENE_INDEX = 16;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_LIBRARY;
 		base.Start();
 		InitScene();	
 	}

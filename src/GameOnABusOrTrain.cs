@@ -44,7 +44,7 @@ public class GameOnABusOrTrain : GameBase
 
 	{
 		// Set before base.Start so the base sees this scene's index while it initialises.
-		PMGameData.CURRENT_SCENE_INDEX = 6;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_ON_A_BUS_OR_TRAIN;
 		
 		base.Start();
 		

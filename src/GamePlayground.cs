@@ -48,7 +48,7 @@ public class GamePlayground : GameBase
 	{
 		
 		// Set before base.Start so base setup sees this scene's index.
-		PMGameData.CURRENT_SCENE_INDEX = 11;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_PLAYGROUND;
 		
 		base.Start();
 		InitScene();

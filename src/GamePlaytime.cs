@@ -46,7 +46,7 @@ public class GamePlaytime : GameBase
     void Start()
     {
         // USE ANY START FUNCTIONS IN BASE CLASS
-        PMGameData.CURRENT_SCENE_INDEX = 9;
+        PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_PLAY_TIME;
         // Set before base.Start, which may read the scene index.
         base.Start();
 

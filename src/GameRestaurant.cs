@@ -47,7 +47,7 @@ public class GameRestaurant : GameBase
 	// Use this for initialization
 	private void Start () 
 	{
-		PMGameData.CURRENT_SCENE_INDEX = 10;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_RESTAURANT;
 		
 		base.Start();
 		

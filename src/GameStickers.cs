@@ -60,7 +60,7 @@ public class GameStickers : GameBase
     // Use this for initialization
     private void Start()
     {
-        PMGameData.CURRENT_SCENE_INDEX = 17;
+        PMGameData.CURRENT_SCENE_INDEX = PMGameData.GAME_STICKERS;
 
         base.Start();
 

@@ -200,59 +200,59 @@ public class HomeScrollContainer : MonoBehaviour {
 			switch(obj.name)
 			{
 				case "IconBathTime":
-					PMGameData.NEXT_SCENE_INDEX = 7;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_BATH_TIME;
 				break;
 				
 				case "IconAtTheZoo":
-					PMGameData.NEXT_SCENE_INDEX = 4;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_AT_THE_ZOO;
 				break;
 				
 				case "IconPlayground":
-					PMGameData.NEXT_SCENE_INDEX = 11;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_PLAYGROUND;
 				break;
 				
 				case "IconAtAParty":
-					PMGameData.NEXT_SCENE_INDEX = 12;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_AT_A_PARTY;
 				break;
 				
 				case "IconPlayTime":
-					PMGameData.NEXT_SCENE_INDEX = 9;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_PLAY_TIME;
 				break;
 				
 				case "IconGroceryStore":
-					PMGameData.NEXT_SCENE_INDEX = 14;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_GROCERY_STORE;
 				break;
 				
 				case "IconLibrary":
-					PMGameData.NEXT_SCENE_INDEX = 16;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_LIBRARY;
 				break;
 				
 				case "IconInTheGarden":
-					PMGameData.NEXT_SCENE_INDEX = 8;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_IN_THE_GARDEN;
 				break;
 				
 				case "IconOnABusOrTrain":
-					PMGameData.NEXT_SCENE_INDEX = 6;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_ON_A_BUS_OR_TRAIN;
 				break;
 				
 				case "IconKitchen":
-					PMGameData.NEXT_SCENE_INDEX = 5;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_KITCHEN;
 				break;
 				
 				case "IconInTheCar":
-					PMGameData.NEXT_SCENE_INDEX = 15;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_IN_THE_CAR;
 				break;
 				
 				case "IconInTown":
-					PMGameData.NEXT_SCENE_INDEX = 13;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_IN_TOWN;
 				break;
 				
 				case "IconRestaurant":
-					PMGameData.NEXT_SCENE_INDEX = 10;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_RESTAURANT;
 				break;	
 				
 				case "IconStickers":
-					PMGameData.NEXT_SCENE_INDEX = 17;
+					PMGameData.NEXT_SCENE_INDEX = PMGameData.GAME_STICKERS;
 				break;
 					
 			}

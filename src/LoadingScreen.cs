@@ -88,7 +88,7 @@ public class LoadingScreen : MonoBehaviour
 		print ("INIT END LOADING SCREEN - PMGameData.CURRENT_SCENE_INDEX: " + PMGameData.CURRENT_SCENE_INDEX);
 		
 		switch (PMGameData.CURRENT_SCENE_INDEX) {
-		case 0:
+		case PMGameData.SCREEN_INIT:
 			
 			ScreenInit screenInit = (ScreenInit)GameObject.FindObjectOfType (typeof(ScreenInit));
 						
@@ -97,7 +97,7 @@ public class LoadingScreen : MonoBehaviour
 			}
 							
 			break;
-		case 1:
+		case PMGameData.SCREEN_HOME:
 										
 			ScreenHome homeScreen = (ScreenHome)GameObject.FindObjectOfType (typeof(ScreenHome));
 	
@@ -106,7 +106,7 @@ public class LoadingScreen : MonoBehaviour
 			}
 			
 			break;
-		case 3:
+		case PMGameData.SCREEN_GAME_HUB:
 			
 			GameHub gameHub = (GameHub)GameObject.FindObjectOfType (typeof(GameHub));
 						

@@ -326,7 +326,7 @@ public class MMSManager : MonoBehaviour {
         }
         
         // Only scene index 1 expects a ScreenHome; there the call fails if none is present.
-        if (PMGameData.CURRENT_SCENE_INDEX == 1) {
+        if (PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_HOME) {
             ScreenHome screenHome = FindObjectOfType(typeof(ScreenHome)) as ScreenHome;
             screenHome.indexFileUpdated();
         }

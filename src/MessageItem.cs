@@ -194,7 +194,7 @@ public class MessageItem : MonoBehaviour {
                 PushNotificationManager.messagesDictionary[messageData.ID.ToString()] = messageData;
                 PushNotificationManager.saveMessages();
 				checkRead();
-				if(PMGameData.CURRENT_SCENE_INDEX == 2){
+				if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES){
 					ScreenMessages _sm = (ScreenMessages)FindObjectOfType(typeof(ScreenMessages));
 					_sm.showFullMessageItem(messageData);
 				}
@@ -233,7 +233,7 @@ public class MessageItem : MonoBehaviour {
 	}
 	
 	public void handleSlideOffAndDeleteTween(TweenEvent e){
-		if(PMGameData.CURRENT_SCENE_INDEX == 2){
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES){
 			ScreenMessages _sm = (ScreenMessages)FindObjectOfType(typeof(ScreenMessages));
 			// The scroll container closes the gap left by this row once it is off screen.
 			_sm.messagesScrollContainer.slideItemsUp(this);

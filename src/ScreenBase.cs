@@ -134,16 +134,16 @@ public class ScreenBase : MonoBehaviour {
 	public virtual void LoadNextScene(){
 
 		switch(PMGameData.NEXT_SCENE_INDEX){
-			case 0 :
+			case PMGameData.SCREEN_INIT :
 				Application.LoadLevel("ScreenInit");
 				break;
-			case 1 :
+			case PMGameData.SCREEN_HOME :
 				Application.LoadLevel("ScreenHome");
 				break;
-			case 2 :
+			case PMGameData.SCREEN_MESSAGES :
 				Application.LoadLevel("ScreenMessages");
 				break;
-			case 7 :
+			case PMGameData.GAME_BATH_TIME :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameBathTime");
 				}
@@ -151,7 +151,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}				
 				break;
-			case 4 :
+			case PMGameData.GAME_AT_THE_ZOO :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameAtTheZoo");
 				}
@@ -159,7 +159,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 11 :
+			case PMGameData.GAME_PLAYGROUND :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GamePlayground");
 				}
@@ -167,7 +167,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 12 :
+			case PMGameData.GAME_AT_A_PARTY :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameAtAParty");
 				}
@@ -175,7 +175,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 9 :
+			case PMGameData.GAME_PLAY_TIME :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GamePlayTime");
 				}
@@ -183,7 +183,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 14 :
+			case PMGameData.GAME_GROCERY_STORE :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameGroceryStore");
 				}
@@ -191,7 +191,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 16 :
+			case PMGameData.GAME_LIBRARY :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameLibrary");
 				}
@@ -199,7 +199,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 8 :
+			case PMGameData.GAME_IN_THE_GARDEN :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameInTheGarden");
 				}
@@ -207,7 +207,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 6 :
+			case PMGameData.GAME_ON_A_BUS_OR_TRAIN :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameOnABusOrTrain");
 				}
@@ -215,7 +215,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 5 :
+			case PMGameData.GAME_KITCHEN :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameKitchen");
 				}
@@ -223,7 +223,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 15 :
+			case PMGameData.GAME_IN_THE_CAR :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameInTheCar");
 				}
@@ -231,7 +231,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 13 :
+			case PMGameData.GAME_IN_TOWN :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameInTown");
 				}
@@ -239,7 +239,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 10 :
+			case PMGameData.GAME_RESTAURANT :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameRestaurant");
 				}
@@ -247,7 +247,7 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 17 :
+			case PMGameData.GAME_STICKERS :
 				if(PMGameData.AT_GAME_HUB_LOCATION){
 					Application.LoadLevel("GameStickers");
 				}
@@ -255,10 +255,10 @@ public class ScreenBase : MonoBehaviour {
 					Application.LoadLevel("GameHub");
 				}
 				break;
-			case 18 :
+			case PMGameData.SCREEN_MORE_APPS :
 				Application.LoadLevel("ScreenMoreApps");
 				break;
-            case 19 :
+            case PMGameData.SCREEN_CREDITS :
                 Application.LoadLevel("ScreenCredits");
                 break;
 		}	
@@ -268,7 +268,7 @@ public class ScreenBase : MonoBehaviour {
 		// Voice over is loaded only for index 1; UnloadScreenVO must keep the same cases.
 		int i = PMGameData.CURRENT_SCENE_INDEX;
 		switch(i){		
-			case 1:			
+			case PMGameData.SCREEN_HOME:			
 				SoundManager.LoadVoiceOver("Home");
 				break;
 		}
@@ -277,7 +277,7 @@ public class ScreenBase : MonoBehaviour {
 	public virtual void UnloadScreenVO(){
 		int i = PMGameData.CURRENT_SCENE_INDEX;
 		switch(i){		
-			case 1:			
+			case PMGameData.SCREEN_HOME:			
 				SoundManager.UnloadVoiceOver("Home");
 				break;	
 		}

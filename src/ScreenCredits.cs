@@ -33,7 +33,7 @@ public class ScreenCredits : ScreenBase {
 		
 		// Set before InitScene so the scene index matches this screen; the base Start has already
 		// run LoadScreenVO with the previous value.
-		PMGameData.CURRENT_SCENE_INDEX = 19;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_CREDITS;
 		this.InitScene();
 	}
 
@@ -101,7 +101,7 @@ public class ScreenCredits : ScreenBase {
 				// screen while it transitions out.
 				this.RemoveListeners();
 				this.removeScrolling();
-				PMGameData.NEXT_SCENE_INDEX = 1;
+				PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_HOME;
 				this.blackBox.show();
 				break;
 			case 1:

@@ -68,8 +68,8 @@ public class ScreenHome : ScreenBase
 		PMGameData.CURRENT_LANGAUGE = SaveManager.PlayerSlots[SaveManager.CurrentSlot].CurrentLanguage;
 
 		//set the proper game/scene index vars
-		PMGameData.NEXT_SCENE_INDEX = 1;
-		PMGameData.CURRENT_SCENE_INDEX = 1;
+		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_HOME;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_HOME;
 
 
 		base.Start();
@@ -543,7 +543,7 @@ public class ScreenHome : ScreenBase
 
 
 
-				PMGameData.NEXT_SCENE_INDEX = 19;
+				PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_CREDITS;
 				blackBox.show();
 
 
@@ -602,7 +602,7 @@ public class ScreenHome : ScreenBase
 
 				RemoveListeners();
 
-				PMGameData.NEXT_SCENE_INDEX = 2;
+				PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_MESSAGES;
 				blackBox.show();
 				break;
 			case "MoreAppsBtn":
@@ -618,7 +618,7 @@ public class ScreenHome : ScreenBase
 
 				RemoveListeners();
 
-				PMGameData.NEXT_SCENE_INDEX = 18;
+				PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_MORE_APPS;
 				blackBox.show();
 				break;
 			case "TVTimesBtn":

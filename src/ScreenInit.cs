@@ -148,7 +148,7 @@ public class ScreenInit : MonoBehaviour
 			QualitySettings.SetQualityLevel(0);
 		}
 		
-		PMGameData.CURRENT_SCENE_INDEX = 0;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_INIT;
 		Debug.Log("Quality: " + QualitySettings.GetQualityLevel());
 
 		PMDebugger debugger = FindObjectOfType(typeof(PMDebugger)) as PMDebugger;

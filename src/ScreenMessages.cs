@@ -20,7 +20,7 @@ public class ScreenMessages : ScreenBase {
 	// Use this for initialization
 	void Start () {
 		base.Start();
-		PMGameData.CURRENT_SCENE_INDEX = 2;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_MESSAGES;
 		// Loads messages for scene index 2 with no type filter, before InitScene builds the list
 		// items from them.
 		PushNotificationManager.loadCurrentMessages(2, string.Empty);
@@ -96,7 +96,7 @@ public class ScreenMessages : ScreenBase {
 		}
 		
 		RemoveListeners();
-		PMGameData.NEXT_SCENE_INDEX = 1;
+		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_HOME;
 		blackBox.show();
 	}
 	

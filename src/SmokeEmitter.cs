@@ -75,12 +75,12 @@ public class SmokeEmitter : MonoBehaviour
 		// with nothing notified.
 		switch(PMGameData.CURRENT_SCENE_INDEX)
 		{
-			case 12: //GameAtAParty
+			case PMGameData.GAME_AT_A_PARTY: //GameAtAParty
 				GameAtAParty gb = FindObjectOfType(typeof(GameAtAParty)) as GameAtAParty;
 				gb.partyRoundsContainer.currentPartyRound.handleSmokeIsShowing();
 				break;
 			
-			case 11: //GamePlayground
+			case PMGameData.GAME_PLAYGROUND: //GamePlayground
 				GamePlayground gp = FindObjectOfType(typeof(GamePlayground)) as GamePlayground;
 				gp.scroller.answerItem.handleSmokeShowing();
 				break;
@@ -91,12 +91,12 @@ public class SmokeEmitter : MonoBehaviour
 	{
 		switch(PMGameData.CURRENT_SCENE_INDEX)
 		{
-			case 12: //GameAtAParty
+			case PMGameData.GAME_AT_A_PARTY: //GameAtAParty
 				GameAtAParty gb = FindObjectOfType(typeof(GameAtAParty)) as GameAtAParty;
 				gb.partyRoundsContainer.currentPartyRound.handleSmokeComplete();
 				break;
 			
-			case 11: //GamePlayground
+			case PMGameData.GAME_PLAYGROUND: //GamePlayground
 				GamePlayground gp = FindObjectOfType(typeof(GamePlayground)) as GamePlayground;
 				gp.scroller.answerItem.handleSmokeComplete();
 				break;

@@ -64,8 +64,8 @@ public class SortBar : MonoBehaviour {
 
         }
         else {
-            if(PMGameData.CURRENT_SCENE_INDEX == 2) { trashBtn.gameObject.SetActive(true); }
-            if(PMGameData.CURRENT_SCENE_INDEX == 3) { trashBtn.gameObject.SetActive(false); }
+            if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) { trashBtn.gameObject.SetActive(true); }
+            if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) { trashBtn.gameObject.SetActive(false); }
 			
             newestSortBtn.gameObject.SetActive(true);
             unreadSortBtn.gameObject.SetActive(true);
@@ -166,7 +166,7 @@ public class SortBar : MonoBehaviour {
 			case "NewestBtn":
                 // Clicking the already active sort does nothing, avoiding a needless rebuild.
                 if(!this.newestSortBtn.isActive) {
-                    if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
                         PMGameData.MESSAGES_SORTING_VALUE = "newest";
                         this.updateSortingBtns();
                         // Items are destroyed and recreated after updateSortingBtns so the new
@@ -174,7 +174,7 @@ public class SortBar : MonoBehaviour {
                         screenMessages.messagesScrollContainer.destroyAllMessageItems();
                         screenMessages.messagesScrollContainer.createItems();
                     }
-                    if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
                         PMGameData.GAME_HUB_SORTING_VALUE = "newest";
                         this.updateSortingBtns();
                         gameHub.itemsScrollContainer.destroyAllMessageItems();
@@ -184,13 +184,13 @@ public class SortBar : MonoBehaviour {
 				break;
 			case "UnreadBtn":
                 if(!this.unreadSortBtn.isActive) {
-                    if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
                         PMGameData.MESSAGES_SORTING_VALUE = "unread";
                         this.updateSortingBtns();
                         screenMessages.messagesScrollContainer.destroyAllMessageItems();
                         screenMessages.messagesScrollContainer.createItems();
                     }
-                    if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
                         PMGameData.GAME_HUB_SORTING_VALUE = "unread";
                         this.updateSortingBtns();
                         gameHub.itemsScrollContainer.destroyAllMessageItems();
@@ -200,13 +200,13 @@ public class SortBar : MonoBehaviour {
 				break;
 			case "HeartBtn":
 				if(!this.heartSortBtn.isActive) {
-                    if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
                         PMGameData.MESSAGES_SORTING_VALUE = "favorites";
                         this.updateSortingBtns();
                         screenMessages.messagesScrollContainer.destroyAllMessageItems();
                         screenMessages.messagesScrollContainer.createItems();
                     }
-                    if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+                    if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
                         PMGameData.GAME_HUB_SORTING_VALUE = "favorites";
                         this.updateSortingBtns();
                         gameHub.itemsScrollContainer.destroyAllMessageItems();
@@ -215,18 +215,18 @@ public class SortBar : MonoBehaviour {
 				}
 				break;
 			case "FavoriteBtn":
-                if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+                if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
                     screenMessages.fullMessageItem.handleFavoriteBtnClicked();
                 }
-                if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+                if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
                     gameHub.fullMessageItem.handleFavoriteBtnClicked();
                 }
 				break;
 			case "FacebookBtn":
-                if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+                if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
                     screenMessages.fullMessageItem.handleFacebookBtnClicked();
                 }
-                if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+                if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
                     gameHub.fullMessageItem.handleFacebookBtnClicked();
                 }
 				break;
@@ -245,7 +245,7 @@ public class SortBar : MonoBehaviour {
     /// unchanged.
     /// </summary>
     public void updateSortingBtns() {
-        if(PMGameData.CURRENT_SCENE_INDEX == 2) {
+        if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_MESSAGES) {
             switch(PMGameData.MESSAGES_SORTING_VALUE) {
                 case "newest":
                     PushNotificationManager.sortItems(1);
@@ -267,7 +267,7 @@ public class SortBar : MonoBehaviour {
                     break;
             }
         }
-        if(PMGameData.CURRENT_SCENE_INDEX == 3) {
+        if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) {
             switch(PMGameData.GAME_HUB_SORTING_VALUE) {
                 case "newest":
                     PushNotificationManager.sortItems(1);

@@ -64,67 +64,67 @@ public class TapAudioBtn : MonoBehaviour
 		// Scenes not listed leave sceneName empty.
 		switch(PMGameData.CURRENT_SCENE_INDEX)
 		{
-			case 0:
+			case PMGameData.SCREEN_INIT:
 				sceneName = "Init";
 				break;
 			
-			case 1:
+			case PMGameData.SCREEN_HOME:
 				sceneName = "Home";
 				break;
 				
-			case 4: //AtTheZoo
+			case PMGameData.GAME_AT_THE_ZOO: //AtTheZoo
 				sceneName = "AtTheZoo";
 				break;
 			
-			case 5: //InTheKitchen
+			case PMGameData.GAME_KITCHEN: //InTheKitchen
 				sceneName = "Kitchen";
 				break;
 			
-			case 6: //OnABusOrTrain
+			case PMGameData.GAME_ON_A_BUS_OR_TRAIN: //OnABusOrTrain
 				sceneName = "OnABusOrTrain";
 				break;	
 			
-			case 7: //BathTime
+			case PMGameData.GAME_BATH_TIME: //BathTime
 				sceneName = "BathTime";
 				break;	
 			
-			case 8: //InTheGarden
+			case PMGameData.GAME_IN_THE_GARDEN: //InTheGarden
 				sceneName = "InTheGarden";
 				break;
 				
-			case 9:
+			case PMGameData.GAME_PLAY_TIME:
 				sceneName = "Playtime";
 				break;	
 			
-			case 10:
+			case PMGameData.GAME_RESTAURANT:
 				sceneName = "Restaurant";
 				break;
 				
-			case 11: //Playground
+			case PMGameData.GAME_PLAYGROUND: //Playground
 				sceneName = "Playground";
 				break;
 			
-			case 12: //ATAParty
+			case PMGameData.GAME_AT_A_PARTY: //ATAParty
 				sceneName = "ATAParty";
 				break;
 			
-			case 13: //InTown
+			case PMGameData.GAME_IN_TOWN: //InTown
 				sceneName = "InTown";
 				break;
 			
-			case 14: //Grocery Store
+			case PMGameData.GAME_GROCERY_STORE: //Grocery Store
 				sceneName = "GroceryStore";
 				break;
 			
-			case 15: //In the Car
+			case PMGameData.GAME_IN_THE_CAR: //In the Car
 				sceneName = "InTheCar";
 				break;
 				
-			case 16: //At the Library
+			case PMGameData.GAME_LIBRARY: //At the Library
 				sceneName = "Library";
 				break;
 			
-			case 17:
+			case PMGameData.GAME_STICKERS:
 				sceneName = "Stickers";
 				break;
 		}

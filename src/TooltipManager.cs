@@ -147,7 +147,7 @@ public class TooltipManager : MonoBehaviour
 		
 		// The scene index decides which screen gets notified; if it doesn't match the index range,
 		// no screen is told the tip closed.
-		if(PMGameData.CURRENT_SCENE_INDEX == 1) 
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_HOME) 
 		{ 
 			ScreenHome myScreenHome = FindObjectOfType(typeof(ScreenHome)) as ScreenHome;
 			
@@ -173,7 +173,7 @@ public class TooltipManager : MonoBehaviour
 			}
 		}
 		
-		if(PMGameData.CURRENT_SCENE_INDEX == 3) 
+		if(PMGameData.CURRENT_SCENE_INDEX == PMGameData.SCREEN_GAME_HUB) 
 		{ 
 			GameHub myHubScreen = FindObjectOfType(typeof(GameHub)) as GameHub;
 			

@@ -21,8 +21,8 @@ public class ScreenMoreApps : ScreenBase
 	{
 		base.Start();
 		//=============================================================================
-		PMGameData.NEXT_SCENE_INDEX = 18;
-		PMGameData.CURRENT_SCENE_INDEX = 18;
+		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_MORE_APPS;
+		PMGameData.CURRENT_SCENE_INDEX = PMGameData.SCREEN_MORE_APPS;
 		//LETS DO THIS
 		InitScene();
 
@@ -78,7 +78,7 @@ public class ScreenMoreApps : ScreenBase
 		RemoveListeners();
 		MAAppManager.instance.eventMAClosed-=instance_eventMAClosed;
 		// The index is set before show(), because the scene loads when show completes.
-		PMGameData.NEXT_SCENE_INDEX=1;
+		PMGameData.NEXT_SCENE_INDEX=PMGameData.SCREEN_HOME;
 		blackBox.show();
 	}
 	
