@@ -12,7 +12,7 @@ public class CreditsTests
 		Harness.BootToHome();
 		PMGameData.CURRENT_LANGAUGE = language;
 		KidsGuideContent.kidsGuideDictionary = null; // as in a fresh process: only the scene's own Start order fills it in time
-		PMGameData.NEXT_SCENE_INDEX = 19;
+		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_CREDITS;
 		Object.FindObjectOfType<BlackBox>().show();
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenCredits", 5));
 		Engine.Run(1);

@@ -37,8 +37,8 @@ public class DebuggerTests
 		Assert.True(Player.Tap("HardRadioBtn"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 5));
 		Engine.Run(1);
-		Assert.Equal(2, debugger.difficultyToLoad);
-		Assert.Equal(12, PMGameData.NEXT_SCENE_INDEX);
+		Assert.Equal(PMGameData.DIFFICULTY_HARD, debugger.difficultyToLoad);
+		Assert.Equal(PMGameData.GAME_AT_A_PARTY, PMGameData.NEXT_SCENE_INDEX);
 
 		// The hub's Play ends in its LoadNextScene, which loads the location's game.
 		Object.FindObjectOfType<GameHub>().LoadNextScene();

@@ -49,7 +49,7 @@ public class HomeTests
 		Player.Tap("IconAtTheZoo");
 		Assert.True(Harness.Logged("at_the_zoo_en"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "GameHub", 3));
-		Assert.Equal(4, PMGameData.NEXT_SCENE_INDEX);
+		Assert.Equal(PMGameData.GAME_AT_THE_ZOO, PMGameData.NEXT_SCENE_INDEX);
 	}
 
 	[Fact]
@@ -69,7 +69,7 @@ public class HomeTests
 		icon.Release();
 		Engine.Run(1);
 		Assert.True(PMGameData.CURRENT_HOME_SCROLL_X_POS <= before - 300);
-		Assert.Equal(1, PMGameData.NEXT_SCENE_INDEX);
+		Assert.Equal(PMGameData.SCREEN_HOME, PMGameData.NEXT_SCENE_INDEX);
 		Assert.Equal("ScreenHome", Application.loadedLevelName);
 	}
 

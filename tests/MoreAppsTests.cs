@@ -12,7 +12,7 @@ public class MoreAppsTests
 		if (newDevice) Harness.NewDevice();
 		lock (Debug.Lines) Debug.Lines.Clear();
 		Harness.BootToHome();
-		PMGameData.NEXT_SCENE_INDEX = 18;
+		PMGameData.NEXT_SCENE_INDEX = PMGameData.SCREEN_MORE_APPS;
 		Object.FindObjectOfType<BlackBox>().show();
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "ScreenMoreApps", 5));
 		Engine.Run(2);
