@@ -474,8 +474,7 @@ public class GameAtTheZoo : GameBase
 		zooCrates.canCreateDragItem(false);
 		runInactiveTimer = false;
 		ResetInactiveTimer();
-		string endVO = exploreEndVO[0];
-		PlayRoundEndVO(endVO, 1);
+		PlayRoundEndVO(exploreEndVO[0], 1);
 	}
 
 	private void playNextAnimalFullVO()

@@ -404,9 +404,7 @@ public class GameLibrary : GameBase
 	private string getRandomBookIDName()
 	{
 		List<string> bookKeys = new List<string>(LibraryBookLevelData.libraryBookDictionary.Keys);
-		int randomIndex = UnityEngine.Random.Range(0, bookKeys.Count);
-		string randomBookKey = bookKeys[randomIndex];
-		return randomBookKey;
+		return bookKeys[UnityEngine.Random.Range(0, bookKeys.Count)];
 	}
 	
 	public void removeBookListeners()
@@ -602,8 +600,7 @@ public class GameLibrary : GameBase
 		// Explore praise picks one of two voice-overs with even odds instead of the base praise.
 		if(currentDifficulty == PMGameData.DIFFICULTY_EXPLORE)
 		{
-			bool bool1 = ZUtils.getRandomBool(.5f);
-			if (bool1) {
+			if (ZUtils.getRandomBool(.5f)) {
 				SoundManager.PlayVoiceOver("library_99_" + PMGameData.CURRENT_LANGAUGE, GetCurrentSoundManagerID(), 0.0f, false, false);
 			} else {
 				SoundManager.PlayVoiceOver("library_100_" + PMGameData.CURRENT_LANGAUGE, GetCurrentSoundManagerID(), 0.0f, false, false);

@@ -184,13 +184,11 @@ public class KidsGuideItem : MonoBehaviour {
 
     private float getTextWidth(tk2dTextMesh t) {
         // Extents are half sizes, so doubling gives the full estimated width.
-        float per = t.GetEstimatedMeshBoundsForString(t.text).extents.x * 2;
-        return per;
+        return t.GetEstimatedMeshBoundsForString(t.text).extents.x * 2;
     }
 
     private float getTextHeight(tk2dTextMesh t) {
-        float per = t.GetEstimatedMeshBoundsForString(t.text).extents.y * 2;
-        return per;
+        return t.GetEstimatedMeshBoundsForString(t.text).extents.y * 2;
     }
 
     private void setBoundingBox(CreditsTextLink ctr, tk2dTextMesh textMesh) {

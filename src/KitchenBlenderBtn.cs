@@ -90,11 +90,7 @@ public class KitchenBlenderBtn : MonoBehaviour
 	
 	void handleBtnPositionChangeComplete(TweenEvent e)
 	{
-		object[] parms = e.parms;
-		
-		int btnPosition = (int)parms[0];
-		
-		currentBtnPosition = btnPosition;
+		currentBtnPosition = (int)e.parms[0];
 		
 		// Reaching position 2 chains straight on to 3, so a click gives one continuous 38 to 0 to
 		// -38 degree swing.

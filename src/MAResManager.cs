@@ -228,8 +228,7 @@ public class MAResManager : MonoBehaviour
 				if(File.Exists (path))
 				{
 					
-					string str = File.ReadAllText (path);
-					return str;
+					return File.ReadAllText (path);
 				}
 			}
 			catch(System.Exception e)

@@ -86,8 +86,7 @@ public class MMSManager : MonoBehaviour {
     public static void createDefaultMMSDataFile() {
         string fileData = string.Empty;
         for(int i = 0; i < defaultText.Length; i++) {
-            string s = defaultText[i];
-            fileData += s;
+            fileData += defaultText[i];
             // No trailing newline, so ReadAllLines does not return an empty last line.
             if (i != defaultText.Length-1) fileData += Environment.NewLine;
         }

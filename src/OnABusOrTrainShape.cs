@@ -105,8 +105,7 @@ SoundManager.PlaySceneSound( "sticker_pull_from_bank", "Shared", true, false, 0)
 	}
 
 	void OnTriggerStay2D (Collider2D collider) {
-		string nameObj = collider.name;
-		if (nameObj == "Machine") {
+		if (collider.name == "Machine") {
 			// The machine is found by collider name, so the collider object must be named
 			// "Machine".
 			machine = collider.gameObject.GetComponent<OnABusOrTrainMachine>();
@@ -114,8 +113,7 @@ SoundManager.PlaySceneSound( "sticker_pull_from_bank", "Shared", true, false, 0)
 	}
 
 	void OnTriggerExit2D (Collider2D collider) {
-		string nameObj = collider.name;
-		if (nameObj == "Machine") {
+		if (collider.name == "Machine") {
 			machine = null;
 		}
 	}

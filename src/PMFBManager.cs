@@ -39,8 +39,7 @@ public class PMFBManager : MonoBehaviour {
 		string promoKey = "promo_" + PMGameData.CURRENT_LANGAUGE;
 		// Indexing throws KeyNotFoundException if no promo exists for the current language, e.g.
 		// "promo_en".
-		PromoData pd = MMSManager.promoDictionary[promoKey];
-		promoData = pd;
+		promoData = MMSManager.promoDictionary[promoKey];
 		
 		//create link
 		string link = string.Empty;

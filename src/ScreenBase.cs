@@ -266,8 +266,7 @@ public class ScreenBase : MonoBehaviour {
 
 	public virtual void LoadScreenVO(){	
 		// Voice over is loaded only for index 1; UnloadScreenVO must keep the same cases.
-		int i = PMGameData.CURRENT_SCENE_INDEX;
-		switch(i){		
+		switch(PMGameData.CURRENT_SCENE_INDEX){		
 			case PMGameData.SCREEN_HOME:			
 				SoundManager.LoadVoiceOver("Home");
 				break;
@@ -275,8 +274,7 @@ public class ScreenBase : MonoBehaviour {
 	}
 		
 	public virtual void UnloadScreenVO(){
-		int i = PMGameData.CURRENT_SCENE_INDEX;
-		switch(i){		
+		switch(PMGameData.CURRENT_SCENE_INDEX){		
 			case PMGameData.SCREEN_HOME:			
 				SoundManager.UnloadVoiceOver("Home");
 				break;	

@@ -40,8 +40,7 @@ public class ULSGooglePlay : MonoBehaviour
 	
 	public void enableObject(){
 		for(int i = 0; i < objectsToEnable.Length; i++){
-			GameObject u = objectsToEnable[i];
-			u.SetActive(true);
+			objectsToEnable[i].SetActive(true);
 			loading.gameObject.SetActive(false);
 		}
 	}

@@ -79,8 +79,7 @@ public class ZUtils : MonoBehaviour
 	public static string getTimeString(float t){
 		int fSeconds = Mathf.FloorToInt(t%3600 / 60);
 		int sSeconds = Mathf.FloorToInt(t%60);
-		string result = fSeconds.ToString("00") + ":" + sSeconds.ToString("00");
-		return result;
+		return fSeconds.ToString("00") + ":" + sSeconds.ToString("00");
 	}
 	
 	/// <summary>

@@ -31,8 +31,7 @@ public class ZooUIItems : MonoBehaviour {
 		{
 			for(int i=0; i<UIItems.Length; i++)
 			{
-				GameObject itemGO = UIItems[i];
-				Destroy(itemGO);
+				Destroy(UIItems[i]);
 			}
 		}
 		
