@@ -18,7 +18,7 @@ public class Bird : MonoBehaviour {
 	void Start () {
 		animator = GetComponent<tk2dSpriteAnimator>();
 		animator.AnimationEventTriggered += handleAnimationEvent;
-		animator.AnimationCompleted += handleAnimationEventOpen;
+		animator.AnimationCompleted += handleAnimationCompleted;
 		animator.Play();
 	}
 	
@@ -47,6 +47,6 @@ public class Bird : MonoBehaviour {
 		}
 	}
 	
-	private void handleAnimationEventOpen(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip) {
+	private void handleAnimationCompleted(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip) {
 	}
 }

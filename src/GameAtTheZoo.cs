@@ -147,22 +147,22 @@ public class GameAtTheZoo : GameBase
 		debugger.setProblemSetTitles("EASY", "HARD", "EXPLORE", "");
 
 		// EASY
-		string[] tempEasyArr = new string[easyKeys.Length];
+		string[] btnNames = new string[easyKeys.Length];
 		for (int i=0; i < easyKeys.Length; i++)
 		{
 			ZooData zooData = ZooLevelData.zooDictionaryEasy[easyKeys[i]];
-			tempEasyArr[i] = zooData.DEBUG_BTN_NAME;
+			btnNames[i] = zooData.DEBUG_BTN_NAME;
 		}
-		debugger.setProblemSetText(1, tempEasyArr[0], tempEasyArr[1], tempEasyArr[2], tempEasyArr[3], tempEasyArr[4], tempEasyArr[5]);
+		debugger.setProblemSetText(1, btnNames[0], btnNames[1], btnNames[2], btnNames[3], btnNames[4], btnNames[5]);
 
 		// HARD
-		tempEasyArr = new string[hardKeys.Length];
+		btnNames = new string[hardKeys.Length];
 		for (int i=0; i < hardKeys.Length; i++)
 		{
 			ZooData zooData = ZooLevelData.zooDictionaryHard[hardKeys[i]];
-			tempEasyArr[i] = zooData.DEBUG_BTN_NAME;
+			btnNames[i] = zooData.DEBUG_BTN_NAME;
 		}
-		debugger.setProblemSetText(2, tempEasyArr[0], tempEasyArr[1], tempEasyArr[2], tempEasyArr[3], tempEasyArr[4], tempEasyArr[5]);
+		debugger.setProblemSetText(2, btnNames[0], btnNames[1], btnNames[2], btnNames[3], btnNames[4], btnNames[5]);
 
 		// EXPLORE
 		string[] tempArr1 = new string[easyKeys.Length];

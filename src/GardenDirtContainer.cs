@@ -76,7 +76,7 @@ public class GardenDirtContainer : MonoBehaviour {
 		int curIndex = 0;
 		// Walks EXAMPLE_ARRAY once across all plots, so its length must be at least rows times
 		// plots per row.
-		int teshIndex = 0;
+		int exampleIndex = 0;
 		int seedArrayIndex = 0;
 
 		for(int r = 0; r < currentGardenData.NUM_DIRT_ROWS; r++) {
@@ -88,8 +88,8 @@ public class GardenDirtContainer : MonoBehaviour {
 				tempDirt.currentGardenData = currentGardenData;
 
 				// IF the current dirt is the example dirt.
-				tempDirt.isExample = currentGardenData.EXAMPLE_ARRAY[teshIndex];
-				teshIndex++;
+				tempDirt.isExample = currentGardenData.EXAMPLE_ARRAY[exampleIndex];
+				exampleIndex++;
 
 				// The type and color arrays repeat every 2 (AB) or 3 (ABC, ABB) plots across the
 				// whole grid, not restarting each row. Example with AB and 4 per row: plots 0..7

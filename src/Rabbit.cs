@@ -14,7 +14,7 @@ public class Rabbit : MonoBehaviour
 	{
 		animator = GetComponent<tk2dSpriteAnimator>();
 		animator.AnimationEventTriggered += handleAnimationEvent;
-        animator.AnimationCompleted += handleAnimationEventOpen;
+        animator.AnimationCompleted += handleAnimationCompleted;
         animator.Play();
 	}
 
@@ -58,7 +58,7 @@ public class Rabbit : MonoBehaviour
 		}
 	}
 
-    void handleAnimationEventOpen(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
+    void handleAnimationCompleted(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
     }
 }

@@ -12,7 +12,7 @@ public class RabbitHopper : MonoBehaviour
 	{
 		animator = GetComponent<tk2dSpriteAnimator>();
 		animator.AnimationEventTriggered += handleAnimationEvent;
-        animator.AnimationCompleted += handleAnimationEventOpen;
+        animator.AnimationCompleted += handleAnimationCompleted;
         // Random.Range with int arguments excludes the upper bound, so the start frame is always a
         // valid index into the default clip.
         animator.PlayFromFrame(Random.Range(0, animator.DefaultClip.frames.Length));
@@ -37,7 +37,7 @@ public class RabbitHopper : MonoBehaviour
 		}
 	}
 
-    void handleAnimationEventOpen(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
+    void handleAnimationCompleted(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
     }
 }

@@ -71,15 +71,15 @@ public class StickersSummerWave : MonoBehaviour {
 		parms.AutoKill(true);
 		parms.Ease(Holoville.HOTween.EaseType.EaseInOutSine);
 		
-		// Integer overload: offset of 10 to 19 units along x despite the name.
-		float movementY = UnityEngine.Random.Range(10,20);
+		// Integer overload: offset of 10 to 19 units along x.
+		float offsetX = UnityEngine.Random.Range(10,20);
 		
 		if(movementDirection == "left")
 		{
-			movementY = -movementY;
+			offsetX = -offsetX;
 		}
 		
-		Vector3 posEnd =  new Vector3(posStart.x + movementY,posStart.y,posStart.z);
+		Vector3 posEnd =  new Vector3(posStart.x + offsetX,posStart.y,posStart.z);
 		parms.Prop("localPosition",posEnd);
 		
 		parms.OnComplete(handlePositionTweenComplete);

@@ -30,10 +30,10 @@ public class ZUtils : MonoBehaviour
 	/// Draws 0..100 inclusive (101 values). With 0.5, values 0..49 give true, about 49.5%. With 1,
 	/// 100 is still false.
 	/// </summary>
-	public static bool getRandomBool(float truePercentage = 0.5f){
+	public static bool getRandomBool(float trueChance = 0.5f){
 		bool result = false;
 		int randNum = Random.Range(0, 101);
-		if(randNum < (100f * truePercentage)){
+		if(randNum < (100f * trueChance)){
 			result = true;
 		}
 		return result;
@@ -77,9 +77,9 @@ public class ZUtils : MonoBehaviour
 	/// Formats as MM:SS, with minutes wrapping every hour: 3725 s gives "02:05".
 	/// </summary>
 	public static string getTimeString(float t){
-		int fSeconds = Mathf.FloorToInt(t%3600 / 60);
-		int sSeconds = Mathf.FloorToInt(t%60);
-		return fSeconds.ToString("00") + ":" + sSeconds.ToString("00");
+		int minutes = Mathf.FloorToInt(t%3600 / 60);
+		int seconds = Mathf.FloorToInt(t%60);
+		return minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 	
 	/// <summary>
