@@ -243,7 +243,7 @@ public class GameKitchen : GameBase
 			case 3:				
 				// After three difficulty 3 rounds the keep-playing pop-up is shown instead of a
 				// new round; its Yes button starts another round.
-				if (currentRound == 3)
+				if (currentRound == PMGameData.NUM_ROUNDS_FOR_KEEP_PLAYING_POP_UP)
 				{
 					currentRound = 0;
 					

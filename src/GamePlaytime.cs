@@ -288,7 +288,7 @@ public class GamePlaytime : GameBase
                 case 3:
                     // After the third explore round the child is asked whether to keep playing,
                     // and no new round starts until they answer.
-                    if (currentRound == 3)
+                    if (currentRound == PMGameData.NUM_ROUNDS_FOR_KEEP_PLAYING_POP_UP)
                     {
                         CreatePopUp("pop_up_type_playtime_keep_playing");
                     }
