@@ -72,9 +72,17 @@ public class LoadingScreen : MonoBehaviour
 	/// </summary>
 	void handleAnimationCompleted (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
+		endLoadingScreen ();
+	}
+
+	/// <summary>
+	/// Ends the overlay once, at the close clip's end or the timer's: the current screen is told before the object
+	/// is destroyed, so it still goes on after a timeout.
+	/// </summary>
+	void endLoadingScreen ()
+	{
 		runLoadingScreenTimer = false;
-		initEndLoadingScreen ();		
-		// The overlay ends here as it does when the timer runs out, so the screen is told once.
+		initEndLoadingScreen ();
 		killLoadingScreen ();
 		Destroy (gameObject);
 	}
@@ -146,14 +154,7 @@ public class LoadingScreen : MonoBehaviour
 			if (loadingScreenTimer > 0f) {
 				loadingScreenTimer -= Time.deltaTime;
 			} else {
-				runLoadingScreenTimer = false;
-				// The current screen is told before the object is destroyed, so it still goes on
-				// after a timeout.
-				initEndLoadingScreen ();
-				
-				killLoadingScreen ();
-				
-				Destroy (gameObject);
+				endLoadingScreen ();
 			}	
 		}
 	}
