@@ -75,25 +75,15 @@ public class FullMessageAudioPlayer : MonoBehaviour
 
 
 			handleAudioDownloaded(www.audioClip);
-
-
-
-
-			// show that we finished loading...
-			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
-			fmi.contentDownloadComplete();
-
-
-
 		}
 		else
 		{
 			print("ERROR: " + www.error);
-
-			// show that we finished loading...
-			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
-			fmi.contentDownloadComplete();
 		}
+
+		// show that we finished loading, whether or not the download succeeded...
+		FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
+		fmi.contentDownloadComplete();
 	}
 
 

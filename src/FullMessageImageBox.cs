@@ -46,15 +46,6 @@ public class FullMessageImageBox : MonoBehaviour
 			print("LOADED IMAGE: " + www.texture);
 
 			handleImageDownloaded(www.texture);
-
-
-
-			// show that we finished loading...
-			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
-			fmi.contentDownloadComplete();
-
-
-
 		}
 		else
 		{
@@ -63,13 +54,11 @@ public class FullMessageImageBox : MonoBehaviour
 
 			greenBG.gameObject.SetActive(true);
 			txtMessage.gameObject.SetActive(true);
-
-			// show that we finished loading...
-			FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
-			fmi.contentDownloadComplete();
-
-
 		}
+
+		// show that we finished loading, whether or not the download succeeded...
+		FullMessageItem fmi = FindObjectOfType(typeof(FullMessageItem)) as FullMessageItem;
+		fmi.contentDownloadComplete();
 	}
 
 	void handleImageDownloaded(Texture2D texture)
