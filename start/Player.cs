@@ -190,7 +190,7 @@ public static class Player
 	static bool Drag(string[] args)
 	{
 		GameObject from = args.Length >= 2 ? Resolve(args[0]) : null;
-		float x, y;
+		float x = 0, y = 0;
 		bool point = args.Length >= 3 && float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(args[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
 		GameObject to = point ? null : (args.Length >= 2 ? Resolve(args[1]) : null);
 		if (from == null || (!point && to == null))
@@ -198,7 +198,7 @@ public static class Player
 			Debug.LogError("Nothing to drag named " + string.Join(" ", args));
 			return false;
 		}
-		Vector3 start = ScreenPoint(from), end = point ? new Vector3(Seconds(args, 1, 0), Seconds(args, 2, 0), 0) : ScreenPoint(to);
+		Vector3 start = ScreenPoint(from), end = point ? new Vector3(x, y, 0) : ScreenPoint(to);
 		float stay = Seconds(args, point ? 3 : 2, 0.1f);
 		Input.SetMouse(start, true);
 		Engine.Step();
