@@ -59,6 +59,9 @@ public class GardenTests
 		Assert.Equal(1, Harness.SaidVO(game.introVOEasy));
 		Assert.Equal(16, Plots(game).Length);
 		Assert.Equal(6, Packets(game).Length);
+		// Each example flower grows once, with one grow sound.
+		Engine.Run(5);
+		Assert.Equal(Plots(game).Count(p => p.isExample), Harness.Said("SFX/InTheGarden/in_the_garden_grow"));
 
 		// Three right rounds in a row move to hard.
 		for (int r = 1; r <= 3; r++)
